@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class GameScript : MonoBehaviour {	
+public partial class GameScript : MonoBehaviour {	
 	/// <summary>
 	/// Maps an item code to its display name. It never returns null: unknown codes, reserved codes
 	/// and codes with no entry all give "". A caller cannot tell these cases apart by the result.

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 public partial class GameScript : MonoBehaviour {
-	GameObject[] portal;
 
 	/// <summary>
 	/// Maps an item id to its tooltip text; lines are split with \n so each fits the tooltip width.

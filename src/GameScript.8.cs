@@ -4,7 +4,6 @@ using UnityEngine;
 public partial class GameScript : MonoBehaviour
 {
 
-    private bool warding;
 
     [RPC]
     void EpicPrize(Vector3 pp)
