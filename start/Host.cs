@@ -1,0 +1,97 @@
+// The host's part, which Unity would do: build scenes 0 and 1, load scene 0, run frames, and
+// take a player's input as commands on standard input (see README).
+using System;
+using System.Globalization;
+using System.Linq;
+using UnityEngine;
+
+public static class Host {
+	public static readonly Vector3 spawnPoint = new Vector3(4, 2, 0);
+
+	public static void Scenes(){
+		Engine.RegisterScene(0, () => {
+			new GameObject("Menu").AddComponent<Menuu>();
+			new GameObject("Main Camera"){ tag = "MainCamera" }.AddComponent<Camera>();
+		});
+		Engine.RegisterScene(1, () => {
+			new GameObject("SpawnPoint").AddComponent<SpawnBlock>().transform.position = spawnPoint;
+			GameObject tiles = new GameObject("TileManager");
+			tiles.AddComponent<ChunkWorld>().saveKey = "ship";
+			GameObject walls = new GameObject("WallManager");
+			walls.AddComponent<ChunkWorld>().saveKey = "wall";
+			GameObject cam = new GameObject("Main Camera"){ tag = "MainCamera" };
+			cam.AddComponent<Camera>();
+			GameScript game = cam.AddComponent<GameScript>();
+			game.chunkWorldObj = tiles;
+			game.WallManager = walls;
+			cam.AddComponent<MenuScript>();
+			cam.AddComponent<CameraScript>();
+		});
+	}
+
+	public static void Main(string[] args){
+		Scenes();
+		Engine.LoadScene(0);
+		Engine.Frame();
+		string line;
+		while(!Engine.quitting && (line = Console.ReadLine()) != null){
+			Command(line);
+		}
+		Application.Quit();
+		Engine.Frame();
+	}
+
+	// Finds the object named so with that tag and layer, or makes a blank one as the scene's collider.
+	static GameObject Target(string[] w){
+		string tag = w.Where(s => s.StartsWith("tag=")).Select(s => s.Substring(4)).FirstOrDefault();
+		string layer = w.Where(s => s.StartsWith("layer=")).Select(s => s.Substring(6)).FirstOrDefault();
+		GameObject go = Engine.All().FirstOrDefault(o => o.name == w[1] && o.activeInHierarchy && (tag == null || o.tag == tag) && (layer == null || o.layer == int.Parse(layer)));
+		if(go == null){
+			go = new GameObject(w[1]);
+			if(tag != null) go.tag = tag;
+			if(layer != null) go.layer = int.Parse(layer);
+		}
+		return go;
+	}
+
+	public static void Command(string line){
+		string[] w = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		if(w.Length == 0) return;
+		switch(w[0]){
+		case "click": case "rclick": case "point":
+			Engine.Point(Target(w));
+			if(w[0] != "point") Input.PressMouse(w[0] == "click" ? 0 : 1);
+			break;
+		case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1])); break;
+		case "hold": Input.HoldKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1]), true); break;
+		case "release": Input.HoldKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1]), false); break;
+		case "button": Input.PressButton(w[1]); break;
+		case "type": Input.Type(line.Trim().Substring(5).Replace("\\n", "\n")); break;
+		case "touch":
+			if(MenuScript.player) Engine.Touch(MenuScript.player, Target(w));
+			else Console.WriteLine("no player to touch with");
+			break;
+		case "add":
+			Engine.Add(w[1], w.Skip(2).ToArray());
+			break;
+		case "send":
+			Engine.Call(Target(w), w[2], w.Skip(3).Select(s => (object)int.Parse(s)).ToArray());
+			break;
+		case "give":
+			GameObject dropped = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("i"), MenuScript.player ? MenuScript.player.transform.position : Vector3.zero, Quaternion.identity);
+			Item item = new Item(int.Parse(w[1]), w.Length > 2 ? int.Parse(w[2]) : 1, 0, 0, 0, new int[3], new int[3]);
+			Camera.main.gameObject.SendMessage("AddItem", new Package(item, dropped, true));
+			break;
+		case "wait":
+			Engine.Run(float.Parse(w[1], CultureInfo.InvariantCulture));
+			return;
+		case "show":
+			foreach(var t in Engine.Texts()) Console.WriteLine(t.Key + ": " + t.Value.Replace("\n", " | "));
+			return;
+		default:
+			Console.WriteLine("unknown command: " + w[0]);
+			return;
+		}
+		Engine.Frame();
+	}
+}
