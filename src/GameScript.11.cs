@@ -243,7 +243,7 @@ public partial class GameScript : MonoBehaviour {
 			PreviewLabs.PlayerPrefs.SetInt(Menuu.curChar + string.Empty + i + "id", 0); }
 		PreviewLabs.PlayerPrefs.SetInt(Menuu.curChar + "starting", 0); startingGear = 0; } 
 	void Options(){}
-	void OnApplicationClose(){ savingGameMenu.SetActive(true); Quit(); }
+	void OnApplicationQuit(){ savingGameMenu.SetActive(true); Quit(); }
 	/// <summary>
 	/// Energy is filled to the computed maximum before UpdateEnergy clamps and redraws it.
 	/// </summary>

@@ -930,8 +930,8 @@ public partial class GameScript : MonoBehaviour
         // droidsystem
         if (inventory[42].id != 0)
         {
-            inventory[42].exp += value;
             prev_lvl = GetItemLevel(inventory[42].exp);
+            inventory[42].exp += value;
             int lvl = GetItemLevel(inventory[42].exp);
             int dif = lvl - prev_lvl;
             if (dif > 0)
@@ -952,8 +952,8 @@ public partial class GameScript : MonoBehaviour
 
         if (inventory[43].id != 0)
         {
-            inventory[43].exp += value;
             prev_lvl = GetItemLevel(inventory[43].exp);
+            inventory[43].exp += value;
             int lvl = GetItemLevel(inventory[43].exp);
             int dif = lvl - prev_lvl;
             if (dif > 0)
@@ -974,8 +974,8 @@ public partial class GameScript : MonoBehaviour
 
         if (inventory[44].id != 0)
         {
-            inventory[44].exp += value;
             prev_lvl = GetItemLevel(inventory[44].exp);
+            inventory[44].exp += value;
             int lvl = GetItemLevel(inventory[44].exp);
             int dif = lvl - prev_lvl;
             if (dif > 0)

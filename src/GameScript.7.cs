@@ -105,7 +105,7 @@ public partial class GameScript : MonoBehaviour {
 					PlayerPrefs.SetInt("1p"+i+"r"+j, recipeUnlocked1[i,j]);
 				}
 			}
-			for(int i=0; i<5; i++){
+			for(int i=0; i<6; i++){
 				for(int j=0; j<36; j++){
 					PlayerPrefs.SetInt("2p"+i+"r"+j, ultLocksUnlocked[i,j]);
 				}
@@ -213,7 +213,7 @@ public partial class GameScript : MonoBehaviour {
 				recipeUnlocked1[i,j] = PlayerPrefs.GetInt("1p"+i+"r"+j);
 			}
 		}
-		for(int i=0; i<5; i++){
+		for(int i=0; i<6; i++){
 			for(int j=0; j<36; j++){
 				ultLocksUnlocked[i,j] = PlayerPrefs.GetInt("2p"+i+"r"+j);
 			}

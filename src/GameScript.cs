@@ -542,7 +542,7 @@ public partial class GameScript : MonoBehaviour {
 	public GameObject cursorEmblemForge;
 	public GameObject menuEmblemForge;
 
-	public GameObject[] particles = new GameObject[2];
+	public GameObject[] particles = new GameObject[3];
 
 
 
@@ -670,11 +670,11 @@ public partial class GameScript : MonoBehaviour {
 
 
 	
-	public GameObject[] invIcon = new GameObject[36];
-	public GameObject[] invIconBack = new GameObject[36];
+	public GameObject[] invIcon = new GameObject[45];
+	public GameObject[] invIconBack = new GameObject[45];
 	public TextMesh[] txtQ = new TextMesh[36];
 	/// <summary>
-	/// Only 36 of the 45 slots have icons. RefreshMODS reads slots 36 to 41 for mod aspects.
+	/// Only 36 of the 45 slots have quantity labels. RefreshMODS reads slots 36 to 41 for mod aspects.
 	/// </summary>
 	private Item[] inventory = new Item[45];
 

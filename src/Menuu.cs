@@ -86,7 +86,7 @@ public class Menuu : MonoBehaviour {
 	bool colliderTriggered = false;
 	static Dictionary<string, int> pw;
 	static Dictionary<string, int> px;
-	public TextMesh[] txtRaceStats = new TextMesh[6];
+	public TextMesh[] txtRaceStats = new TextMesh[12];
 	public TextMesh[] txtProfession = new TextMesh[2];
 	public TextMesh[] txtAllegiance = new TextMesh[2];
 	public TextMesh[] txtfullscreen = new TextMesh[2];
@@ -95,8 +95,8 @@ public class Menuu : MonoBehaviour {
 	public static int[] unlockedRace = new int[48];
 	public static int[] unlockedUniform = new int[48];
 	public static int[] unlockedAugment = new int[48];
-	public GameObject[] beam = new GameObject[3];
-	public GameObject[] buttonHolder = new GameObject[4];
+	public GameObject[] beam = new GameObject[13];
+	public GameObject[] buttonHolder = new GameObject[19];
 	public GameObject[] charIcon = new GameObject[6];
 	public GameObject[] charIcon2 = new GameObject[6];
 	public GameObject[] charIcon3 = new GameObject[6];
@@ -208,7 +208,7 @@ public class Menuu : MonoBehaviour {
 		
 		void RefreshOrigin(){
 	}
-	void OnApplicationClose(){
+	void OnApplicationQuit(){
 		print ("Menu Flush");
 		PlayerPrefs.Flush();
 	}

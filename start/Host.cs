@@ -23,6 +23,7 @@ public static class Host {
 			cam.AddComponent<Camera>();
 			GameScript game = cam.AddComponent<GameScript>();
 			game.chunkWorldObj = tiles;
+			game.TileManager = tiles;
 			game.WallManager = walls;
 			cam.AddComponent<MenuScript>();
 			cam.AddComponent<CameraScript>();

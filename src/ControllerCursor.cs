@@ -1,0 +1,7 @@
+using UnityEngine;
+using System.Collections;
+
+public class ControllerCursor : MonoBehaviour {
+
+	public static float staticX, staticY;
+}
