@@ -470,8 +470,7 @@ public class Menuu : MonoBehaviour {
 		curProfession = PlayerPrefs.GetInt(curChar+"prof");
 		curTrait0 = PlayerPrefs.GetInt(curChar+"trait0");
 		curTrait1  = PlayerPrefs.GetInt(curChar+"trait1");
-		// This reads the key "curLevel", but LoadGame writes "level". The two keys stay separate.
-		curLevel = PlayerPrefs.GetInt(curChar+"curLevel");
+		curLevel = PlayerPrefs.GetInt(curChar+"level");
 		curClass = PlayerPrefs.GetInt(curChar+"class");
 		int[] temp = GetRaceStats(curRace);
 		raceStat = temp;
@@ -1089,7 +1088,7 @@ public class Menuu : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Item ids of 2000 and up are cleared from every used slot's 42 entries and from the 180
+	/// Item ids of 2000 and up are cleared from every used slot's 42 entries and from the 360
 	/// storage entries. The game then quits, so the reset takes effect on the next launch.
 	/// </summary>
 	IEnumerator WipeShip(){
@@ -1109,7 +1108,7 @@ public class Menuu : MonoBehaviour {
 				}
 			}
 		}
-		for(i=0;i<180;i++){
+		for(i=0;i<360;i++){
 			if(PlayerPrefs.GetInt("storage"+i+"id")>=2000){
 				PlayerPrefs.SetInt("storage"+i+"id",0);
 			}
@@ -1808,7 +1807,7 @@ public class Menuu : MonoBehaviour {
 
 	/// <summary>
 	/// Clears the slot's progress flags, name, exp and the 38 cc entries, plus all eight fields of
-	/// each of the 42 item entries. It then flushes and rebuilds the slot list.
+	/// each of the 45 item entries. It then flushes and rebuilds the slot list.
 	/// </summary>
 	void EraseCharacter(int a){
 		PlayerPrefs.SetInt(a+"nodmg",0);
@@ -1827,7 +1826,7 @@ public class Menuu : MonoBehaviour {
 		for(int i = 0; i < 38; i++){
 			PlayerPrefs.SetInt(a+"cc"+i,0);
 		}
-		for(int i = 0; i < 42; i++){
+		for(int i = 0; i < 45; i++){
 			PlayerPrefs.SetInt(a+""+i+"id",0);
 			PlayerPrefs.SetInt(a+""+i+"q",0);
 			PlayerPrefs.SetInt(a+""+i+"exp",0);
