@@ -148,9 +148,7 @@ public class MenuScript : MonoBehaviour
 			this.entering[0].gameObject.SetActive(false);
 			yield return new WaitForSeconds(0.1f);
 		}
-		// Hides entering[1], the port marker, rather than entering[0], so the IP marker can stay
-		// in whichever state the last blink left it.
-		this.entering[1].gameObject.SetActive(false);
+		this.entering[0].gameObject.SetActive(false);
 		yield return null;
 	}
 	private IEnumerator EnteringPort()
