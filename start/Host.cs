@@ -76,7 +76,9 @@ public static class Host {
 			Engine.Add(w[1], w.Skip(2).ToArray());
 			break;
 		case "send":
-			Engine.Call(Target(w), w[2], w.Skip(3).Select(s => (object)int.Parse(s)).ToArray());
+			// Numbers go as ints; otherwise the rest of the line is one string (a line for MenuTalking's Set).
+			int n;
+			Engine.Call(Target(w), w[2], w.Skip(3).All(s => int.TryParse(s, out n)) ? w.Skip(3).Select(s => (object)int.Parse(s)).ToArray() : new object[] { string.Join(" ", w.Skip(3)) });
 			break;
 		case "give":
 			GameObject dropped = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("i"), MenuScript.player ? MenuScript.player.transform.position : Vector3.zero, Quaternion.identity);

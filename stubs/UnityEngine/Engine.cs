@@ -137,8 +137,13 @@ namespace UnityEngine {
 
 		public static IEnumerable<GameObject> All(){ return objects.Where(o => !o.destroyed); }
 
-		// Points at an object, as the mouse would over its collider.
+		// Points at an object, as the mouse would over its collider: the one left gets
+		// OnMouseExit and the new one OnMouseEnter.
 		public static void Point(GameObject go){
+			if(pointed != go){
+				if(pointed != null && !pointed.destroyed) Send(pointed, "OnMouseExit", null, false, SendMessageOptions.DontRequireReceiver);
+				Send(go, "OnMouseEnter", null, false, SendMessageOptions.DontRequireReceiver);
+			}
 			pointed = go;
 			Input.mousePosition = go.transform.position;
 		}
