@@ -3,6 +3,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 public static class Host {
@@ -56,7 +57,8 @@ public static class Host {
 	}
 
 	public static void Command(string line){
-		string[] w = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		// A name with a space, such as "Main Camera", is written in quotes.
+		string[] w = Regex.Matches(line, "\"[^\"]*\"|\\S+").Cast<Match>().Select(m => m.Value.Trim('"')).ToArray();
 		if(w.Length == 0) return;
 		switch(w[0]){
 		case "click": case "rclick": case "point":
