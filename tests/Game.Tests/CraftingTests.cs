@@ -42,4 +42,42 @@ public class CraftingTests : World {
 		Assert.False(Get<bool>("canCraft"));
 		NoErrors();
 	}
+
+	[Fact]
+	public void AlchemyResultFollowsTheSlotOrder(){
+		Run("give 11 2", "give 21 2", "give 31 2", "send \"Main Camera\" Alchemy");
+		Place(0, 0, "alchemy"); Place(1, 1, "alchemy"); Place(2, 2, "alchemy");
+		Press("bCraftAlch");
+		// 11,21,31 gives 60 x1-3; one of each input is used.
+		Assert.Equal(60, Craft[3].id);
+		Assert.InRange(Craft[3].q, 1, 3);
+		Assert.Equal(1, Craft[0].q);
+		// Take the output, then swap 11 and 21: 21,11,31 gives 62.
+		Run("click 3 tag=alchemy layer=16", "click 5 tag=Untagged layer=16");
+		Run("click 0 tag=alchemy layer=16", "click 1 tag=alchemy layer=16", "click 0 tag=alchemy layer=16");
+		Assert.Equal(new[] { 21, 11, 31 }, new[] { Craft[0].id, Craft[1].id, Craft[2].id });
+		Press("bCraftAlch");
+		Assert.Equal(62, Craft[3].id);
+		Assert.Equal(0, Craft[0].id + Craft[1].id + Craft[2].id);
+		NoErrors();
+	}
+
+	[Fact]
+	public void CraftSlotsRefuseDuplicatesAndMixedTiers(){
+		Run("give 101", "send \"Main Camera\" GearForge");
+		Place(0, 0);
+		Run("give 101");
+		Place(0, 1);
+		Assert.Equal(new[] { "Cannot place that there!" }, ErrorCatcher.Seen);
+		Assert.Equal(101, Holding.id);
+		Run("click 0 tag=Untagged layer=16", "give 112");
+		Place(1, 1);
+		Assert.Equal("Emblems must be the same tier!", ErrorCatcher.Seen[1]);
+		Assert.Equal(0, Craft[1].id);
+		// Tier 1 of another kind is taken.
+		Run("click 1 tag=Untagged layer=16", "give 111");
+		Place(2, 1);
+		Assert.Equal(111, Craft[1].id);
+		NoErrors();
+	}
 }
