@@ -905,6 +905,8 @@ void InitializeStorage() {
 	public void Alchemy() {
 		StartCoroutine(RefreshExpBar());
 		craftType = 1;
+		// The book has 2 pages here against 6 at the other forges.
+		curRecipePage = 0;
 		barCraft.GetComponent<Renderer>().material = (Material)Resources.Load ("mat/barAlch");
 		txtCraftName[0].text = "Alchemy Station";
 		txtCraftName[1].text = txtCraftName[0].text;

@@ -80,4 +80,44 @@ public class CraftingTests : World {
 		Assert.Equal(111, Craft[1].id);
 		NoErrors();
 	}
+
+	[Fact]
+	public void AnUnlockedRecipeCraftsFromTheInventory(){
+		// Forging 101,111,121 unlocks the first recipe; the output goes to slot 9.
+		Run("give 101", "give 111", "give 121", "send \"Main Camera\" GearForge");
+		Place(0, 0); Place(1, 1); Place(2, 2);
+		Press("bCraft");
+		Run("click 3 tag=craft layer=16", "click 9 tag=Untagged layer=16", "give 121", "give 101", "give 111");
+		Run("click bRecipe");
+		Assert.Equal("Page 1/6", Text("txtRecipeUnlocked[0]"));
+		Assert.False(Engine.Find("recipeLock[0]").activeSelf);
+		Assert.True(Engine.Find("recipeLock[1]").activeSelf);
+		Run("click bRecUp");
+		Assert.Equal("Page 2/6", Text("txtRecipeUnlocked[0]"));
+		Run("click bRecDown", "click bRecDown");
+		Assert.Equal("Page 6/6", Text("txtRecipeUnlocked[0]"));
+		Run("click bRecUp", "click 0 tag=recipe layer=16");
+		Assert.Equal(300, Holding.id);
+		Assert.Equal(300, Get<Item[]>("inventory")[9].id);
+		Assert.Equal(0, Get<Item[]>("inventory")[0].id + Get<Item[]>("inventory")[1].id + Get<Item[]>("inventory")[2].id);
+		NoErrors();
+	}
+
+	[Fact]
+	public void QuickCraftWithAMaterialMissingUsesNothing(){
+		Get<int[,]>("recipeUnlocked0")[0, 0] = 1;
+		Run("give 101", "give 111", "send \"Main Camera\" GearForge", "click bRecipe", "click 0 tag=recipe layer=16");
+		Assert.Equal(new[] { "Insufficient Materials!" }, ErrorCatcher.Seen);
+		Assert.Equal(0, Holding.id);
+		Assert.Equal(new[] { 101, 111 }, new[] { Get<Item[]>("inventory")[0].id, Get<Item[]>("inventory")[1].id });
+		NoErrors();
+	}
+
+	[Fact]
+	public void TheAlchemyBookOpensAfterBrowsingLateGearPages(){
+		Run("send \"Main Camera\" GearForge", "click bRecipe", "click bRecUp", "click bRecUp", "click bRecUp", "button Inventory");
+		Run("send \"Main Camera\" Alchemy", "click bRecipe");
+		Assert.Equal("Page 1/2", Text("txtRecipeUnlocked[0]"));
+		NoErrors();
+	}
 }
