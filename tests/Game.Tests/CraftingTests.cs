@@ -120,4 +120,22 @@ public class CraftingTests : World {
 		Assert.Equal("Page 1/2", Text("txtRecipeUnlocked[0]"));
 		NoErrors();
 	}
+
+	[Fact]
+	public void EmblemForgeTrashAndPrismTurnStacksIntoOtherItems(){
+		Item[] inv = Get<Item[]>("inventory");
+		Run("give 21 12", "send \"Main Camera\" EmblemForge", "click bEmblem", "click 0 tag=Untagged layer=16");
+		Assert.Equal(121, Holding.id);
+		Assert.Equal(2, inv[0].q);
+		// Placing the emblem goes back into the emblem mode.
+		Run("click 5 tag=Untagged layer=16");
+		Assert.Equal(121, inv[5].id);
+		Assert.True(Get<bool>("emblemForging"));
+		Run("button Inventory", "give 40 3", "send \"Main Camera\" Trash", "click bTrasher", "click 1 tag=Untagged layer=16");
+		Assert.Equal(0, inv[1].id);
+		Run("button Inventory", "give 87 2", "send \"Main Camera\" Prism", "click bPrism", "click 1 tag=Untagged layer=16");
+		Assert.Equal(90, Holding.id);
+		Assert.Equal(1, inv[1].q);
+		NoErrors();
+	}
 }
