@@ -138,4 +138,20 @@ public class CraftingTests : World {
 		Assert.Equal(1, inv[1].q);
 		NoErrors();
 	}
+
+	[Fact]
+	public void ModsRaiseAnAspectOfTheGearUpToLevelFive(){
+		Run("give 300", "give 205 7", "send \"Main Camera\" NPCGearMod");
+		Place(0, 0, "mod");
+		Run("click 1 tag=Untagged layer=16");
+		Press("bAddMod0", 6);
+		Item gear = Get<Item[]>("modSlot")[0];
+		Assert.Equal(new[] { 205, 5 }, new[] { gear.aspect[0], gear.aspectLvl[0] });
+		Assert.Equal(2, Holding.q);
+		Assert.EndsWith(" 5", Text("txtMods[0]"));
+		// Worn in the weapon slot, the aspect counts in MODS.
+		Run("click 1 tag=Untagged layer=16", "click 0 tag=mod layer=16", "click 36 tag=Untagged layer=16");
+		Assert.Equal(5, GameScript.MODS[5]);
+		NoErrors();
+	}
 }
