@@ -40,6 +40,13 @@ public class CraftingTests : World {
 		Assert.Equal(0, Craft[0].id + Craft[1].id + Craft[2].id);
 		// The output blocks crafting until it is taken.
 		Assert.False(Get<bool>("canCraft"));
+		// The ultimate forge takes Lv.10 gear in slot 0 and a prism in slot 2: 400 with 90 gives 413.
+		Run("click 3 tag=craft layer=16", "click 0 tag=Untagged layer=16", "button Inventory", "give 90");
+		Get<Item[]>("inventory")[0].exp = 100000;
+		Run("send \"Main Camera\" UltimateForge");
+		Place(0, 0); Place(1, 2);
+		Press("bCraft");
+		Assert.Equal(new[] { 0, 0, 413 }, new[] { Craft[0].id, Craft[2].id, Craft[3].id });
 		NoErrors();
 	}
 
@@ -118,6 +125,11 @@ public class CraftingTests : World {
 		Run("send \"Main Camera\" GearForge", "click bRecipe", "click bRecUp", "click bRecUp", "click bRecUp", "button Inventory");
 		Run("send \"Main Camera\" Alchemy", "click bRecipe");
 		Assert.Equal("Page 1/2", Text("txtRecipeUnlocked[0]"));
+		// The ultimate forge's book shows its 36 locks instead of the 12 recipes.
+		Run("button Inventory", "send \"Main Camera\" UltimateForge", "click bRecipe");
+		Assert.Equal("Page 1/6", Text("txtRecipeUnlocked[0]"));
+		Assert.True(Engine.Find("ultLocks[35]").activeInHierarchy);
+		Assert.False(Engine.Find("recipeButtons").activeSelf);
 		NoErrors();
 	}
 
