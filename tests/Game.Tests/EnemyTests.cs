@@ -172,12 +172,14 @@ public class EnemyTests : World {
 
 	[Fact]
 	public void OnAClientEnemiesTakeNoTargetAndLeaveFallsToTheServer(){
-		GameObject foe = Foe("Slimey", client: true);
+		GameObject slug = Foe("SlugmotherScript", client: true);
 		Assert.True(Network.isClient);
-		foe.GetComponent<Rigidbody>().velocity = new Vector3(0, -35, 0);
+		Run("add Sli NetworkR2 Slimey", "touch Sli", "add Turret SlimeShooter", "touch Turret");
+		GameObject slimey = Engine.Find("Sli");
+		slimey.GetComponent<Rigidbody>().velocity = new Vector3(0, -35, 0);
 		Run("wait 2");
-		Assert.Equal(new Vector3(0, -35, 0), V(foe));
-		Run("add Turret SlimeShooter", "touch Turret", "wait 1");
+		Assert.Equal(Vector3.zero, V(slug));
+		Assert.Equal(new Vector3(0, -35, 0), V(slimey));
 		Assert.Equal(0, Count("haz/slimeball(Clone)"));
 		NoErrors();
 	}
