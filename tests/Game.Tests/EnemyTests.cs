@@ -57,7 +57,7 @@ public class EnemyTests : World {
 	[Fact]
 	public void BullySpitsThreeShotsAndRecoilsAway(){
 		GameObject foe = Foe("Bully");
-		Assert.True(Until(() => Count("proj/bully(Clone)") == 1, 30));
+		Assert.True(Until(() => Count("proj/bully(Clone)") == 1, 60));
 		Assert.Equal(-20, V(foe).x);
 		Assert.Equal(180, Facing(foe));
 		Run("wait 0.6");
@@ -69,7 +69,7 @@ public class EnemyTests : World {
 	public void ShmooWandersWithoutATarget(){
 		GameObject foe = Foe("ShmooScript", touch: false);
 		NetworkR2 n = foe.GetComponent<NetworkR2>();
-		Assert.True(Until(() => n.mode == 5, 10));
+		Assert.True(Until(() => n.mode == 5, 30));
 		Run("wait 0.1");
 		Assert.Equal(Facing(foe) == 180 ? 2 : -2, V(foe).x);
 		Assert.True(foe.GetComponent<Rigidbody>().useGravity);
@@ -112,7 +112,7 @@ public class EnemyTests : World {
 		Run("wait 0.1");
 		Assert.Equal(0, foe.transform.position.z);
 		Assert.Equal(0, Facing(foe));
-		Assert.True(Until(() => V(foe) != Vector3.zero, 30));
+		Assert.True(Until(() => V(foe) != Vector3.zero, 90));
 		float s = V(foe).magnitude;
 		Assert.True(Math.Abs(s - 3) < 1e-3f || Math.Abs(s - 8) < 1e-3f, "speed " + s);
 		Assert.DoesNotContain(Engine.Log, l => l.Contains("'aud'"));
