@@ -25,6 +25,9 @@ public static class Host {
 			game.chunkWorldObj = tiles;
 			game.TileManager = tiles;
 			game.WallManager = walls;
+			// The scene's talking box carries MenuTalking.
+			game.menuTalking = new GameObject("menuTalking");
+			game.menuTalking.AddComponent<MenuTalking>();
 			cam.AddComponent<MenuScript>();
 			cam.AddComponent<CameraScript>();
 		});
@@ -43,7 +46,9 @@ public static class Host {
 	}
 
 	// Finds the object named so with that tag and layer, or makes a blank one as the scene's collider.
+	// An underscore in the name stands for a space ("Main_Camera" is the game camera).
 	static GameObject Target(string[] w){
+		w[1] = w[1].Replace('_', ' ');
 		string tag = w.Where(s => s.StartsWith("tag=")).Select(s => s.Substring(4)).FirstOrDefault();
 		string layer = w.Where(s => s.StartsWith("layer=")).Select(s => s.Substring(6)).FirstOrDefault();
 		GameObject go = Engine.All().FirstOrDefault(o => o.name == w[1] && o.activeInHierarchy && (tag == null || o.tag == tag) && (layer == null || o.layer == int.Parse(layer)));
