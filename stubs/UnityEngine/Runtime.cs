@@ -70,7 +70,7 @@ namespace UnityEngine {
 		static readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
 		static readonly HashSet<string> prefabs = new HashSet<string> { "player", "i", "i2", "i3", "txtGet", "txtGet2", "txtError", "txtSkill", "txtScore", "txtF", "target", "construct", "pclicky", "clickBurst", "clickBurst2" };
 
-		static bool IsPrefab(string path){ return prefabs.Contains(path) || path.StartsWith("haz/") || path.StartsWith("proj/") || path.StartsWith("e/"); }
+		static bool IsPrefab(string path){ return prefabs.Contains(path) || path.StartsWith("haz/") || path.StartsWith("proj/") || path.StartsWith("e/") || path.StartsWith("exp/"); }
 
 		// One blank asset per path: a sound under Au/, a prefab, or else a material.
 		public static Object Load(string path){
