@@ -1062,7 +1062,7 @@ public partial class GameScript : MonoBehaviour {
 			
 			
 		}else{
-			Error (0);
+			Error (3);
 		}	
 	}
 	
