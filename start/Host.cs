@@ -26,6 +26,9 @@ public static class Host {
 			game.chunkWorldObj = tiles;
 			game.TileManager = tiles;
 			game.WallManager = walls;
+			// The scene's talking box carries MenuTalking.
+			game.menuTalking = new GameObject("menuTalking");
+			game.menuTalking.AddComponent<MenuTalking>();
 			cam.AddComponent<MenuScript>();
 			cam.AddComponent<CameraScript>();
 		});
