@@ -243,7 +243,8 @@ public partial class GameScript : MonoBehaviour {
 			PreviewLabs.PlayerPrefs.SetInt(Menuu.curChar + string.Empty + i + "id", 0); }
 		PreviewLabs.PlayerPrefs.SetInt(Menuu.curChar + "starting", 0); startingGear = 0; } 
 	void Options(){}
-	void OnApplicationQuit(){ savingGameMenu.SetActive(true); Quit(); }
+	// No frame follows this message, so the save runs at once instead of after Quit2's waits.
+	void OnApplicationQuit(){ savingGameMenu.SetActive(true); onPurpose = true; Quit3(); }
 	/// <summary>
 	/// Energy is filled to the computed maximum before UpdateEnergy clamps and redraws it.
 	/// </summary>

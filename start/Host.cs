@@ -27,7 +27,18 @@ public static class Host {
 			game.WallManager = walls;
 			cam.AddComponent<MenuScript>();
 			cam.AddComponent<CameraScript>();
+			// The scene keeps the ailment labels hidden until a countdown starts (GameScript.Frosted).
+			game.txtFrost = Hidden("txtFrost"); game.txtBurn = Hidden("txtBurn"); game.txtPoison = Hidden("txtPoison");
 		});
+	}
+
+	// A hidden label with its shadow copy as its child.
+	static TextMesh[] Hidden(string name){
+		GameObject label = new GameObject(name + "[0]");
+		GameObject shadow = new GameObject(name + "[1]");
+		shadow.transform.parent = label.transform;
+		label.SetActive(false);
+		return new TextMesh[]{ label.AddComponent<TextMesh>(), shadow.AddComponent<TextMesh>() };
 	}
 
 	public static void Main(string[] args){
