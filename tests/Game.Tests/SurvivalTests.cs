@@ -13,6 +13,10 @@ public class SurvivalTests : World {
 	}
 	public SurvivalTests(){ GameScript.combatMode = false; }
 
+	// Receives what Error shows, in place of the txtError prefab's own script.
+	class ErrorText : MonoBehaviour { public static string last; void InitError(string t){ last = t; } }
+	static void CatchErrors(){ ErrorText.last = null; ((GameObject)Resources.Load("txtError")).AddComponent<ErrorText>(); }
+
 	static ChunkWorld Tiles { get { return Engine.Find("TileManager").GetComponent<ChunkWorld>(); } }
 	// The hover block's own script (not in src) follows the pointer; here it is put on the cell.
 	static void Hover(float x, float y){ Game.hoverBuild.transform.position = new Vector3(x, y, 0); }
@@ -72,7 +76,7 @@ public class SurvivalTests : World {
 
 	[Fact]
 	public void J24_DeathShowsChestsAndAChestWritesItsUnlock(){
-		Random.InitState(3);
+		Random.InitState(2);
 		Run(Start);
 		Engine.Call(Game.gameObject, "TD", 99);
 		Engine.Call(Game.gameObject, "TD", 99);
@@ -80,9 +84,12 @@ public class SurvivalTests : World {
 		Run("wait 3");
 		Assert.True(Game.menuDeath.activeSelf);
 		int c = System.Array.FindIndex(Game.lootChestObj, o => o.activeSelf);
-		System.Console.WriteLine("DBG chest " + c + " " + string.Join(",", F<int[,]>("CHESTLOOT")));
-		Run("click p" + c, "click p" + c, "click p" + c, "wait 1");
-		Assert.True(Game.menuUnlocked.activeSelf);
+		Assert.Equal(100, F<int[,]>("CHESTLOOT")[c,0]);
+		Run("click p" + c, "click p" + c);
+		Assert.Equal(1, Menuu.unlockedRace[0]);
+		Run("click p" + c, "wait 1");
+		Assert.Equal("NEW VARIANT UNLOCKED", Text("txtUnlockedType[1]"));
+		Assert.Equal(2, PreviewLabs.PlayerPrefs.GetInt("uR0"));
 		Run("click bAccept");
 		Assert.False(Game.menuUnlocked.activeSelf);
 		Run("click bMainMenu", "wait 2");
@@ -93,12 +100,23 @@ public class SurvivalTests : World {
 	[Fact]
 	public void J25_QuitAndStartAgainGivesBackTheCharacter(){
 		Run(Start);
-		Run("give 5 7", "give 300", "button Inventory", "click 1 layer=16", "click 36 layer=16", "button Inventory", "wait 0.5");
+		Run("give 5 7", "give 300", "give 6 4", "button Inventory", "click 1 layer=16", "click 36 layer=16", "button Inventory");
+		Engine.Call(Game.gameObject, "Storage");
+		Run("click 2 layer=16", "click 0 tag=storage layer=16", "button Inventory", "wait 0.5");
+		GameScript.playerBaseStat[2] = 4;
+		Menuu.characterStat[0] = 9;
+		string quest = Text("txtQuestName[0]");
 		Run("button Cancel", "click bQuit", "wait 2");
 		Assert.Equal(0, Engine.loadedLevel);
+		GameScript.playerBaseStat[2] = 0;
+		Menuu.characterStat[0] = 0;
 		Run("click bPlay", "click bs0", "wait 2");
 		Assert.Equal("7", Text("txtQ[0]"));
 		Assert.Equal(300, GameScript.equippedIDs[0]);
+		Assert.Equal(6, F<Item[]>("storage")[0].id);
+		Assert.Equal(4, GameScript.playerBaseStat[2]);
+		Assert.Equal(9, Menuu.characterStat[0]);
+		Assert.Equal(quest, Text("txtQuestName[0]"));
 		NoErrors();
 	}
 
@@ -115,6 +133,56 @@ public class SurvivalTests : World {
 		Run("click bResume");
 		Assert.False(GameScript.pausing);
 		Assert.Equal(1f, Time.timeScale);
+		NoErrors();
+	}
+
+	[Fact]
+	public void CombatNeedsAWeaponInSlot36AndSkillsNeedTheirManaCost(){
+		Run(Start);
+		Run("button CombatMode", "wait 0.5");
+		Assert.False(GameScript.combatMode);
+		Run("give 300", "button Inventory", "click 0 layer=16", "click 36 layer=16", "button Inventory", "button CombatMode", "wait 0.5");
+		Assert.True(GameScript.combatMode);
+		GameScript.mana = 4;
+		Run("button UseItem1", "button UseItem2");
+		Assert.Equal(4, GameScript.mana);
+		Run("rclick x", "wait 0.5");
+		Assert.False(GameScript.combatMode);
+		NoErrors();
+	}
+
+	[Fact]
+	public void TheLastStandSavesFromAbove1HpOnceIn5Seconds(){
+		Run(Start);
+		Assert.Equal(3, GameScript.hp);
+		Engine.Call(Game.gameObject, "TD", 99);
+		Assert.Equal(1, GameScript.hp);
+		Run("wait 6");
+		Engine.Call(Game.gameObject, "TD", 99);
+		Assert.Equal(1, GameScript.hp);
+		Run("wait 2");
+		Assert.Equal(3, GameScript.hp);
+		Engine.Call(Game.gameObject, "TD", 99);
+		Assert.True(GameScript.dead);
+		Assert.Equal(0, GameScript.hp);
+		NoErrors();
+	}
+
+	[Fact]
+	public void BuildModeOnlyInTheShipAndOneShipDroidBlock(){
+		Run(Start);
+		CatchErrors();
+		Run("add droid GatherNPCScript", "give 2107 2", "key B", "button UseItem1");
+		Hover(2, 2);
+		Run("click cell");
+		Assert.Equal("Cannot have more than one of these!", ErrorText.last);
+		Assert.Equal(0, Tiles.gridSpecial[16,16]);
+		Assert.Equal("2", Text("txtQ[0]"));
+		Run("key B");
+		Set("inShip", false);
+		Run("key B");
+		Assert.False(GameScript.buildMode);
+		Assert.Equal("This is not your ship!", ErrorText.last);
 		NoErrors();
 	}
 }
