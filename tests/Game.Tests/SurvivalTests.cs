@@ -121,6 +121,18 @@ public class SurvivalTests : World {
 	}
 
 	[Fact]
+	public void ClosingTheWindowSavesAndFlushesAtOnce(){
+		Run(Start);
+		Run("give 5 7");
+		Application.Quit();
+		Engine.Frame();
+		string saved = System.IO.File.ReadAllText(PreviewLabs.PlayerPrefs.FilePath);
+		Assert.Contains("\t" + Menuu.curChar + "0id\t5", saved);
+		Assert.Contains("\t" + Menuu.curChar + "0q\t7", saved);
+		NoErrors();
+	}
+
+	[Fact]
 	public void J26_PauseMenuResumesAndChangesOptions(){
 		Run(Start);
 		Run("button Cancel");
