@@ -1,0 +1,154 @@
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+public class InventoryTests : World {
+	// The game's statics outlive a scene, as in Unity; each test starts with the menus closed.
+	public InventoryTests(){
+		GameScript.inventoryOpen = false;
+		GameScript.pausing = false;
+		GameScript.dead = false;
+		GameScript.talking = false;
+	}
+
+	static object F(string name){
+		return typeof(GameScript).GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(Game);
+	}
+	static Item Slot(int i){ return ((Item[])F("inventory"))[i]; }
+	static Item Stored(int i){ return ((Item[])F("storage"))[i]; }
+	static int Errors(){ return Engine.Log.Count(l => l == "SendMessage InitError has no receiver!"); }
+
+	static void Enter(){
+		Run("click bPlay", "click bs0", "click bCreate", "wait 1", "click bSingleplayer", "wait 3");
+	}
+
+	[Fact]
+	public void AwakeLoadsTheCharacterWithItsStats(){
+		Enter();
+		Assert.Equal(Menuu.curName, Text("txtName[0]"));
+		Assert.Equal(GameScript.maxhp + "/" + GameScript.maxhp, Text("txtHP[0]"));
+		Assert.Equal(1, GameScript.shipDroid[0]);
+		NoErrors();
+	}
+
+	[Fact]
+	public void InventoryOpensAndCancelClosesItDroppingTheHeldItem(){
+		Enter();
+		Run("give 300", "button Inventory");
+		Assert.True(GameScript.inventoryOpen);
+		Run("click 0 layer=16", "button Cancel");
+		Assert.False(GameScript.inventoryOpen);
+		Assert.False(Engine.Find("inventoryMain").activeSelf);
+		Assert.Equal(0, ((Item)F("holdingItem")).id);
+		Assert.Equal(0, Slot(0).id);
+		NoErrors();
+	}
+
+	[Fact]
+	public void PointingAtSlotsShowsTheirTooltips(){
+		Enter();
+		Run("give 300", "button Inventory", "point 0 layer=16");
+		Assert.Equal("Aetherblade", Text("itemName"));
+		Run("point 5 layer=16");
+		Assert.False(Engine.Find("hoverItem").activeSelf);
+		Run("point 1 tag=craft layer=16", "point 0 tag=mod layer=16", "point 0 tag=storage layer=16", "point 0 tag=sd layer=16", "point 0 tag=gather layer=16");
+		NoErrors();
+	}
+
+	[Fact]
+	public void EquipRulesOfSlots36To44(){
+		Enter();
+		Run("give 300", "give 900", "give 1000", "button Inventory");
+		int[] stat = (int[])GameScript.GEARSTAT.Clone();
+		Run("click 0 layer=16", "click 37 layer=16");
+		Assert.Equal(1, Errors());
+		Run("click 36 layer=16");
+		int[] armed = (int[])GameScript.GEARSTAT.Clone();
+		Assert.Equal(300, Slot(36).id);
+		Assert.Equal(300, GameScript.equippedIDs[0]);
+		Assert.True(GameScript.GEARSTAT[0] > stat[0]);
+		// a ring cannot go into a droid slot, nor a droid into a ring slot
+		Run("click 1 layer=16", "click 42 layer=16", "click 40 layer=16", "click 6 layer=16", "click 41 layer=16");
+		Assert.Equal(3, Errors());
+		Run("click 43 layer=16");
+		Assert.Equal(900, Slot(40).id);
+		Assert.Equal(1000, Slot(43).id);
+		Assert.Equal(1, F("droidCount"));
+		// swapping a wrong item into a worn slot leaves both where they were
+		Run("click 43 layer=16", "click 36 layer=16");
+		Assert.Equal(4, Errors());
+		Assert.Equal(300, Slot(36).id);
+		// taking the weapon off takes its stats off
+		int[] worn = (int[])GameScript.GEARSTAT.Clone();
+		Run("click 44 layer=16", "click 36 layer=16", "click 2 layer=16");
+		Assert.Equal(0, GameScript.equippedIDs[0]);
+		Assert.Equal(worn.Select((w, i) => w - armed[i] + stat[i]), GameScript.GEARSTAT);
+		NoErrors();
+	}
+
+	[Fact]
+	public void PickingUpStacksTo9999ThenFillsTheFirstFreeSlot(){
+		Enter();
+		Run("give 52 9990", "give 1000", "give 52 20", "give 300");
+		Assert.Equal(9999, Slot(0).q);
+		Assert.Equal(52, Slot(1).id);
+		Assert.Equal(11, Slot(1).q);
+		Assert.Equal(300, Slot(2).id);
+		Assert.Equal(1000, Slot(6).id);
+		Assert.Equal(10010, Game.GetCredits());
+		Game.RemoveCredits(10000);
+		Assert.Equal(0, Slot(0).id);
+		Assert.Equal(10, Slot(1).q);
+		Camera.main.gameObject.SendMessage("AddChip", new PackageChip(3, new GameObject("chip")));
+		Assert.Contains(3, (int[])F("combatChips"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void StoragePagesUnlockByPaidUpgrades(){
+		Enter();
+		Run("give 52 3000", "give 5 7");
+		Camera.main.gameObject.SendMessage("Storage");
+		Assert.True(Engine.Find("menuStorage").activeSelf);
+		Assert.Equal("2500", Text("txtStorageCost[0]"));
+		Run("click page2", "hold LeftShift", "click 1 layer=16", "release LeftShift");
+		Assert.Equal(0, (int)F("curStoragePage"));
+		Assert.Equal(5, Stored(0).id);
+		Run("click 0 tag=storage layer=16", "click page1", "click 3 tag=storage layer=16");
+		Assert.Equal(5, Stored(33).id);
+		Run("click bStorageU", "click page2");
+		Assert.Equal(2, (int)F("curStoragePage"));
+		Assert.Equal(500, Game.GetCredits());
+		Assert.Equal("5000", Text("txtStorageCost[0]"));
+		Run("click bStorageU");
+		Assert.Equal(1, Errors());
+		Assert.Equal(2, (int)F("storageLevel"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void DroidButtonActivatesTheFirstIdleDroid(){
+		Enter();
+		Run("give 1000", "give 1001", "button Inventory", "click 6 layer=16", "click 43 layer=16", "click 7 layer=16", "click 44 layer=16", "button Cancel");
+		GameScript.hoveringobj = true;
+		Run("button Droid");
+		Assert.Equal(new[] { false, true, false }, Game.activated.Take(3));
+		Run("button Droid");
+		Assert.True(Game.activated[2]);
+		GameScript.hoveringobj = false;
+		NoErrors();
+	}
+
+	[Fact]
+	public void ShipDroidsGatherAndUpgradeWithCredits(){
+		UnityEngine.Random.InitState(1);
+		Enter();
+		Run("add Gatherer GatherNPCScript", "wait 15");
+		Assert.Equal(51, ((Item[])F("gatherStorage"))[0].id);
+		Run("give 52 100", "button Inventory", "click 0 tag=sd layer=16");
+		Assert.Equal(1, GameScript.shipDroid[0]);
+		Assert.Equal(1, Errors());
+		NoErrors();
+	}
+}
