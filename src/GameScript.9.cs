@@ -326,12 +326,6 @@ inventory[i] = storage[trueI];
 storage[trueI] = EmptyItem();
 RefreshSlot(i);
 StartCoroutine(RefreshStoragePage(curStoragePage));
-// droidCount tracks droids (ids 1000 to 1999) in backpack slots 0 to 5. It must be updated
-// whenever one enters or leaves them.
-if(inventory[i].id >=1000 && inventory[i].id <2000 && i<6) { // Droid check and progression
-droidCount++;
-UpdateDroids();
-}
 }
 break;
 }
@@ -400,12 +394,6 @@ equippedIDs[2] = 0;
 }
 else if (slot == 39) {
 equippedIDs[3] = 0;
-}
-else if (slot == 40) {
-equippedIDs[4] = 0;
-}
-else if (slot == 41) {
-equippedIDs[5] = 0;
 }
 //update gearstat:
 int[] bs = GetGearBaseStats(inventory[slot].id);

@@ -151,4 +151,43 @@ public class InventoryTests : World {
 		Assert.Equal(1, Errors());
 		NoErrors();
 	}
+
+	[Fact]
+	public void AtMostThreeDroidsAndDroidsFromStorageAreNotCounted(){
+		Enter();
+		Run("give 1000", "give 1001", "give 1002", "give 1003", "button Inventory");
+		Run("click 6 layer=16", "click 42 layer=16", "click 7 layer=16", "click 43 layer=16", "click 8 layer=16", "click 44 layer=16");
+		Assert.Equal(3, F("droidCount"));
+		Run("click 9 layer=16", "click 0 layer=16");
+		Assert.Equal(1, Errors());
+		Run("click 42 layer=16", "click 10 layer=16", "click 42 layer=16", "click 11 layer=16");
+		Assert.Equal(1000, Slot(10).id);
+		Assert.Equal(1003, Slot(11).id);
+		Assert.Equal(2, F("droidCount"));
+		// a droid taken out of storage goes to the backpack, not to a droid slot
+		Camera.main.gameObject.SendMessage("Storage");
+		Run("hold LeftShift", "click 11 layer=16", "click 0 tag=storage layer=16", "release LeftShift");
+		Assert.Equal(1003, Slot(0).id);
+		Assert.Equal(2, F("droidCount"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void ShiftClickingARingToStorageKeepsTheRace(){
+		// a character of race 2, variant 1, as chosen on the create screen
+		Run("click bPlay", "click bs0");
+		Menuu.curRace = 2;
+		Menuu.curVariant = 1;
+		Run("click bCreate", "wait 1", "click bSingleplayer", "wait 3");
+		Assert.Equal(2, GameScript.equippedIDs[4]);
+		Run("give 900", "button Inventory", "click 0 layer=16", "click 40 layer=16");
+		int[] worn = (int[])GameScript.GEARSTAT.Clone();
+		Camera.main.gameObject.SendMessage("Storage");
+		Run("hold LeftShift", "click 40 layer=16", "release LeftShift");
+		Assert.Equal(900, Stored(0).id);
+		Assert.Equal(2, GameScript.equippedIDs[4]);
+		Assert.Equal(1, GameScript.equippedIDs[5]);
+		Assert.True(GameScript.GEARSTAT.Sum() < worn.Sum());
+		NoErrors();
+	}
 }
