@@ -24,11 +24,18 @@ public class InventoryTests : World {
 	}
 
 	[Fact]
-	public void AwakeLoadsTheCharacterWithItsStats(){
+	public void AwakeLoadsTheCharacterWithItsWornGearStats(){
 		Enter();
 		Assert.Equal(Menuu.curName, Text("txtName[0]"));
 		Assert.Equal(GameScript.maxhp + "/" + GameScript.maxhp, Text("txtHP[0]"));
-		Assert.Equal(1, GameScript.shipDroid[0]);
+		Run("give 300", "button Inventory", "click 0 layer=16", "click 36 layer=16", "button Cancel");
+		int[] armed = (int[])GameScript.GEARSTAT.Clone();
+		GameScript first = Game;
+		Run("button Cancel", "click bQuit", "wait 1", "click bPlay", "click bs0", "wait 1", "click bSingleplayer", "wait 3");
+		Assert.NotSame(first, Game);
+		Assert.Equal(300, Slot(36).id);
+		Assert.Equal(armed, GameScript.GEARSTAT);
+		Assert.True(armed.Sum() > 0);
 		NoErrors();
 	}
 
@@ -52,7 +59,13 @@ public class InventoryTests : World {
 		Assert.Equal("Aetherblade", Text("itemName"));
 		Run("point 5 layer=16");
 		Assert.False(Engine.Find("hoverItem").activeSelf);
-		Run("point 1 tag=craft layer=16", "point 0 tag=mod layer=16", "point 0 tag=storage layer=16", "point 0 tag=sd layer=16", "point 0 tag=gather layer=16");
+		Run("point 0 tag=sd layer=16");
+		Assert.Equal("Upgrade Lv.2", Text("txtHoverStat[0]"));
+		foreach(string tag in new[] { "craft", "mod", "alchemy", "storage", "quest", "stat", "gather", "combat", "recipe", "planet" })
+			Run("point 0 tag=" + tag + " layer=16");
+		Run("point diff tag=difficulty layer=0");
+		Assert.StartsWith("Stronger Enemies", Text("itemDesc"));
+		Assert.Equal(300, Slot(0).id);
 		NoErrors();
 	}
 
@@ -145,10 +158,20 @@ public class InventoryTests : World {
 		UnityEngine.Random.InitState(1);
 		Enter();
 		Run("add Gatherer GatherNPCScript", "wait 15");
-		Assert.Equal(51, ((Item[])F("gatherStorage"))[0].id);
-		Run("give 52 100", "button Inventory", "click 0 tag=sd layer=16");
-		Assert.Equal(1, GameScript.shipDroid[0]);
+		Item[] gathered = (Item[])F("gatherStorage");
+		Assert.Equal(51, gathered[0].id);
+		Run("give 52 600");
+		Camera.main.gameObject.SendMessage("Gather");
+		Assert.True(Engine.Find("menuGather").activeSelf);
+		Run("click 0 tag=sd layer=16");
+		Assert.Equal(2, GameScript.shipDroid[0]);
+		Assert.Equal(100, Game.GetCredits());
+		Run("click 0 tag=sd layer=16");
+		Assert.Equal(2, GameScript.shipDroid[0]);
 		Assert.Equal(1, Errors());
+		Run("hold LeftShift", "click 0 tag=gather layer=16", "release LeftShift");
+		Assert.Equal(0, gathered[0].id);
+		Assert.Equal(51, Slot(1).id);
 		NoErrors();
 	}
 
