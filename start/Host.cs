@@ -24,6 +24,10 @@ public static class Host {
 			GameScript game = cam.AddComponent<GameScript>();
 			game.chunkWorldObj = tiles;
 			game.TileManager = tiles;
+			// The scene keeps the station menus closed until a station opens them (shift-clicks read them).
+			game.menuStorage = new GameObject("menuStorage"); game.menuStorage.SetActive(false);
+			game.menuCraft = new GameObject("menuCraft"); game.menuCraft.SetActive(false);
+			game.menuGather = new GameObject("menuGather"); game.menuGather.SetActive(false);
 			game.WallManager = walls;
 			cam.AddComponent<MenuScript>();
 			cam.AddComponent<CameraScript>();

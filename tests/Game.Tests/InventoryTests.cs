@@ -101,6 +101,31 @@ public class InventoryTests : World {
 	}
 
 	[Fact]
+	public void StacksSplitTakeOneCombineTo9999AndDrop(){
+		Enter();
+		Run("give 52 9980", "give 101 7", "button Inventory");
+		// the hand gets the larger half; a right click puts one back
+		Run("rclick 1 layer=16");
+		Assert.Equal(3, Slot(1).q);
+		Run("rclick 5 layer=16");
+		Assert.Equal(1, Slot(5).q);
+		Assert.Equal(3, ((Item)F("holdingItem")).q);
+		Run("click 1 layer=16", "rclick 0 layer=16", "click 2 layer=16", "give 52 5009", "click 2 layer=16", "click 0 layer=16");
+		Assert.Equal(6, Slot(1).q);
+		Assert.Equal(9999, Slot(0).q);
+		Assert.Equal(4990, ((Item)F("holdingItem")).q);
+		Run("click floor layer=17");
+		Assert.Equal(0, ((Item)F("holdingItem")).id);
+		Assert.Equal(0, Slot(2).id);
+		// shift-click into the gear forge
+		Camera.main.gameObject.SendMessage("GearForge");
+		Run("hold LeftShift", "click 1 layer=16", "release LeftShift");
+		Assert.Equal(101, ((Item[])F("craft"))[0].id);
+		Assert.Equal(6, ((Item[])F("craft"))[0].q);
+		NoErrors();
+	}
+
+	[Fact]
 	public void PickingUpStacksTo9999ThenFillsTheFirstFreeSlot(){
 		Enter();
 		Run("give 52 9990", "give 1000", "give 52 20", "give 300");
