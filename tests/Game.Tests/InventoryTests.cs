@@ -44,7 +44,12 @@ public class InventoryTests : World {
 		Enter();
 		Run("give 300", "button Inventory");
 		Assert.True(GameScript.inventoryOpen);
-		Run("click 0 layer=16", "button Cancel");
+		Assert.Equal("0/10", Text("txtEXP[0]"));
+		Camera.main.gameObject.SendMessage("Storage");
+		Run("button Inventory");
+		Assert.False(Engine.Find("menuStorage").activeSelf);
+		Assert.False(GameScript.inventoryOpen);
+		Run("button Inventory", "click 0 layer=16", "button Cancel");
 		Assert.False(GameScript.inventoryOpen);
 		Assert.False(Engine.Find("inventoryMain").activeSelf);
 		Assert.Equal(0, ((Item)F("holdingItem")).id);
