@@ -421,6 +421,8 @@ StartCoroutine(RefreshStoragePage(curStoragePage));
 // Slots above 41 hold droids, so moving one out lowers the count.
 if(storage[i].id >=1000 && storage[i].id <2000 && slot>41) { // Droid check and progression
 droidCount--;
+activated[slot-42] = false;
+droid[slot-42].SendMessage("Deactivate",SendMessageOptions.DontRequireReceiver);
 UpdateDroids();
 }
 break;

@@ -179,6 +179,10 @@ public class InventoryTests : World {
 		Assert.Equal(new[] { false, true, false }, Game.activated.Take(3));
 		Run("button Droid");
 		Assert.True(Game.activated[2]);
+		// a droid put away to storage is no longer active; the next one in its slot can be
+		Camera.main.gameObject.SendMessage("Storage");
+		Run("hold LeftShift", "click 43 layer=16", "release LeftShift", "click 44 layer=16", "click 43 layer=16", "button Droid");
+		Assert.Equal(3, Engine.Log.Count(l => l == "SendMessage Activate has no receiver!"));
 		GameScript.hoveringobj = false;
 		NoErrors();
 	}
