@@ -381,7 +381,7 @@ else {
 for(int i=dd;i<limit;i++) {
 if(storage[i].id == 0) {
 // Slots 36 to 41 are worn gear. Taking gear off removes its stat share, tier*3 + base*level for
-// each positive base stat.
+// each positive base stat, and its stat aspects (201 to 206), as SelectItem does.
 if(slot>35) { // if we took it off...
 if(slot == 36) {
 equippedIDs[0] = 0;
@@ -403,6 +403,11 @@ if(bs[xx]>0) {
 GEARSTAT[xx] -= inventory[slot].tier*3 + bs[xx]*iLevel;
 txtPlayerStat[xx].GetComponent<Animation>().Play();
 }
+for(int j=0;j<3;j++) {
+if(inventory[slot].aspect[j] - 200 == xx+1) {
+GEARSTAT[xx] -= inventory[slot].aspectLvl[j];
+}
+}
 }
 RefreshStats();
 // Buffered RPCs are dropped first so players who join later receive only the newest appearance,
@@ -416,6 +421,7 @@ UpdateMana();
 GetComponent<AudioSource>().PlayOneShot(Resources.Load("Au/CLICK3") as AudioClip, Menuu.soundLevel/10);
 storage[i] = inventory[slot];
 inventory[slot] = EmptyItem();
+RefreshMODS();
 RefreshSlot(slot);
 StartCoroutine(RefreshStoragePage(curStoragePage));
 // Slots above 41 hold droids, so moving one out lowers the count.

@@ -230,21 +230,26 @@ public class InventoryTests : World {
 	}
 
 	[Fact]
-	public void ShiftClickingARingToStorageKeepsTheRace(){
+	public void ShiftClickingARingToStorageKeepsTheRaceAndTakesItsStatsOff(){
 		// a character of race 2, variant 1, as chosen on the create screen
 		Run("click bPlay", "click bs0");
 		Menuu.curRace = 2;
 		Menuu.curVariant = 1;
 		Run("click bCreate", "wait 1", "click bSingleplayer", "wait 3");
 		Assert.Equal(2, GameScript.equippedIDs[4]);
-		Run("give 900", "button Inventory", "click 0 layer=16", "click 40 layer=16");
-		int[] worn = (int[])GameScript.GEARSTAT.Clone();
+		int[] bare = (int[])GameScript.GEARSTAT.Clone();
+		// a ring modded with Strength (aspect 201) Lv.2 and aspect 213 Lv.1
+		Run("give 900");
+		Slot(0).aspect[0] = 201; Slot(0).aspectLvl[0] = 2; Slot(0).aspect[1] = 213; Slot(0).aspectLvl[1] = 1;
+		Run("button Inventory", "click 0 layer=16", "click 40 layer=16");
+		Assert.Equal(1, GameScript.MODS[13]);
 		Camera.main.gameObject.SendMessage("Storage");
 		Run("hold LeftShift", "click 40 layer=16", "release LeftShift");
 		Assert.Equal(900, Stored(0).id);
 		Assert.Equal(2, GameScript.equippedIDs[4]);
 		Assert.Equal(1, GameScript.equippedIDs[5]);
-		Assert.True(GameScript.GEARSTAT.Sum() < worn.Sum());
+		Assert.Equal(bare, GameScript.GEARSTAT);
+		Assert.Equal(0, GameScript.MODS[13]);
 		NoErrors();
 	}
 }
