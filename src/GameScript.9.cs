@@ -326,12 +326,6 @@ inventory[i] = storage[trueI];
 storage[trueI] = EmptyItem();
 RefreshSlot(i);
 StartCoroutine(RefreshStoragePage(curStoragePage));
-// droidCount tracks droids (ids 1000 to 1999) in backpack slots 0 to 5. It must be updated
-// whenever one enters or leaves them.
-if(inventory[i].id >=1000 && inventory[i].id <2000 && i<6) { // Droid check and progression
-droidCount++;
-UpdateDroids();
-}
 }
 break;
 }
@@ -387,7 +381,7 @@ else {
 for(int i=dd;i<limit;i++) {
 if(storage[i].id == 0) {
 // Slots 36 to 41 are worn gear. Taking gear off removes its stat share, tier*3 + base*level for
-// each positive base stat.
+// each positive base stat, and its stat aspects (201 to 206), as SelectItem does.
 if(slot>35) { // if we took it off...
 if(slot == 36) {
 equippedIDs[0] = 0;
@@ -401,12 +395,6 @@ equippedIDs[2] = 0;
 else if (slot == 39) {
 equippedIDs[3] = 0;
 }
-else if (slot == 40) {
-equippedIDs[4] = 0;
-}
-else if (slot == 41) {
-equippedIDs[5] = 0;
-}
 //update gearstat:
 int[] bs = GetGearBaseStats(inventory[slot].id);
 int iLevel = GetItemLevel(inventory[slot].exp);
@@ -414,6 +402,11 @@ for(int xx=0;xx<6;xx++) {
 if(bs[xx]>0) {
 GEARSTAT[xx] -= inventory[slot].tier*3 + bs[xx]*iLevel;
 txtPlayerStat[xx].GetComponent<Animation>().Play();
+}
+for(int j=0;j<3;j++) {
+if(inventory[slot].aspect[j] - 200 == xx+1) {
+GEARSTAT[xx] -= inventory[slot].aspectLvl[j];
+}
 }
 }
 RefreshStats();
@@ -428,11 +421,14 @@ UpdateMana();
 GetComponent<AudioSource>().PlayOneShot(Resources.Load("Au/CLICK3") as AudioClip, Menuu.soundLevel/10);
 storage[i] = inventory[slot];
 inventory[slot] = EmptyItem();
+RefreshMODS();
 RefreshSlot(slot);
 StartCoroutine(RefreshStoragePage(curStoragePage));
 // Slots above 41 hold droids, so moving one out lowers the count.
 if(storage[i].id >=1000 && storage[i].id <2000 && slot>41) { // Droid check and progression
 droidCount--;
+activated[slot-42] = false;
+droid[slot-42].SendMessage("Deactivate",SendMessageOptions.DontRequireReceiver);
 UpdateDroids();
 }
 break;
