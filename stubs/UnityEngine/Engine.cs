@@ -96,7 +96,6 @@ namespace UnityEngine {
 		}
 
 		public static void Run(float seconds){
-			float end = Time.time + seconds;
 			int frames = (int)Math.Ceiling(seconds / Time.frame);
 			for(int i = 0; i < frames && !quitting; i++) Frame();
 		}

@@ -105,7 +105,7 @@ namespace UnityEngine {
 		// The upper bound is left out.
 		public static int Range(int min, int max){ return max <= min ? min : rng.Next(min, max); }
 		// The upper bound is included.
-		public static float Range(float min, float max){ return min + (float)rng.NextDouble() * (max - min); }
+		public static float Range(float min, float max){ return min + (float)(rng.Next() / (double)(int.MaxValue - 1)) * (max - min); }
 	}
 
 	public struct Ray {
