@@ -457,24 +457,10 @@ public partial class GameScript : MonoBehaviour
 
 	void HoverPlanet(int slot)
 	{
-		// Same tooltip as HoverDifficulty: the planet's name, hostility and portal uses.
-		hoverDroid.SetActive(false);
-		txtHoverStat[0].text = string.Empty;
-		txtHoverStat[1].text = txtHoverStat[0].text;
-		txtHoverStatInfo.text = string.Empty;
-		hoverItem.transform.localPosition = new Vector3(5f, 0f, -4.55f);
+		// Same tooltip as HoverDifficulty, with the planet's name, hostility and portal uses.
+		HoverDifficulty();
 		itemName.text = GetPlanetName(slot);
-		itemexpbar.SetActive(false);
-		itemName.color = Color.white;
-		hoverItem.GetComponent<Renderer>().material = hoverItemMat3;
 		itemLevel.text = "Hostile Lv." + GetPlanetHostile(slot);
-		itemAspect[0].text = string.Empty;
-		itemAspect[1].text = string.Empty;
-		itemAspect[2].text = string.Empty;
-		txtStats.SetActive(false);
-		aspectObj[0].SetActive(false);
-		aspectObj[1].SetActive(false);
-		aspectObj[2].SetActive(false);
 		if(portalUses[slot] == -1)
 		{
 			itemDesc.text = "Portal Uses: Infinite";
@@ -483,8 +469,6 @@ public partial class GameScript : MonoBehaviour
 		{
 			itemDesc.text = "Portal Uses: " + portalUses[slot];
 		}
-		
-		hoverItem.SetActive(true);
 	}
 	void HoverItemGather(int slot)
 	{
