@@ -69,16 +69,17 @@ public partial class GameScript : MonoBehaviour {
 	}
 
 	void HoverItemCraft(int slot){
-		// HoverItem reads only inventory[slot], so the craft item is lent to slot 0 for the call.
-		Item k = inventory[0];
-		inventory[0] = craft[slot];
-		HoverItem(0);
-		inventory[0] = k;
+		HoverItemLent(craft[slot]);
 	}
 
 	void HoverItemMod(int slot){
+		HoverItemLent(modSlot[slot]);
+	}
+
+	void HoverItemLent(Item itm){
+		// HoverItem reads only inventory[slot], so the item is lent to slot 0 for the call.
 		Item k = inventory[0];
-		inventory[0] = modSlot[slot];
+		inventory[0] = itm;
 		HoverItem(0);
 		inventory[0] = k;
 	}

@@ -763,7 +763,7 @@ public partial class GameScript : MonoBehaviour
 	
 	void HoverRecipeSelect (int id) 
 	{
-			
+		HoverItemLent(GetRecipeItem(curRecipePage, id));
 	}
 	
 	void RecipeUp ()

@@ -1157,13 +1157,13 @@ public partial class GameScript : MonoBehaviour {
 				txtQuestName[a].text = txtQuestName[a].text + "s";			
 			}else{
 				txtQuestName[a].text = "Defeat " + quest[a].numberOf + " " +GetEnemyName(quest[a].thingID);
-				if(quest[a].challengeLevel > 0){
-					txtQuestName[a].text = txtQuestName[a].text + " [ChLv." + quest[a].challengeLevel + "]";
-				}
 				// These enemy ids are shown without the plural "s".
 				if(quest[a].thingID != 6 && quest[a].thingID != 11 && quest[a].thingID != 16 && quest[a].thingID != 19 && quest[a].thingID != 24 && quest[a].thingID != 28 && quest[a].thingID != 37){
 					txtQuestName[a].text = txtQuestName[a].text + "s";
 				}				
+				if(quest[a].challengeLevel > 0){
+					txtQuestName[a].text = txtQuestName[a].text + " [ChLv." + quest[a].challengeLevel + "]";
+				}
 			}
 			
 			// Entries 3 to 5 repeat entries 0 to 2 as a second copy of each line, like the [0]/[1]

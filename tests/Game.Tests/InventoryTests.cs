@@ -70,6 +70,14 @@ public class InventoryTests : World {
 			Run("point 0 tag=" + tag + " layer=16");
 		Run("point diff tag=difficulty layer=0");
 		Assert.StartsWith("Stronger Enemies", Text("itemDesc"));
+		// a recipe shows its item: the gear forge's book on pages 1 and 3, then the alchemy book
+		Run("send \"Main Camera\" GearForge", "click bRecipe", "point 0 tag=recipe layer=16");
+		Assert.Equal("Aetherblade", Text("itemName"));
+		Run("click bRecUp", "click bRecUp", "point 3 tag=recipe layer=16");
+		Assert.Equal("Wolt's Thunder", Text("itemName"));
+		Assert.Equal("+1", Text("itemStat[0]"));
+		Run("button Inventory", "send \"Main Camera\" Alchemy", "click bRecipe", "point 6 tag=recipe layer=16");
+		Assert.Equal("Mana Pack I", Text("itemName"));
 		Assert.Equal(300, Slot(0).id);
 		NoErrors();
 	}

@@ -69,6 +69,7 @@ public class ProgressTests : World {
 		Assert.All(GameScript.quest, q => Assert.InRange(q.type, 1, 2));
 		GameScript.quest[0] = new Quest(1, 10, 1, 0, 1, 0, 52, 100);
 		GameScript.quest[1] = new Quest(2, 2, 5, 0, 0, 0, 52, 100);
+		GameScript.quest[2] = new Quest(2, 10, 5, 1, 0, 0, 52, 100);
 		Run("send \"Main Camera\" EnemyID 5", "send \"Main Camera\" EnemyID 5", "send \"Main Camera\" NPCQuest");
 		Assert.Equal("Progress: 2/2\nCOMPLETE!", Text("txtQuestReward[1]"));
 		Run("give 1 12", "click 0 layer=16 tag=Untagged", "click 0 layer=16 tag=quest");
@@ -78,6 +79,7 @@ public class ProgressTests : World {
 		Assert.Equal(52, Field<Item>("holdingItem").id);
 		Assert.Equal(100, Field<Item>("holdingItem").q);
 		Assert.Equal(1, Field<int>("questsCompleted"));
+		Assert.Equal("Defeat 10 Wasps [ChLv.1]", Text("txtQuestName[2]"));
 		Assert.NotEqual(0, GameScript.quest[0].type);
 		Assert.True(Count("exp/exp") >= 4);
 		NoErrors();
