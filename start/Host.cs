@@ -11,7 +11,8 @@ public static class Host {
 
 	public static void Scenes(){
 		Engine.RegisterScene(0, () => {
-			new GameObject("Menu").AddComponent<Menuu>();
+			// The scene keeps the race, uniform and augment grid closed until one opens it.
+			new GameObject("Menu").AddComponent<Menuu>().menuStuffSelect = Closed("menuStuffSelect");
 			new GameObject("Main Camera"){ tag = "MainCamera" }.AddComponent<Camera>();
 		});
 		Engine.RegisterScene(1, () => {
@@ -26,18 +27,26 @@ public static class Host {
 			game.chunkWorldObj = tiles;
 			game.TileManager = tiles;
 			// The scene keeps the station menus closed until a station opens them (shift-clicks read them).
-			game.menuStorage = new GameObject("menuStorage"); game.menuStorage.SetActive(false);
-			game.menuCraft = new GameObject("menuCraft"); game.menuCraft.SetActive(false);
-			game.menuGather = new GameObject("menuGather"); game.menuGather.SetActive(false);
+			game.menuStorage = Closed("menuStorage");
+			game.menuCraft = Closed("menuCraft");
+			game.menuGather = Closed("menuGather");
+			// The loot chests are the chest colliders p0..p5.
+			for(int i = 0; i < 6; i++) game.lootChestObj[i] = new GameObject("p" + i);
 			game.WallManager = walls;
 			// The scene's talking box carries MenuTalking.
 			game.menuTalking = new GameObject("menuTalking");
 			game.menuTalking.AddComponent<MenuTalking>();
-			cam.AddComponent<MenuScript>();
+			cam.AddComponent<MenuScript>().menuServer = Closed("menuServer");
 			cam.AddComponent<CameraScript>();
 			// The scene keeps the ailment labels hidden until a countdown starts (GameScript.Frosted).
 			game.txtFrost = Hidden("txtFrost"); game.txtBurn = Hidden("txtBurn"); game.txtPoison = Hidden("txtPoison");
 		});
+	}
+
+	static GameObject Closed(string name){
+		GameObject go = new GameObject(name);
+		go.SetActive(false);
+		return go;
 	}
 
 	// A hidden label with its shadow copy as its child.
@@ -61,11 +70,12 @@ public static class Host {
 		Engine.Frame();
 	}
 
-	// Finds the object named so with that tag and layer, or makes a blank one as the scene's collider.
+	// Finds the object named so with that tag and layer, an active one first (a hidden one is pointed
+	// at but not hit), or makes a blank one as the scene's collider when the scene has none.
 	static GameObject Target(string[] w){
 		string tag = w.Where(s => s.StartsWith("tag=")).Select(s => s.Substring(4)).FirstOrDefault();
 		string layer = w.Where(s => s.StartsWith("layer=")).Select(s => s.Substring(6)).FirstOrDefault();
-		GameObject go = Engine.All().FirstOrDefault(o => o.name == w[1] && o.activeInHierarchy && (tag == null || o.tag == tag) && (layer == null || o.layer == int.Parse(layer)));
+		GameObject go = Engine.All().Where(o => o.name == w[1] && (tag == null || o.tag == tag) && (layer == null || o.layer == int.Parse(layer))).OrderBy(o => !o.activeInHierarchy).FirstOrDefault();
 		if(go == null){
 			go = new GameObject(w[1]);
 			if(tag != null) go.tag = tag;

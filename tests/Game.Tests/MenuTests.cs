@@ -179,6 +179,10 @@ public class MenuTests : World {
 			Assert.NotEqual(Menuu.curTrait0, Menuu.curTrait1);
 			Assert.Equal(ClassOf(Menuu.curTrait0, Menuu.curTrait1), Menuu.curClass);
 		}
+		// With no grid open, one Cancel goes back to the main menu.
+		Run("button Cancel", "wait 1");
+		Assert.True(Engine.Find("menuMain").activeSelf);
+		Assert.False(Engine.Find("menuCreateCharacter").activeSelf);
 		NoErrors();
 	}
 

@@ -74,8 +74,8 @@ public class SurvivalTests : World {
 		NoErrors();
 	}
 
-	[Fact]
-	public void J24_DeathShowsChestsAndAChestWritesItsUnlock(){
+	// Dies with seed 2 and gives the chest that shows.
+	static int Die(){
 		Random.InitState(2);
 		Run(Start);
 		Engine.Call(Game.gameObject, "TD", 99);
@@ -83,7 +83,12 @@ public class SurvivalTests : World {
 		Assert.True(GameScript.dead);
 		Run("wait 3");
 		Assert.True(Game.menuDeath.activeSelf);
-		int c = System.Array.FindIndex(Game.lootChestObj, o => o.activeSelf);
+		return System.Array.FindIndex(Game.lootChestObj, o => o.activeSelf);
+	}
+
+	[Fact]
+	public void J24_DeathShowsChestsAndAChestWritesItsUnlock(){
+		int c = Die();
 		Assert.Equal(100, F<int[,]>("CHESTLOOT")[c,0]);
 		Run("click p" + c, "click p" + c);
 		Assert.Equal(1, Menuu.unlockedRace[0]);
@@ -94,6 +99,19 @@ public class SurvivalTests : World {
 		Assert.False(Game.menuUnlocked.activeSelf);
 		Run("click bMainMenu", "wait 2");
 		Assert.Equal(0, Engine.loadedLevel);
+		NoErrors();
+	}
+
+	[Fact]
+	public void AnEmptiedChestIsHiddenAndOpensNoMore(){
+		int c = Die();
+		for(int i = 0; i < 10 && Game.lootChestObj[c].activeSelf; i++)
+			Run("click p" + c, "click p" + c, "click p" + c, "wait 1", "click bAccept");
+		Assert.False(Game.lootChestObj[c].activeSelf);
+		int race = PreviewLabs.PlayerPrefs.GetInt("uR0");
+		Run("click p" + c, "click p" + c, "click p" + c, "wait 1");
+		Assert.False(Game.menuUnlocked.activeSelf);
+		Assert.Equal(race, PreviewLabs.PlayerPrefs.GetInt("uR0"));
 		NoErrors();
 	}
 
