@@ -52,6 +52,9 @@ public class Behemoth : EnemyScript
             if (target)
             {
                 yield return new WaitForSeconds(.5f);
+                // A target destroyed during the wait ends this pass.
+                if (!target)
+                    continue;
                 charging = true;
                 
                 float yPower = 20;

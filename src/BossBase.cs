@@ -87,6 +87,9 @@ public class BossBase : EnemyScript
                 if (r < 3)
                 {
                     yield return new WaitForSeconds(.5f);
+                    // A target destroyed during the wait starts no move, and the loop goes on.
+                    if (target == null)
+                        continue;
                     
                     // One time in four it closes in at speed 3; otherwise it backs away at speed
                     // 8.

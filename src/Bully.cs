@@ -123,6 +123,9 @@ public class Bully : EnemyScript
                         e.transform.rotation = Quaternion.Euler(0, 0, 0);
                     
                     yield return new WaitForSeconds(.5f);
+                    // A target destroyed during a wait ends the volley, and the loop goes on.
+                    if (!target)
+                        continue;
                     
                     // Faces the target again after the wind-up, since it may have moved.
                     if (target.transform.position.x > t.position.x)
@@ -143,6 +146,11 @@ public class Bully : EnemyScript
                     
                     
                     yield return new WaitForSeconds(.25f);
+                    if (!target)
+                    {
+                        firing = false;
+                        continue;
+                    }
                     
                     p = (GameObject)Network.Instantiate(Resources.Load("proj/bully"), t.position, Quaternion.identity, 0);
                     p.SendMessage("EnemySet", target.transform.position, SendMessageOptions.DontRequireReceiver);
@@ -152,6 +160,11 @@ public class Bully : EnemyScript
                         r.velocity = new Vector3(20, r.velocity.y + 4, 0);
                     
                     yield return new WaitForSeconds(.25f);
+                    if (!target)
+                    {
+                        firing = false;
+                        continue;
+                    }
                     
                     p = (GameObject)Network.Instantiate(Resources.Load("proj/bully"), t.position, Quaternion.identity, 0);
                     p.SendMessage("EnemySet", target.transform.position, SendMessageOptions.DontRequireReceiver);

@@ -74,6 +74,8 @@ public class Shroomy2 : EnemyScript {
 				GetComponent<NetworkView>().RPC("MakeFace", RPCMode.All);
 				// Matches the one-second face in M, so the shot fires as the face switches back.
 				yield return new WaitForSeconds(1);
+				// A target destroyed during the wait gets no shot, and the loop goes on.
+				if(!target){continue;}
 
 				if(GameScript.challengeLevel > 0){
 					GameObject p = (GameObject)Network.Instantiate(Resources.Load("proj/shroomProj1"), t.position, Quaternion.identity, 0);

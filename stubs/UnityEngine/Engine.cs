@@ -44,7 +44,7 @@ namespace UnityEngine {
 		public static void LoadScene(int index){
 			pendingLevel = null;
 			foreach(GameObject go in objects.ToArray()){
-				if(go.transform.parent == null) DestroyObject(go);
+				if(go.tr.parent == null) DestroyObject(go);
 			}
 			objects.Clear();
 			coroutines.Clear();
@@ -272,7 +272,7 @@ namespace UnityEngine {
 		}
 
 		internal static void DestroyObject(GameObject go){
-			foreach(Transform t in Tree(go.transform).Reverse()){
+			foreach(Transform t in Tree(go.tr).Reverse()){
 				GameObject g = t.gameObject;
 				if(g.destroyed) continue;
 				bool wasActive = g.activeInHierarchy;
@@ -287,7 +287,7 @@ namespace UnityEngine {
 				g.destroyed = true;
 				objects.Remove(g);
 			}
-			if(go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
+			if(go.tr.parent != null) go.tr.parent.children.Remove(go.tr);
 			if(pointed == go) pointed = null;
 		}
 

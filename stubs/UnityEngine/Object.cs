@@ -48,21 +48,23 @@ namespace UnityEngine {
 		internal bool active = true;
 		internal bool placeholder;
 		internal readonly List<Component> components = new List<Component>();
-		public Transform transform;
+		internal Transform tr;
+		// As in Unity, a destroyed object's transform can no longer be read.
+		public Transform transform { get { if(destroyed) throw new NullReferenceException("The object of type 'GameObject' has been destroyed but you are still trying to access it."); return tr; } }
 
 		public GameObject() : this("New Game Object"){ }
 		public GameObject(string name) : this(name, true){ }
 		internal GameObject(string name, bool inScene){
 			this.name = name;
-			transform = new Transform();
-			transform.owner = this;
-			components.Add(transform);
+			tr = new Transform();
+			tr.owner = this;
+			components.Add(tr);
 			if(inScene) Engine.Register(this);
 		}
 
 		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return active; } }
-		public bool activeInHierarchy { get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+		public bool activeInHierarchy { get { return active && !destroyed && (tr.parent == null || tr.parent.gameObject.activeInHierarchy); } }
 
 		public void SetActive(bool value){
 			if(active == value) return;

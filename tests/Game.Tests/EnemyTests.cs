@@ -170,6 +170,30 @@ public class EnemyTests : World {
 		NoErrors();
 	}
 
+	// A target destroyed while an attack waits on it ends that attack; the enemy goes on at the next.
+	[Theory]
+	[InlineData("Behemoth")]
+	[InlineData("BossBase")]
+	[InlineData("Bully")]
+	[InlineData("Shroomy2")]
+	public void AnEnemyWhoseTargetIsDestroyedMidAttackTakesTheNext(string script){
+		GameObject foe = Foe(script, x: 10, touch: false);
+		EnemyScript enemy = (EnemyScript)foe.GetComponent("EnemyScript");
+		UnityEngine.Random.InitState(1);
+		GameObject decoy = new GameObject("decoy"){ layer = 8 };
+		Engine.Touch(decoy, foe);
+		// Behemoth is in its first charge wait, the boss in its move wait, Bully between two shots
+		// and Shroomy2 in its spit wait.
+		if(script == "Bully") Assert.True(Until(() => Count("proj/bully(Clone)") == 1, 60));
+		else if(script == "Shroomy2") Assert.True(Until(() => enemy.knocking, 10));
+		else Run(script == "BossBase" ? "wait 1.25" : "wait 0.4");
+		UnityEngine.Object.Destroy(decoy);
+		Run("wait 1", "touch Foe");
+		NoErrors();
+		Func<bool> acts = script == "Shroomy2" ? () => Count("proj/shroomProj(Clone)") == 1 : script == "BossBase" ? () => V(foe) != Vector3.zero : () => V(foe).x < 0;
+		Assert.True(Until(acts, 30));
+	}
+
 	[Fact]
 	public void OnAClientEnemiesTakeNoTargetAndLeaveFallsToTheServer(){
 		GameObject slug = Foe("SlugmotherScript", client: true);
