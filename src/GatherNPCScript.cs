@@ -7,6 +7,7 @@ using System.Collections;
 public class GatherNPCScript : MonoBehaviour {
 	public GameObject obj;
 	GameScript gameScript;
+	bool gathering;
 	
 	void Awake() {
 		gameScript = (GameScript)Camera.main.gameObject.GetComponent("GameScript");
@@ -14,14 +15,17 @@ public class GatherNPCScript : MonoBehaviour {
 		// made while one exists does nothing.
 		if (!gameScript.gatherer) {
 			gameScript.gatherer = true;
+			gathering = true;
 			for (int i = 0; i < 6; i++) {
 				StartCoroutine(Gather(i));
 			}
 		}
 	}
 	void OnDestroy() {
-		// This clears the flag so that the next instance will start the loops again.
-		gameScript.gatherer = false;
+		// The copy running the loops clears the flag so that the next instance will start them again.
+		if (gathering) {
+			gameScript.gatherer = false;
+		}
 	}
 	IEnumerator Gather(int i) {
 		while (true) {

@@ -82,7 +82,6 @@ public class ItemStandScript : MonoBehaviour
 	void Deactivate()
 	{
 		print("deactivated");
-		Menuu.characterStat[10]++;
 		GetComponent<Collider>().enabled = false;
 		deactivated = true;
 		icon.SetActive(false);
@@ -131,6 +130,7 @@ public class ItemStandScript : MonoBehaviour
 				if(!purchased)
 				{
 					purchased = true;
+					Menuu.characterStat[10]++;
 					GetComponent<AudioSource>().PlayOneShot(((AudioClip)Resources.Load("Au/purchase")), Menuu.soundLevel / 10f);
 
 					if(isAdvanced)
@@ -201,7 +201,7 @@ public class ItemStandScript : MonoBehaviour
 			
 			else
 			{
-				Item itm = new Item(itemID, 1, 0, 0, 0, new int[3], new int[3]);				
+				Item itm = new Item(itemID, 1, 0, GetRandomTier(), 0, new int[3], new int[3]);				
 				int[] it = new int[11];
 				it[0] = itm.id; it[1] = itm.q; it[2] = itm.exp; it[3] = itm.tier; it[4] = itm.corrupted; it[5] = itm.aspect[0]; it[6] = itm.aspect[1]; it[7] = itm.aspect[2]; it[8] = itm.aspectLvl[0]; it[9] = itm.aspectLvl[1]; it[10] = itm.aspectLvl[2];
 				g = (GameObject)Network.Instantiate((GameObject)Resources.Load("i"), transform.position, Quaternion.identity, 0);			
@@ -244,6 +244,7 @@ public class ItemStandScript : MonoBehaviour
 	[RPC]
 	void Success()
 	{
+		Menuu.characterStat[10]++;
 		GetComponent<AudioSource>().PlayOneShot(((AudioClip)Resources.Load("Au/purchase")), Menuu.soundLevel / 10f);
 
 		if(isAdvanced)

@@ -9,11 +9,16 @@ public class MenuTalking : MonoBehaviour
 	public TextMesh[] txtTalkingText = new TextMesh[2];
 	public GameObject bit;
 	/// <summary>
-	/// Starts typing s and hides the continue marker. If a sentence is already being written, the
-	/// new coroutine only clears isWriting and exits.
+	/// Starts typing s and hides the continue marker. A sentence still being typed here is stopped
+	/// first, so the new one takes its place.
 	/// </summary>
 	private void Set(string s)
 	{
+		if (this.c != null)
+		{
+			base.StopCoroutine(this.c);
+			MenuTalking.isWriting = false;
+		}
 		this.sentence = s;
 		this.c = base.StartCoroutine(this.WriteText(this.sentence));
 		this.bit.SetActive(false);

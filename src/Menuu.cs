@@ -1770,6 +1770,7 @@ public class Menuu : MonoBehaviour {
 			else
 				musicLevel=0;
 		}
+		PlayerPrefs.SetInt("musicLevel",(int)musicLevel);
 		
 		RefreshAudio();
 	}

@@ -37,6 +37,7 @@ public class SlugmotherScript : EnemyScript {
 				}
 			}else{
 				target = null;
+				moving = false;
 				r.velocity = new Vector3(0,0,0);
 			}
 		}

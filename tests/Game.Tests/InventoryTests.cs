@@ -202,6 +202,12 @@ public class InventoryTests : World {
 		Run("add Gatherer GatherNPCScript", "wait 15");
 		Item[] gathered = (Item[])F("gatherStorage");
 		Assert.Equal(51, gathered[0].id);
+		// An idle copy that goes leaves the loops to the first one: a new copy starts none.
+		Run("add Idle GatherNPCScript");
+		UnityEngine.Object.Destroy(Engine.Find("Idle"));
+		int q = gathered[0].q;
+		Run("add Third GatherNPCScript");
+		Assert.Equal(q, gathered[0].q);
 		Run("give 52 600");
 		Camera.main.gameObject.SendMessage("Gather");
 		Assert.True(Engine.Find("menuGather").activeSelf);

@@ -121,6 +121,11 @@ public class MenuTests : World {
 		Run("click bFullscreen");
 		Assert.Equal("Fullscreen: OFF", Text("txtfullscreen[0]"));
 		Assert.Equal(0, PlayerPrefs.GetInt("fullscreen"));
+		// Quitting from the menu writes the options to the file.
+		Run("click bHigherM");
+		Application.Quit();
+		Engine.Frame();
+		Assert.Contains("i\tmusicLevel\t0\n", System.IO.File.ReadAllText(PlayerPrefs.FilePath));
 		NoErrors();
 	}
 

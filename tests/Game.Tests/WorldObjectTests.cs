@@ -96,6 +96,25 @@ public class WorldObjectTests : World {
 		NoErrors();
 	}
 
+	// A client's purchase, which the server makes in RequestN, rolls the item's tier as the host's does.
+	[Fact]
+	public void AStandSellingToAClientRollsTheTier(){
+		Random.InitState(2);
+		Run("click bPlay", "click bs0", "click bCreate", "wait 1");
+		Network.Connect("127.0.0.1", 7777);
+		Run("wait 3", "give 52 9999");
+		((GameObject)Resources.Load("i")).AddComponent<DropCatcher>();
+		for(int i = 0; i < 20 && DropCatcher.items.All(it => it[3] == 0); i++){
+			GameObject s = Engine.Add("s" + i, "ItemStandScript");
+			Engine.Call(s, "Set", new int[]{ 1, 10 });
+			s.SendMessage("Request");
+			Engine.Call(s, "RequestN", Network.player);
+		}
+		Assert.Contains(DropCatcher.items, it => it[3] > 0);
+		Assert.Equal(9999 - 10 * DropCatcher.items.Count, Game.GetCredits());
+		NoErrors();
+	}
+
 	[Fact]
 	public void W2_RuneChaliceCyclesItsItemsAndDropsTheOneOnShow(){
 		Random.InitState(7);
