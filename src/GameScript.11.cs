@@ -93,7 +93,7 @@ public partial class GameScript : MonoBehaviour {
 		blackBar[1].GetComponent<Animation>().Play(); 
 		combatMode = false;
 		StartCoroutine(CameraZoom(1)); 
-		Cursor.visible = true; actionCursor.SetActive(false); skillBar.SetActive(true);
+		Cursor.visible = true; actionCursor.SetActive(false); skillBar.SetActive(false);
 		inventoryBar.GetComponent<Animation>().Play(); print("exited combat mode");
 		Network.RemoveRPCs(MenuScript.playerAppearance.GetComponent<NetworkView>().viewID);
 		MenuScript.playerAppearance.GetComponent<NetworkView>().RPC("UA", RPCMode.AllBuffered, equippedIDs, 0, dead);

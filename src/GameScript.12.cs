@@ -44,7 +44,7 @@ public partial class GameScript : MonoBehaviour {
 		AddBonusChest();
 		if (Menuu.unlockedRace[3]<3 && tempCharacterStat[5]>=10) {
 			n = Random.Range(0,4);
-			if (n>=0) {
+			if (n==0) {
 				AddChest(3+(Menuu.unlockedRace[3]*100));
 			}
 		}

@@ -657,7 +657,7 @@ public partial class GameScript : MonoBehaviour
 			baseStat = new int[]{3, 1, 1, 1, 1, 1};
 			break;
 		case 700:
-			baseStat = new int[]{1, 2, 1, 0, 0, 2};
+			baseStat = new int[]{1, 2, 1, 0, 0, 0};
 			break;
 		case 701:
 			baseStat = new int[]{2, 0, 2, 1, 0, 0};

@@ -675,7 +675,7 @@ public partial class GameScript : MonoBehaviour {
 			case 2521:return("Ancient Guard Card");
 			case 2522:return("Ancient Beast Card");
 			case 2523:return("Roach Card");
-			case 2524:return(" Card");
+			case 2524:return("Ancient Golem Card");
 			case 2525:return("Squirm Card");
 			case 2526:return("Plague Caster Card");
 			case 2527:return("Glitterbug Card");

@@ -31,6 +31,7 @@ public partial class GameScript : MonoBehaviour
 			// with a tier, level, aspects and stats.
 			if(itemm < 300 || itemm >= 1000)
 			{
+				itemexpbar.SetActive(false);
 				itemName.color = Color.white;
 				hoverItem.GetComponent<Renderer>().material = hoverItemMat1;
 				itemLevel.text = string.Empty;
@@ -100,9 +101,16 @@ public partial class GameScript : MonoBehaviour
 					int amnt = 0;
 					if(statz[i] > 0)
 					{
-						// Only the level and tier are counted here, with no aspect bonus. Base 2
-						// at level 4 and tier 1 gives +11.
+						// Level and tier, plus the aspect bonus below. Base 2 at level 4 and tier 1
+						// gives +11.
 						amnt = (statz[i] * level + itm.tier * 3);
+					}
+					for(int j = 0; j < 3; j++)
+					{
+						if(itm.aspect[j] - 200 == i + 1)
+						{
+							amnt += itm.aspectLvl[j];
+						}
 					}
 					if(amnt > 0)
 					{
@@ -151,6 +159,7 @@ public partial class GameScript : MonoBehaviour
 			// from 1200 up, or below 300, are fully plain.
 			if(itemm < 300 || itemm >= 1200)
 			{
+				itemexpbar.SetActive(false);
 				itemName.color = Color.white;
 				hoverItem.GetComponent<Renderer>().material = hoverItemMat1;
 				itemLevel.text = string.Empty;
@@ -492,6 +501,7 @@ public partial class GameScript : MonoBehaviour
 			itemName.text = GetItemName(itemm);
 			if(itemm < 300 || itemm >= 1000)
 			{
+				itemexpbar.SetActive(false);
 				itemName.color = Color.white;
 				hoverItem.GetComponent<Renderer>().material = hoverItemMat1;
 				itemLevel.text = string.Empty;
@@ -559,6 +569,13 @@ public partial class GameScript : MonoBehaviour
 					if(statz[i] > 0)
 					{
 						amnt = (statz[i] * level + itm.tier * 3);
+					}
+					for(int j = 0; j < 3; j++)
+					{
+						if(itm.aspect[j] - 200 == i + 1)
+						{
+							amnt += itm.aspectLvl[j];
+						}
 					}
 					if(amnt > 0)
 					{
@@ -1099,11 +1116,11 @@ public partial class GameScript : MonoBehaviour
 		text.SendMessage("InitExp", exp);
 		playerExp += exp;
 		int levelup = GetPlayerLevel();
-		// Even if one gain skips several levels, LevelUp runs once, so stat gains and the
-		// every-third-level check apply only to the final level.
-		if(levelup > playerLevel)
+		// A gain that skips several levels runs LevelUp once for each, so every level's stat
+		// gains and its every-third-level check apply.
+		while(levelup > playerLevel)
 		{
-			playerLevel = levelup;
+			playerLevel++;
 			LevelUp();
 		}
 	}
@@ -1115,9 +1132,9 @@ public partial class GameScript : MonoBehaviour
 		text.SendMessage("InitExp", exp);
 		playerExp += exp;
 		int levelup = GetPlayerLevel();
-		if(levelup > playerLevel)
+		while(levelup > playerLevel)
 		{
-			playerLevel = levelup;
+			playerLevel++;
 			LevelUp();
 		}
 	}

@@ -806,10 +806,21 @@ public partial class GameScript : MonoBehaviour
             for (i = 0; i < 6; i++)
             {
 
-                if (newGearBaseStat[i] > 0)
+                // Only a new stack of one adds the item's stats, aspects included as in PlaceItem;
+                // a unit added to a stack only raises the count.
+                if (newGearBaseStat[i] > 0 && inventory[slot].q == 1)
                 {
                     GEARSTAT[i] += (inventory[slot].tier * 3) + (newGearBaseStat[i] * lvl);
                     txtPlayerStat[i].GetComponent<Animation>().Play();
+                }
+
+                for (int v = 0; v < 3; v++)
+                {
+                    if ((inventory[slot].aspect[v] - 200) == i + 1 && inventory[slot].q == 1)
+                    {
+                        GEARSTAT[i] += inventory[slot].aspectLvl[v];
+                        txtPlayerStat[i].GetComponent<Animation>().Play();
+                    }
                 }
             }
 

@@ -940,6 +940,9 @@ public partial class GameScript : MonoBehaviour {
 			// Each second frost drops by 1 plus half of MODS[8], using integer division. MODS[8] =
 			// 3 gives 2 per second; MODS[8] = 1 still gives 1.
 			frost -= 1 + MODS[8]/2;
+			if(frost < 0){
+				frost = 0;
+			}
 			
 			txtFrost[0].text = "FROST " + frost + "%";
 			txtFrost[1].text = txtFrost[0].text;
@@ -982,6 +985,9 @@ public partial class GameScript : MonoBehaviour {
 			// Burn drops by 2 plus half of MODS[7] each second, so burn decays twice as fast as
 			// poison or frost at equal mod levels.
 			burn -= 2 + MODS[7]/2;		
+			if(burn < 0){
+				burn = 0;
+			}
 			txtBurn[0].text = "BURN " + burn + "%";		
 			txtBurn[1].text = txtBurn[0].text;
 			
@@ -1025,6 +1031,9 @@ public partial class GameScript : MonoBehaviour {
 			
 			// Poison drops by 1 plus half of MODS[9] each second.
 			poison -= 1 + MODS[9]/2;		
+			if(poison < 0){
+				poison = 0;
+			}
 			txtPoison[0].text = "POISON " + poison + "%";		
 			txtPoison[1].text = txtPoison[0].text;
 			

@@ -2249,7 +2249,7 @@ public class ItemStandScript : MonoBehaviour
 			return "Roach Card";
 			
 			case 2524:
-			return " Card";
+			return "Ancient Golem Card";
 			
 			case 2525:
 			return "Squirm Card";

@@ -1174,7 +1174,7 @@ public class RuneChalice : MonoBehaviour
 			case 2522: a = "Ancient Beast Card"; break;
 			
 			case 2523: a = "Roach Card"; break;
-			case 2524: a = " Card"; break;
+			case 2524: a = "Ancient Golem Card"; break;
 			case 2525: a = "Squirm Card"; break;
 			case 2526: a = "Plague Caster Card"; break;
 			case 2527: a = "Glitterbug Card"; break;

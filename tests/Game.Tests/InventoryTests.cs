@@ -110,6 +110,10 @@ public class InventoryTests : World {
 		Run("click 44 layer=16", "click 36 layer=16", "click 2 layer=16");
 		Assert.Equal(0, GameScript.equippedIDs[0]);
 		Assert.Equal(worn.Select((w, i) => w - armed[i] + stat[i]), GameScript.GEARSTAT);
+		// helm 700 gives what its twin, armour 800, gives
+		int[] bare = (int[])GameScript.GEARSTAT.Clone();
+		Run("give 700", "click 0 layer=16", "click 38 layer=16");
+		Assert.Equal(new[]{ 1, 2, 1, 0, 0, 0 }, GameScript.GEARSTAT.Select((g, i) => g - bare[i]));
 		NoErrors();
 	}
 

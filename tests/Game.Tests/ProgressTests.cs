@@ -40,9 +40,12 @@ public class ProgressTests : World {
 		int stats = GameScript.playerBaseStat.Sum();
 		Run("send \"Main Camera\" AddExp 9");
 		Assert.Equal(1, GameScript.playerLevel);
+		// One gain over two levels gives both: level 2 the traits' +1, level 3 nothing for race stats of 2.
+		Menuu.raceStat = new int[]{ 2, 2, 2, 2, 2, 2 };
+		Menuu.curUniform = 0; Menuu.curAugment = 0; Menuu.curTrait0 = 0; Menuu.curTrait1 = 1;
 		Run("send \"Main Camera\" AddExp 27", "wait 0.2");
 		Assert.Equal(3, GameScript.playerLevel);
-		Assert.True(GameScript.playerBaseStat.Sum() > stats);
+		Assert.Equal(stats + 2, GameScript.playerBaseStat.Sum());
 		Assert.EndsWith("Lv.3", Text("txtClass[0]"));
 		Run("send \"Main Camera\" AddExp 35", "button Inventory", "wait 0.1");
 		Assert.Equal(4, GameScript.playerLevel);

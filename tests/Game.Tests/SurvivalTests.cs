@@ -102,6 +102,23 @@ public class SurvivalTests : World {
 		NoErrors();
 	}
 
+	// Race 3's chest is a one-in-four roll, as its neighbours' are.
+	[Fact]
+	public void TheRace3ChestIsRolledNotAlwaysGiven(){
+		Random.InitState(5);
+		Run(Start);
+		F<int[]>("tempCharacterStat")[5] = 10;
+		int[,] loot = F<int[,]>("CHESTLOOT");
+		int given = 0;
+		for(int i = 0; i < 12; i++){
+			System.Array.Clear(loot, 0, loot.Length);
+			Engine.Call(Game.gameObject, "CalculateChests");
+			foreach(int id in loot) if(id == 3) given++;
+		}
+		Assert.InRange(given, 1, 11);
+		NoErrors();
+	}
+
 	[Fact]
 	public void AnEmptiedChestIsHiddenAndOpensNoMore(){
 		int c = Die();
@@ -178,6 +195,11 @@ public class SurvivalTests : World {
 		Assert.Equal(4, GameScript.mana);
 		Run("rclick x", "wait 0.5");
 		Assert.False(GameScript.combatMode);
+		Assert.False(Game.skillBar.activeSelf);
+		// The immediate exit hides the skill bar too.
+		Run("button CombatMode", "wait 0.5", "send \"Main Camera\" ExitCM3");
+		Assert.False(GameScript.combatMode);
+		Assert.False(Game.skillBar.activeSelf);
 		NoErrors();
 	}
 
