@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using Prefs = PreviewLabs.PlayerPrefs;
 
-// G2-G5: the game camera's MenuScript as the start builds scene 1 (G1 is in StartTests).
+// Hosting, the server list, connecting and going back: the game camera's MenuScript as the start builds scene 1 (single player is in StartTests).
 public class GameStartTests : World {
 	static readonly string[] NewCharacter = { "click bPlay", "click bs0", "click bCreate", "wait 1" };
 
