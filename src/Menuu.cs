@@ -454,10 +454,8 @@ public class Menuu : MonoBehaviour {
 	void LoadCharacter(){
 		// The current volume is written back so it survives into the game scene with the same
 		// keys.
-		int a = (int)musicLevel;
-		int b = (int)soundLevel;
-		PlayerPrefs.SetInt("musicLevel",a);
-		PlayerPrefs.SetInt("soundLevel",b);
+		PlayerPrefs.SetInt("musicLevel",(int)musicLevel);
+		PlayerPrefs.SetInt("soundLevel",(int)soundLevel);
 
 		
 		//Player
@@ -472,8 +470,7 @@ public class Menuu : MonoBehaviour {
 		curTrait1  = PlayerPrefs.GetInt(curChar+"trait1");
 		curLevel = PlayerPrefs.GetInt(curChar+"level");
 		curClass = PlayerPrefs.GetInt(curChar+"class");
-		int[] temp = GetRaceStats(curRace);
-		raceStat = temp;
+		raceStat = GetRaceStats(curRace);
 		print ("Menu Flush");
 		PlayerPrefs.Flush();
 
@@ -875,13 +872,11 @@ public class Menuu : MonoBehaviour {
 	}
 	
 	void LoadGame(){
-		int a = (int)musicLevel;
-		int b = (int)soundLevel;
 		// Marking the slot as occupied first is what makes CharSelect and SelectCharacter treat it
 		// as an existing character.
 		PlayerPrefs.SetInt(curChar+"isChar",1);
-		PlayerPrefs.SetInt("musicLevel",a);
-		PlayerPrefs.SetInt("soundLevel",b);
+		PlayerPrefs.SetInt("musicLevel",(int)musicLevel);
+		PlayerPrefs.SetInt("soundLevel",(int)soundLevel);
 		
 		//Player
 		PlayerPrefs.SetString(curChar+"name",curName);
@@ -1792,10 +1787,8 @@ public class Menuu : MonoBehaviour {
 			else
 				soundLevel=0;
 		}
-		int a2 = (int)musicLevel;
-		int b = (int)soundLevel;
-		PlayerPrefs.SetInt("musicLevel",a2);
-		PlayerPrefs.SetInt("soundLevel",b);
+		PlayerPrefs.SetInt("musicLevel",(int)musicLevel);
+		PlayerPrefs.SetInt("soundLevel",(int)soundLevel);
 		RefreshAudio();
 	}
 	
