@@ -589,20 +589,19 @@ public class Menuu : MonoBehaviour {
 		
 		int playerLevel = 1;
 		int expNeeded = 10;
-		int expG = playerExp;
-		int wanted = 0;
-		int wanted2 = 0;
+		int prevNeeded = 0;
+		int levelSum = 0;
 		// Each level costs more than the one before. The threshold starts at 10, and each step
 		// adds 20 plus a running sum of 3×level. Example: it starts at 10, then goes to 10+20+6 =
 		// 36, then 36+20+15 = 71. So 36 exp is level 3 and 71 exp is level 4.
-		while(expG >= expNeeded){
+		while(playerExp >= expNeeded){
 			
 			playerLevel ++;
 			
 			
-			wanted = expNeeded;
-			wanted2 += (playerLevel * 3);
-			expNeeded = (int)(wanted + 20 + wanted2);
+			prevNeeded = expNeeded;
+			levelSum += (playerLevel * 3);
+			expNeeded = prevNeeded + 20 + levelSum;
 			
 		}
 		
