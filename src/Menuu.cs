@@ -531,8 +531,7 @@ public class Menuu : MonoBehaviour {
 		}
 		try{
 			for(int i = 0; i < 6; i++){
-				int a = PlayerPrefs.GetInt(i+"isChar");
-				if(a > 0){
+				if(PlayerPrefs.GetInt(i+"isChar") > 0){
 					txtCharName[i].text = PlayerPrefs.GetString(i+"name")+"   "+"Lv."+GetPlayerLevel(PlayerPrefs.GetInt(i+"exp"));
 					txtCharName[i].color = Color.yellow;
 					buttonDelete[i].SetActive(true);
@@ -640,36 +639,36 @@ public class Menuu : MonoBehaviour {
 	}
 	
 	string GetStatInfo(int id){
-		string item = string.Empty;
+		string statName = string.Empty;
 		switch(id){
 		case 1:
-			item = ""+"Vitality";
+			statName = ""+"Vitality";
 			
 			break;
 		case 2:
-			item = ""+"Strength";
+			statName = ""+"Strength";
 			
 			break;
 		case 3:
-			item = ""+"Dexterity";
+			statName = ""+"Dexterity";
 			
 			break;
 		case 4:
-			item = ""+"Tech";
+			statName = ""+"Tech";
 			
 			break;
 		case 5:
-			item = ""+"Magic";
+			statName = ""+"Magic";
 			
 			break;
 		case 6:
-			item = ""+"Faith";
+			statName = ""+"Faith";
 			
 			break;
 			
 		}
 		
-		return item;
+		return statName;
 	}
 	
 	IEnumerator Options(){
@@ -707,16 +706,16 @@ public class Menuu : MonoBehaviour {
 	}
 	
 	void RefreshRaceStats(int a){
-		int[] raceStat1 = GetRaceStats(a);
+		int[] bonus = GetRaceStats(a);
 		// 99 is the locked-entry sentinel that RefreshStuffSelect passes, so all bonus text is
 		// cleared.
 		if(a!=99){
 			for(int i=0;i<6;i++){
 				// This removes the flat +2 from GetRaceStats so that only bonuses above base show.
 				// Zero bonuses show as blank.
-				raceStat1[i]-=2;
-				if(raceStat1[i]>0){
-					txtRaceStats[i].text = "+"+raceStat1[i];
+				bonus[i]-=2;
+				if(bonus[i]>0){
+					txtRaceStats[i].text = "+"+bonus[i];
 					txtRaceStats[i+6].text = txtRaceStats[i].text;
 				}
 				else{
@@ -1737,9 +1736,9 @@ public class Menuu : MonoBehaviour {
 	}
 	
 	void ClickBurst(){
-		Vector3 temp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-		temp = new Vector3(temp.x,temp.y,-2f);
-		Instantiate((GameObject)Resources.Load("clickBurst2"),temp,Quaternion.identity);
+		Vector3 clickPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+		clickPos = new Vector3(clickPos.x,clickPos.y,-2f);
+		Instantiate((GameObject)Resources.Load("clickBurst2"),clickPos,Quaternion.identity);
 	}
 	
 	/// <summary>
@@ -3561,124 +3560,124 @@ public class Menuu : MonoBehaviour {
 	}
 
 	string GetClassName (int a){
-		string output2 = string.Empty;
+		string className = string.Empty;
 		switch (a){
 		case 0:
-			output2 = ""+"Enforcer";
+			className = ""+"Enforcer";
 			break;
 		case 1:
-			output2 = ""+"Gunner";
+			className = ""+"Gunner";
 			break;
 		case 2:
-			output2 = ""+"Machinist";
+			className = ""+"Machinist";
 			break;
 		case 3:
-			output2 = ""+"Darkmage";
+			className = ""+"Darkmage";
 			break;
 			
 		case 4:
-			output2 = ""+"Aethermage";
+			className = ""+"Aethermage";
 			break;
 		case 5:
-			output2 = ""+"Blademaster";
+			className = ""+"Blademaster";
 			break;
 		case 6:
-			output2 = ""+"Dragoon";
+			className = ""+"Dragoon";
 			break;
 		case 7:
-			output2 = ""+"Spellblade";
+			className = ""+"Spellblade";
 			break;
 		case 8:
-			output2 = ""+"Aetherknight";
+			className = ""+"Aetherknight";
 			break;
 		case 9:
-			output2 = ""+"Bounty Hunter";
+			className = ""+"Bounty Hunter";
 			break;
 		case 10:
-			output2 = ""+"Gunmage";
+			className = ""+"Gunmage";
 			break;
 		case 11:
-			output2 = ""+"Commander";
+			className = ""+"Commander";
 			break;
 		case 12:
-			output2 = ""+"Datamancer";
+			className = ""+"Datamancer";
 			break;
 		case 13:
-			output2 = ""+"Alchemist";
+			className = ""+"Alchemist";
 			break;
 		case 14:
-			output2 = ""+"Arcanist";
+			className = ""+"Arcanist";
 			break;
 			
 		default:
 			break;
 		}
-		return output2;
+		return className;
 	}
 	
 	string GetClassDesc(int a){
-		string output2 = string.Empty;
+		string desc = string.Empty;
 		switch (a){
 		case 0:
-			output2 = ""+"Enforcers balance their offense and defense in combat.\nAs loyal warriors, they hope to bring peace to the galaxy.";
+			desc = ""+"Enforcers balance their offense and defense in combat.\nAs loyal warriors, they hope to bring peace to the galaxy.";
 			break;
 		case 1:
-			output2 = ""+"Gunners utilize their skills with both guns and cannons\non the battlefield to defeat their enemies from afar.";
+			desc = ""+"Gunners utilize their skills with both guns and cannons\non the battlefield to defeat their enemies from afar.";
 			break;
 		case 2:
-			output2 = ""+"Rather than using traditional Aetherweapons, Machinists\nunlock their true potential with Gadgets and Combat Chips.";
+			desc = ""+"Rather than using traditional Aetherweapons, Machinists\nunlock their true potential with Gadgets and Combat Chips.";
 			break;
 		case 3:
-			output2 = ""+"Darkmages destroy foes with powerful Magic Combat Chips,\nand use the mysterious Gauntlet weapon.";
+			desc = ""+"Darkmages destroy foes with powerful Magic Combat Chips,\nand use the mysterious Gauntlet weapon.";
 			break;
 			
 		case 4:
-			output2 = ""+"These devout cadets utilize support magic in order to aid\nallies in need.";
+			desc = ""+"These devout cadets utilize support magic in order to aid\nallies in need.";
 			break;
 		case 5:
-			output2 = ""+"Blademasters are unmatched in Aetherblade combat,\ndestroying anyone who challenges them.";
+			desc = ""+"Blademasters are unmatched in Aetherblade combat,\ndestroying anyone who challenges them.";
 			break;
 		case 6:
-			output2 = ""+"Specializing in high tech gear and wielding massive\nAetherlances, Dragoons are an elite force of combatants.";
+			desc = ""+"Specializing in high tech gear and wielding massive\nAetherlances, Dragoons are an elite force of combatants.";
 			break;
 		case 7:
-			output2 = ""+"Spellblades combine the ferocity of melee combat with\npowerful magic to excel in all facets of battle.";
+			desc = ""+"Spellblades combine the ferocity of melee combat with\npowerful magic to excel in all facets of battle.";
 			break;
 		case 8:
-			output2 = ""+"Aetherknights are stalwart warriors who cut down foes\nwhile simultaneously wielding support magic.";
+			desc = ""+"Aetherknights are stalwart warriors who cut down foes\nwhile simultaneously wielding support magic.";
 			break;
 		case 9:
-			output2 = ""+"Masters of ranged weapons and tech gear, Bounty Hunters\ncomplete their missions with efficiency and destruction.";
+			desc = ""+"Masters of ranged weapons and tech gear, Bounty Hunters\ncomplete their missions with efficiency and destruction.";
 			break;
 		case 10:
-			output2 = ""+"Gunmages have the ultimate arsenal of ranged weaponry,\nutilizing both damage spells and powerful guns.";
+			desc = ""+"Gunmages have the ultimate arsenal of ranged weaponry,\nutilizing both damage spells and powerful guns.";
 			break;
 		case 11:
-			output2 = ""+"Commanders are natural leaders on the battlefield.\nThey attack from afar while also using support Combat Chips.";
+			desc = ""+"Commanders are natural leaders on the battlefield.\nThey attack from afar while also using support Combat Chips.";
 			break;
 		case 12:
-			output2 = ""+"Using both destructive magic and technolgy, Datamancers\nwatch from afar as opponets collapse into nothing.";
+			desc = ""+"Using both destructive magic and technolgy, Datamancers\nwatch from afar as opponets collapse into nothing.";
 			break;
 		case 13:
-			output2 = ""+"Alchemists combine various potions and magical concotions\nto provide the ultimate aid on the battlefield.";
+			desc = ""+"Alchemists combine various potions and magical concotions\nto provide the ultimate aid on the battlefield.";
 			break;
 		case 14:
-			output2 = ""+"Arcanists are masters of both dark and light magic,\nallowing them to fill multiple roles in any Combat Squad.";
+			desc = ""+"Arcanists are masters of both dark and light magic,\nallowing them to fill multiple roles in any Combat Squad.";
 			break;
 			
 		default:
 			break;
 		}
-		return output2;
+		return desc;
 	}
 	
 	/// <summary>
 	/// Returns a new array each call, so callers can change it freely. Unknown ids use race 0's
 	/// bonuses.
 	/// </summary>
-	int[] GetRaceStats(int i){
+	int[] GetRaceStats(int race){
 		int[] stat = new int[6];
-		switch(i){
+		switch(race){
 		case 0:
 			stat = new int[]{1,0,1,0,0,1};
 			break; 
@@ -3764,9 +3763,9 @@ public class Menuu : MonoBehaviour {
 		
 	}
 	
-	string GetAllegianceName(int i){
+	string GetAllegianceName(int allegiance){
 		string name = string.Empty;
-		switch(i){
+		switch(allegiance){
 		case 0:
 			name = "The Galactic Fleet";
 			break;
@@ -3789,9 +3788,9 @@ public class Menuu : MonoBehaviour {
 		return name;
 	}
 
-	string GetProfessionName(int i){
+	string GetProfessionName(int profession){
 		string name = string.Empty;
-		switch(i){
+		switch(profession){
 		case 0:
 			name = "Standard";
 			break;
