@@ -2474,935 +2474,935 @@ public class Menuu : MonoBehaviour {
 	}
 	
 	string GetRaceDesc(int a){
-		string name = string.Empty;
+		string desc = string.Empty;
 		switch(a){
 		case 0:
-			name = "Wanderers are believed to be direct descendants of the ones who ruled planet\nEarth. Ambitious and selfish, these people have spent countless years building\nand inventing new Droid Combat Technology to maintain a powerful position within\nthe Galaxy.";
+			desc = "Wanderers are believed to be direct descendants of the ones who ruled planet\nEarth. Ambitious and selfish, these people have spent countless years building\nand inventing new Droid Combat Technology to maintain a powerful position within\nthe Galaxy.";
 			break;
 		case 1:
-			name = "Deep within the Astero System lies the Grand Citadel. Many laws that govern the\nGalaxy are formed here, often created by Royalites. This race is highly intelligent\nand seeks to spread fairness and justice.";
+			desc = "Deep within the Astero System lies the Grand Citadel. Many laws that govern the\nGalaxy are formed here, often created by Royalites. This race is highly intelligent\nand seeks to spread fairness and justice.";
 			break;
 		case 2:
-			name = "Centurions are highly skilled warriors who take pride in their Aether-rich home\nplanet of Gallatria. Many factions across the Galaxy have sought to control the \nCenturion home planet, only to find failure due to the Centurions' combat skills\nand massive flying insectoid mounts.";
+			desc = "Centurions are highly skilled warriors who take pride in their Aether-rich home\nplanet of Gallatria. Many factions across the Galaxy have sought to control the \nCenturion home planet, only to find failure due to the Centurions' combat skills\nand massive flying insectoid mounts.";
 			break;
 		case 3:
-			name = "The Illuminate reside within the Chaos System, forging new types of life with\ntheir Arcane Thread. Some say that staring into an Illuminate's eyes will grant you\na glimpse into the future. That is if you don't melt into a steamy pile of goo first.";
+			desc = "The Illuminate reside within the Chaos System, forging new types of life with\ntheir Arcane Thread. Some say that staring into an Illuminate's eyes will grant you\na glimpse into the future. That is if you don't melt into a steamy pile of goo first.";
 			break;
 		case 4:
-			name = "Want a pack of Slithium Slugs? A gram of Floob? The only way to get your hands on\nillegal galactic drugs is to meet a Shlaami. They are cunning, mischievous, and know\nhow to throw a party.";
+			desc = "Want a pack of Slithium Slugs? A gram of Floob? The only way to get your hands on\nillegal galactic drugs is to meet a Shlaami. They are cunning, mischievous, and know\nhow to throw a party.";
 			break;
 		case 5:
-			name = "Fishfolk are deployed at any aquatic planet to cultivate and gather nutrient filled\nplants. Some of the most potent healing products are crafted from extremely rare\nunderwater materials, which is only possible due to the happy and hard working\nFishfolk.";
+			desc = "Fishfolk are deployed at any aquatic planet to cultivate and gather nutrient filled\nplants. Some of the most potent healing products are crafted from extremely rare\nunderwater materials, which is only possible due to the happy and hard working\nFishfolk.";
 			break;
 		case 6:
-			name = "Gekkos are often found in high ranking Galactic Squads due to their unmatched\nacrobatic combat style and deadly finesse on the battlefield. It is rumored that\ncoming in contact with Gekko blood will leave your wounds with rotting tissue and\npoisonus fungus.";
+			desc = "Gekkos are often found in high ranking Galactic Squads due to their unmatched\nacrobatic combat style and deadly finesse on the battlefield. It is rumored that\ncoming in contact with Gekko blood will leave your wounds with rotting tissue and\npoisonus fungus.";
 			break;
 		case 7:
-			name = "Climbing over mountains of junk and waste on the desert planet Bagdaboo, Nomads\nhave mastered the art of exploration in harsh terrain. They scavenge for Droid fuel\nand rare antique metals to sell at the Galactic Market for profit.";
+			desc = "Climbing over mountains of junk and waste on the desert planet Bagdaboo, Nomads\nhave mastered the art of exploration in harsh terrain. They scavenge for Droid fuel\nand rare antique metals to sell at the Galactic Market for profit.";
 			break;
 		case 8:
-			name = "Half machine and half Centurion, Deathrazors are the elite tactical assassins of the\nGallatrian Army. There are few beings who have entered combat with a Deathrazor\nand lived to tell the tale; Most die instantly in a flurry of blades and toxic smoke.";
+			desc = "Half machine and half Centurion, Deathrazors are the elite tactical assassins of the\nGallatrian Army. There are few beings who have entered combat with a Deathrazor\nand lived to tell the tale; Most die instantly in a flurry of blades and toxic smoke.";
 			break;
 		case 9:
-			name = "Hivelings use their agility and teamwork to swarm opponents and attack from\nabove. It's believed that Hivelings communicate with one another from hundreds\nof miles away, making them useful for tracking goods and managing commerce.\nThese people will die of loneliness if they cannot find a colony to be a part of.";
+			desc = "Hivelings use their agility and teamwork to swarm opponents and attack from\nabove. It's believed that Hivelings communicate with one another from hundreds\nof miles away, making them useful for tracking goods and managing commerce.\nThese people will die of loneliness if they cannot find a colony to be a part of.";
 			break;
 		case 10:
-			name = "Not much is known of these Aether-sensitive warlocks. What all races do know is\nthat when crossing paths with an Ancient, something catastrophic is coming.\nAncients only emerge from their tombs when they sense a great disturbance in the\nGalaxy.";
+			desc = "Not much is known of these Aether-sensitive warlocks. What all races do know is\nthat when crossing paths with an Ancient, something catastrophic is coming.\nAncients only emerge from their tombs when they sense a great disturbance in the\nGalaxy.";
 			break;
 		case 11:
-			name = "Divine. Elegant. Powerful. The fabled Lightsworn are only unleashed upon the\ngalaxy after a hero sacrifices himself for the greater good. These holy beings\ndestroy anything evil standing in their path.\n";
+			desc = "Divine. Elegant. Powerful. The fabled Lightsworn are only unleashed upon the\ngalaxy after a hero sacrifices himself for the greater good. These holy beings\ndestroy anything evil standing in their path.\n";
 			break;
 		case 12:
-			name = "Exiled from the inner planetary council for trying to overthrow the government,\nDrifters can be found scattered across the outer rim planets. Nimble in both mind\nand body, they still seek to overthrow the corrupt Galactic council and enact\ntheir perfect vision of democracy.";
+			desc = "Exiled from the inner planetary council for trying to overthrow the government,\nDrifters can be found scattered across the outer rim planets. Nimble in both mind\nand body, they still seek to overthrow the corrupt Galactic council and enact\ntheir perfect vision of democracy.";
 			break;
 		case 13:
-			name = "Deep within planet-stone mines you will find Goblins at work. These hard working\nand sometimes troublesome people are employed in fields of intense physcal\nlabor due to their immense strength and strong work ethic. Just don't piss one off.";
+			desc = "Deep within planet-stone mines you will find Goblins at work. These hard working\nand sometimes troublesome people are employed in fields of intense physcal\nlabor due to their immense strength and strong work ethic. Just don't piss one off.";
 			break;
 		case 14:
-			name = "Swampfolk are Fishfolk gone mad. It is said that in Fishfolk culture, one must\nconsume a rotting Chaosberry in order to test one's mental fortitude. Those who do\nnot pass the test go insane, experiencing physical mutations and the unexpected\namplification of magical abilities.";
+			desc = "Swampfolk are Fishfolk gone mad. It is said that in Fishfolk culture, one must\nconsume a rotting Chaosberry in order to test one's mental fortitude. Those who do\nnot pass the test go insane, experiencing physical mutations and the unexpected\namplification of magical abilities.";
 			break;
 		case 15:
-			name = "The Tiki are an accidental race created from a Gallatrian Alchemist. By infusing\na Great White Tree with liquid Aether, the tree bore magical fruit. Eventually the\nfruit fell and bursted, allowing the magical Tiki to emerge. They quickly found\nand ate their creator.";
+			desc = "The Tiki are an accidental race created from a Gallatrian Alchemist. By infusing\na Great White Tree with liquid Aether, the tree bore magical fruit. Eventually the\nfruit fell and bursted, allowing the magical Tiki to emerge. They quickly found\nand ate their creator.";
 			break;
 		case 16:
-			name = "Titans are pure mechanical beings used for constructing massive planetary\nstructures. Despite them being just moving metal parts, some say they make the\ngreatest of friends and can have real feelings. The Council is currently at odds with\nthe legalization of intermechanical marriage.";
+			desc = "Titans are pure mechanical beings used for constructing massive planetary\nstructures. Despite them being just moving metal parts, some say they make the\ngreatest of friends and can have real feelings. The Council is currently at odds with\nthe legalization of intermechanical marriage.";
 			break;
 		case 17:
-			name = "The Trogon are a bird-like race that are mainly used for transporting goods. They\ncan travel at high speeds in the air, carrying weight that is well over a ton.\nSome say that their planet of origin was overtaken by a big purple monstrosity.";
+			desc = "The Trogon are a bird-like race that are mainly used for transporting goods. They\ncan travel at high speeds in the air, carrying weight that is well over a ton.\nSome say that their planet of origin was overtaken by a big purple monstrosity.";
 			break;
 		case 18:
-			name = "The harsh desert planet of Bagdaboo is home to many types of creatures, one of\nwhich is the armored-like Scaled. These reptilians ride across the dunes in hopes\nof pillaging weak colonies and stealing their precious metals. ";
+			desc = "The harsh desert planet of Bagdaboo is home to many types of creatures, one of\nwhich is the armored-like Scaled. These reptilians ride across the dunes in hopes\nof pillaging weak colonies and stealing their precious metals. ";
 			break;
 		case 19:
-			name = "Florbgon love to eat. Florbgon love to sleep. Florbgon love to dance. Florbgon\nlove to sneak up behind you to suck the brain matter out of your ears with their\nwrithing tentacle mouth. ";
+			desc = "Florbgon love to eat. Florbgon love to sleep. Florbgon love to dance. Florbgon\nlove to sneak up behind you to suck the brain matter out of your ears with their\nwrithing tentacle mouth. ";
 			break;
 		case 20:
-			name = "The jolly Oompa are dumb as they come. They like to sit at popular intersections\nof galactic freeways with their mouths open, consuming whatever passerbys throw\nat them. Jumping into an Oompa's mouth and trying to escape was a national pastime\nfor awhile until too many people got eaten. It is now illegal to do.";
+			desc = "The jolly Oompa are dumb as they come. They like to sit at popular intersections\nof galactic freeways with their mouths open, consuming whatever passerbys throw\nat them. Jumping into an Oompa's mouth and trying to escape was a national pastime\nfor awhile until too many people got eaten. It is now illegal to do.";
 			break;
 		case 21:
-			name = "Studying for thousands of years, the Wizened are a mythical race that form new\nphilosophies of government. They've seen the rise and fall of many nations, and\nbelieve that the Galactic Council is the best we can achieve despite widespread\ninequality and poverty in the galaxy.";
+			desc = "Studying for thousands of years, the Wizened are a mythical race that form new\nphilosophies of government. They've seen the rise and fall of many nations, and\nbelieve that the Galactic Council is the best we can achieve despite widespread\ninequality and poverty in the galaxy.";
 			break;
 		case 22:
-			name = "The Necro is a remnant of the dark ages. Tales are told of a flowing darkness\nthat could take any form and consume planets whole. This darkness eventually was\nencased in a magical ore, but recent reports show that these ores are releasing\ndarkness at an astounding rate. The Necro are born out of this darkness.";
+			desc = "The Necro is a remnant of the dark ages. Tales are told of a flowing darkness\nthat could take any form and consume planets whole. This darkness eventually was\nencased in a magical ore, but recent reports show that these ores are releasing\ndarkness at an astounding rate. The Necro are born out of this darkness.";
 			break;
 		case 23:
-			name = "Golems were first discovered on the massive earthen planet of Roc. They are a\npeaceful race that don't want much contact with the the galaxy. Unfortunately,\ntheir home planet was blasted to dust in the 10 year war. It is quite rare to come\nacross a Golem.";
+			desc = "Golems were first discovered on the massive earthen planet of Roc. They are a\npeaceful race that don't want much contact with the the galaxy. Unfortunately,\ntheir home planet was blasted to dust in the 10 year war. It is quite rare to come\nacross a Golem.";
 			break;
 		case 24:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 25:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 26:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 27:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 28:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 29:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 30:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 31:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 32:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 33:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 34:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 35:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 36:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 37:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 38:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 39:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 40:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 41:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 42:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 43:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 44:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 45:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 46:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 47:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 48:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		default:
-			name = "???";
+			desc = "???";
 			break;
 			
 		}
-		return name;
+		return desc;
 		
 	}
 	
 	string GetRaceUnlock(int a){
-		string name = string.Empty;
+		string unlock = string.Empty;
 		switch(a){
 		case 0:
-			name = "50% Chance to Unlock after dying.";
+			unlock = "50% Chance to Unlock after dying.";
 				break;
 		case 1:
-			name = "50% Chance to Unlock after achieving level 5.";
+			unlock = "50% Chance to Unlock after achieving level 5.";
 				break;
 		case 2:
-			name = "50% Chance to Unlock after achieving level 10.";
+			unlock = "50% Chance to Unlock after achieving level 10.";
 				break;
 		case 3:
-			name = "25% Chance to Unlock after mining 10 Ore.";
+			unlock = "25% Chance to Unlock after mining 10 Ore.";
 				break;
 		case 4:
-			name = "50% Chance to Unlock after purchasing 10 items.";
+			unlock = "50% Chance to Unlock after purchasing 10 items.";
 				break;
 		case 5:
-			name = "25% Chance to Unlock after completing 5 Objectives.";
+			unlock = "25% Chance to Unlock after completing 5 Objectives.";
 				break;
 		case 6:
-			name = "50% Chance to Unlock after chopping 20 Trees.";
+			unlock = "50% Chance to Unlock after chopping 20 Trees.";
 				break;
 		case 7:
-			name = "25% Chance to Unlock after opening 10 Chests.";
+			unlock = "25% Chance to Unlock after opening 10 Chests.";
 				break;
 		case 8:
-			name = "25% Chance to Unlock after defeating 100 Enemies.";
+			unlock = "25% Chance to Unlock after defeating 100 Enemies.";
 				break;
 		case 9:
-			name = "50% Chance to Unlock after harvesting 10 Bugspots.";
+			unlock = "50% Chance to Unlock after harvesting 10 Bugspots.";
 				break;
 		case 10:
-			name = "10% Chance to Unlock after dying.";
+			unlock = "10% Chance to Unlock after dying.";
 				break;
 		case 11:
-			name = "100% Chance to Unlock after using a Lightsworn Crystal.";
+			unlock = "100% Chance to Unlock after using a Lightsworn Crystal.";
 				break;
 		case 12:
-			name = "25% Chance to Unlock after defeating Urugorak.";
+			unlock = "25% Chance to Unlock after defeating Urugorak.";
 				break;
 		case 13:
-			name = "25% Chance to Unlock after defeating a Tyrannog.";
+			unlock = "25% Chance to Unlock after defeating a Tyrannog.";
 				break;
 		case 14:
-			name = "25% Chance to Unlock after defeating a Plaguebeast.";
+			unlock = "25% Chance to Unlock after defeating a Plaguebeast.";
 				break;
 		case 15:
-			name = "25% Chance to Unlock after chopping 100 Trees.";
+			unlock = "25% Chance to Unlock after chopping 100 Trees.";
 				break;
 		case 16:
-			name = "25% Chance to Unlock after mining 100 Ore.";
+			unlock = "25% Chance to Unlock after mining 100 Ore.";
 				break;
 		case 17:
-			name = "100% Chance to Unlock after defeating Moloch without taking any damage.";
+			unlock = "100% Chance to Unlock after defeating Moloch without taking any damage.";
 				break;
 		case 18:
-			name = "25% Chance to Unlock after defeating 200 Enemies.";
+			unlock = "25% Chance to Unlock after defeating 200 Enemies.";
 				break;
 		case 19:
-			name = "25% Chance to Unlock after harvesting 100 Bugspots.";
+			unlock = "25% Chance to Unlock after harvesting 100 Bugspots.";
 				break;
 		case 20:
-			name = "10% Chance to Unlock after dying.";
+			unlock = "10% Chance to Unlock after dying.";
 				break;
 		case 21:
-			name = "100% Chance to Unlock after defeating Caius without taking any damage.";
+			unlock = "100% Chance to Unlock after defeating Caius without taking any damage.";
 				break;
 		case 22:
-			name = "100% Chance to Unlock after reaching level 100 without taking any damage.";
+			unlock = "100% Chance to Unlock after reaching level 100 without taking any damage.";
 				break;
 		case 23:
-			name = "25% Chance to Unlock after achieving level 100.";
+			unlock = "25% Chance to Unlock after achieving level 100.";
 				break;
 		case 24:
-			name = string.Empty;
+			unlock = string.Empty;
 				break;
 		case 25:
-			name = string.Empty;
+			unlock = string.Empty;
 				break;
 		case 26:
-			name = string.Empty;
+			unlock = string.Empty;
 				break;
 		case 27:
-			name = string.Empty;
+			unlock = string.Empty;
 				break;
 		case 28:
-			name = string.Empty;
+			unlock = string.Empty;
 				break;
 		case 29:
-			name = string.Empty;
+			unlock = string.Empty;
 				break;
 		case 30:
-			name = string.Empty;
+			unlock = string.Empty;
 				break;
 		case 31:
-			name = string.Empty;
+			unlock = string.Empty;
 				break;
 		case 32:
-			name = string.Empty;
+			unlock = string.Empty;
 				break;
 		case 33:
-			name = string.Empty;
+			unlock = string.Empty;
 				break;
 		case 34:
-			name = string.Empty;
+			unlock = string.Empty;
 				break;
 		case 35:
-			name = string.Empty;
+			unlock = string.Empty;
 				break;
 		case 36:
-			name = string.Empty;
+			unlock = string.Empty;
 				break;
 		case 37:
-			name = string.Empty;
+			unlock = string.Empty;
 				break;
 		case 38:
-			name = string.Empty;
+			unlock = string.Empty;
 				break;
 		case 39:
-			name = string.Empty;
+			unlock = string.Empty;
 				break;
 		case 40:
-			name = string.Empty;
+			unlock = string.Empty;
 				break;
 		case 41:
-			name = string.Empty;
+			unlock = string.Empty;
 				break;
 		case 42:
-			name = string.Empty;
+			unlock = string.Empty;
 				break;
 		case 43:
-			name = string.Empty;
+			unlock = string.Empty;
 				break;
 		case 44:
-			name = string.Empty;
+			unlock = string.Empty;
 				break;
 		case 45:
-			name = string.Empty;
+			unlock = string.Empty;
 				break;
 		case 46:
-			name = string.Empty;
+			unlock = string.Empty;
 				break;
 		case 47:
-			name = string.Empty;
+			unlock = string.Empty;
 				break;
 		case 48:
-			name = string.Empty;
+			unlock = string.Empty;
 				break;
 		default:
-			name = "(I'M WORKING ON IT!)";
+			unlock = "(I'M WORKING ON IT!)";
 				break;
 		}
-		return name;
+		return unlock;
 	}
 	
 	string GetAugmentDesc(int a){
-		string name = string.Empty;
+		string desc = string.Empty;
 		switch(a){
 		case 0:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 1:
-			name = "A sacred hat passed down from the ancient Crusader lineage. Max HP is now 125.";
+			desc = "A sacred hat passed down from the ancient Crusader lineage. Max HP is now 125.";
 			break;
 		case 2:
-			name = "Rogues that roam Gallatria's streets are nimble navigators with unmatched\ndexterity. Jumping and dashing no longer uses Stamina.";
+			desc = "Rogues that roam Gallatria's streets are nimble navigators with unmatched\ndexterity. Jumping and dashing no longer uses Stamina.";
 			break;
 		case 3:
-			name = "This scarf was worn by the legendary warriors who died fighting the dark\nmonstrosity long ago. Gain 1 STR upon level up.";
+			desc = "This scarf was worn by the legendary warriors who died fighting the dark\nmonstrosity long ago. Gain 1 STR upon level up.";
 			break;
 		case 4:
-			name = "Infused with Aether, this Mage Hat is standard attire for budding Cobalt Mages\nduring their pilgrimage. Max Mana is now 125.";
+			desc = "Infused with Aether, this Mage Hat is standard attire for budding Cobalt Mages\nduring their pilgrimage. Max Mana is now 125.";
 			break;
 		case 5:
-			name = "A Crown fit for kings. Its protective magic radiates around the majestic spires.\nReduce incoming damage by 5, to a minimum of 1. ";
+			desc = "A Crown fit for kings. Its protective magic radiates around the majestic spires.\nReduce incoming damage by 5, to a minimum of 1. ";
 			break;
 		case 6:
-			name = "A decorative hat worn during the Aether Festival. You can no longer dash.";
+			desc = "A decorative hat worn during the Aether Festival. You can no longer dash.";
 			break;
 		case 7:
-			name = "A decorative hat worn during the Aether Festival. Your max mana is now 0.";
+			desc = "A decorative hat worn during the Aether Festival. Your max mana is now 0.";
 			break;
 		case 8:
-			name = "You feel Boizu's sick tunes coursing through your veins. Their rhythmic power\ngrants bonus dash speed and jump height.";
+			desc = "You feel Boizu's sick tunes coursing through your veins. Their rhythmic power\ngrants bonus dash speed and jump height.";
 			break;
 		case 9:
-			name = "A decorative hat worn during the Aether Festival. Your movement speed is now 0.";
+			desc = "A decorative hat worn during the Aether Festival. Your movement speed is now 0.";
 			break;
 		case 10:
-			name = "A decorative hat worn during the Aether Festival. You look awesome.";
+			desc = "A decorative hat worn during the Aether Festival. You look awesome.";
 			break;
 		case 11:
-			name = "Mech City is all about the fashion, and this is what the cool kids are wearing.\nBeaming to and from planets will now heal you for 5 hp.";
+			desc = "Mech City is all about the fashion, and this is what the cool kids are wearing.\nBeaming to and from planets will now heal you for 5 hp.";
 			break;
 		case 12:
-			name = "Lucky Pumpkins are scattered throughout the night markets in the Galactic Square.\nIt is said to bring the wearer great fortune. Gain Double loot from chests.";
+			desc = "Lucky Pumpkins are scattered throughout the night markets in the Galactic Square.\nIt is said to bring the wearer great fortune. Gain Double loot from chests.";
 			break;
 		case 13:
-			name = "Designed for the Special Galaxy Attack Force, Eye Gadgets provide excellent data\nfor sharp shooting. 50% chance to gain 1 DEX upon level up.";
+			desc = "Designed for the Special Galaxy Attack Force, Eye Gadgets provide excellent data\nfor sharp shooting. 50% chance to gain 1 DEX upon level up.";
 			break;
 		case 14:
-			name = "Baby Slivers are all the rage nowadays. Some say that sticking them to your\nforehead can actually be healthy for you. Upon level up, gain 3 points in a\nrandom stat and reduce your HP to 1.";
+			desc = "Baby Slivers are all the rage nowadays. Some say that sticking them to your\nforehead can actually be healthy for you. Upon level up, gain 3 points in a\nrandom stat and reduce your HP to 1.";
 			break;
 		case 15:
-			name = "These goggles are worn by master Datamancers. Gain bonus movement speed and\ngain 1 TEC upon level up.";
+			desc = "These goggles are worn by master Datamancers. Gain bonus movement speed and\ngain 1 TEC upon level up.";
 			break;
 		case 16:
-			name = "A decorative hat worn during the Aether Festival. You can't access the Combat\nChip Terminal.";
+			desc = "A decorative hat worn during the Aether Festival. You can't access the Combat\nChip Terminal.";
 			break;
 		case 17:
-			name = "Masters of the darkness become so obsessed with learning about demons that they\nslowly turn into one! Max HP is now 50. Gain 3 STR per level.";
+			desc = "Masters of the darkness become so obsessed with learning about demons that they\nslowly turn into one! Max HP is now 50. Gain 3 STR per level.";
 			break;
 		case 18:
-			name = "A mask worn by the Forsakers, ancient Arcanists who created the magic arts. All\nCombat Chips cost 2 mana.";
+			desc = "A mask worn by the Forsakers, ancient Arcanists who created the magic arts. All\nCombat Chips cost 2 mana.";
 			break;
 		case 19:
-			name = "A decorative hat worn during the Aether Festival. Quite a pungent smell.";
+			desc = "A decorative hat worn during the Aether Festival. Quite a pungent smell.";
 			break;
 		case 20:
-			name = "Symbol of a being that has ascended into a higher plane of existence. You can fly!";
+			desc = "Symbol of a being that has ascended into a higher plane of existence. You can fly!";
 			break;
 		case 21:
-			name = "A mask crafted by the fabric of time and space.";
+			desc = "A mask crafted by the fabric of time and space.";
 			break;
 		case 22:
-			name = "Headgear worn by a true Rebel of the Starlight Empire.";
+			desc = "Headgear worn by a true Rebel of the Starlight Empire.";
 			break;
 		case 23:
-			name = "Gray Enigma's standard gas mask to protect the wearer from noxious gases.";
+			desc = "Gray Enigma's standard gas mask to protect the wearer from noxious gases.";
 			break;
 		case 24:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 25:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 26:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 27:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 28:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 29:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 30:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 31:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 32:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 33:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 34:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 35:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 36:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 37:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 38:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 39:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 40:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 41:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 42:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 43:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 44:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 45:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 46:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 47:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 48:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		}
-		return name;
+		return desc;
 	}
 	
 	string GetAugmentUnlock(int a){
-		string name = string.Empty;
+		string unlock = string.Empty;
 		switch(a){
 		case 0:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 1:
-			name = "10% Chance to Unlock upon dying.";
+			unlock = "10% Chance to Unlock upon dying.";
 			break;
 		case 2:
-			name = "25% Chance to Unlock after reaching level 50.";
+			unlock = "25% Chance to Unlock after reaching level 50.";
 			break;
 		case 3:
-			name = "25% Chance to Unlock after reaching level 75.";
+			unlock = "25% Chance to Unlock after reaching level 75.";
 			break;
 		case 4:
-			name = "25% Chance to Unlock after reaching level 75.";
+			unlock = "25% Chance to Unlock after reaching level 75.";
 			break;
 		case 5:
-			name = "25% Chance to Unlock after reaching level 100.";
+			unlock = "25% Chance to Unlock after reaching level 100.";
 			break;
 		case 6:
-			name = "100% Chance to Unlock after defeating 5000 enemies.";
+			unlock = "100% Chance to Unlock after defeating 5000 enemies.";
 			break;
 		case 7:
-			name = "100% Chance to Unlock after mining 1000 ores.";
+			unlock = "100% Chance to Unlock after mining 1000 ores.";
 			break;
 		case 8:
-			name = "5% Chance to Unlock upon dying.";
+			unlock = "5% Chance to Unlock upon dying.";
 			break;
 		case 9:
-			name = "100% Chance to Unlock after harvesting 1000 bugspots.";
+			unlock = "100% Chance to Unlock after harvesting 1000 bugspots.";
 			break;
 		case 10:
-			name = "100% Chance to Unlock after chopping 1000 trees.";
+			unlock = "100% Chance to Unlock after chopping 1000 trees.";
 			break;
 		case 11:
-			name = "25% Chance to Unlock after visiting Mech City.";
+			unlock = "25% Chance to Unlock after visiting Mech City.";
 			break;
 		case 12:
-			name = "100% Chance to Unlock after opening 500 chests.";
+			unlock = "100% Chance to Unlock after opening 500 chests.";
 			break;
 		case 13:
-			name = "25% Chance to Unlock after reaching level 50.";
+			unlock = "25% Chance to Unlock after reaching level 50.";
 			break;
 		case 14:
-			name = "25% Chance to Unlock after reaching level 100.";
+			unlock = "25% Chance to Unlock after reaching level 100.";
 			break;
 		case 15:
-			name = "25% Chance to Unlock after reaching level 75.";
+			unlock = "25% Chance to Unlock after reaching level 75.";
 			break;
 		case 16:
-			name = "100% Chance to Unlock after purchasing max storage slots.";
+			unlock = "100% Chance to Unlock after purchasing max storage slots.";
 			break;
 		case 17:
-			name = "100% Chance to Unlock after reaching level 50 in Ironman mode.";
+			unlock = "100% Chance to Unlock after reaching level 50 in Ironman mode.";
 			break;
 		case 18:
-			name = "100% Chance to Unlock after reaching level 100 in Ironman mode.";
+			unlock = "100% Chance to Unlock after reaching level 100 in Ironman mode.";
 			break;
 		case 19:
-			name = "100% Chance to Unlock after maxing out Ship Droids.";
+			unlock = "100% Chance to Unlock after maxing out Ship Droids.";
 			break;
 		case 20:
-			name = "100% Chance to Unlock after beating the Galactic Fleet storyline.";
+			unlock = "100% Chance to Unlock after beating the Galactic Fleet storyline.";
 			break;
 		case 21:
-			name = "100% Chance to Unlock after beating the Church of Faust storyline.";
+			unlock = "100% Chance to Unlock after beating the Church of Faust storyline.";
 			break;
 		case 22:
-			name = "100% Chance to Unlock after beating the Starlight Rebellion storyline.";
+			unlock = "100% Chance to Unlock after beating the Starlight Rebellion storyline.";
 			break;
 		case 23:
-			name = "100% Chance to Unlock after beating the Gray Enigma storyline.";
+			unlock = "100% Chance to Unlock after beating the Gray Enigma storyline.";
 			break;
 		case 24:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 25:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 26:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 27:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 28:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 29:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 30:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 31:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 32:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 33:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 34:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 35:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 36:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 37:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 38:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 39:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 40:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 41:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 42:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 43:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 44:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 45:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 46:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 47:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 48:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		}
-		return name;
+		return unlock;
 	}
 	
 	string GetUniformDesc(int a){
-		string name = string.Empty;
+		string desc = string.Empty;
 		switch(a){
 		case 0:
-			name = "Standard attire for a cadet.";
+			desc = "Standard attire for a cadet.";
 			break;
 		case 1:
-			name = "The Hero Uniform is awarded to citizens who have done a great deed. The wearer\nrecieves 5 bonus Crit Chance.";
+			desc = "The Hero Uniform is awarded to citizens who have done a great deed. The wearer\nrecieves 5 bonus Crit Chance.";
 			break;
 		case 2:
-			name = "Scholars practice their magic relentlessly, aiming to perfect the art. Scholars\nregen 2 mana per tick instead of 1.";
+			desc = "Scholars practice their magic relentlessly, aiming to perfect the art. Scholars\nregen 2 mana per tick instead of 1.";
 			break;
 		case 3:
-			name = "Explorers value discovery more than anything. Dashing has a 20% chance to regain\nMana & Stamina.";
+			desc = "Explorers value discovery more than anything. Dashing has a 20% chance to regain\nMana & Stamina.";
 			break;
 		case 4:
-			name = "Pyromancers sometimes can't control their hunger for destruction. While in combat\nmode, you will cast Blaze every 2 seconds without cost.";
+			desc = "Pyromancers sometimes can't control their hunger for destruction. While in combat\nmode, you will cast Blaze every 2 seconds without cost.";
 			break;
 		case 5:
-			name = "The Fairy Uniform is bestowed upon those who aid others in battle. Gain 1 additional\nFTH upon level up.";
+			desc = "The Fairy Uniform is bestowed upon those who aid others in battle. Gain 1 additional\nFTH upon level up.";
 			break;
 		case 6:
-			name = "Seers value offensive and defensive magic equally. Randomly gain 1 FTH or MAG upon\nlevel up.";
+			desc = "Seers value offensive and defensive magic equally. Randomly gain 1 FTH or MAG upon\nlevel up.";
 			break;
 		case 7:
-			name = "Soldier Uniforms are adorned with various badges of honor. Gain 1 additional\nDEX upon level up.";
+			desc = "Soldier Uniforms are adorned with various badges of honor. Gain 1 additional\nDEX upon level up.";
 			break;
 		case 8:
-			name = "Blacksmiths are expert craftsmen. Recieve a bonus 1% towards crafting higher\ntiered gear for every 20 player levels.";
+			desc = "Blacksmiths are expert craftsmen. Recieve a bonus 1% towards crafting higher\ntiered gear for every 20 player levels.";
 			break;
 		case 9:
-			name = "The President's Uniform is only for true leaders. Touching a relic will grant\n6 portals uses instead of 3.";
+			desc = "The President's Uniform is only for true leaders. Touching a relic will grant\n6 portals uses instead of 3.";
 			break;
 		case 10:
-			name = "Gadget Workers are experts in anything TEC related. Gain 1 additional TEC upon level\nup.";
+			desc = "Gadget Workers are experts in anything TEC related. Gain 1 additional TEC upon level\nup.";
 			break;
 		case 11:
-			name = "Ministers have mastered their faith of the unknown. Randomly gain 1 VIT or FTH\nupon level up.";
+			desc = "Ministers have mastered their faith of the unknown. Randomly gain 1 VIT or FTH\nupon level up.";
 			break;
 		case 12:
-			name = "The Antihero knows when to take action and fight for what they believe in. Gain\n2 points towards a random stat upon level up.";
+			desc = "The Antihero knows when to take action and fight for what they believe in. Gain\n2 points towards a random stat upon level up.";
 			break;
 		case 13:
-			name = "Dirtmages use the power of nature magic to shield them from damage. Reduce all\nincoming damage by 5 points to a minimum of 1.";
+			desc = "Dirtmages use the power of nature magic to shield them from damage. Reduce all\nincoming damage by 5 points to a minimum of 1.";
 			break;
 		case 14:
-			name = "The Beehive Uniform smells like honey and is extremely light weight. The wearer's\nfall speed is greatly reduced.";
+			desc = "The Beehive Uniform smells like honey and is extremely light weight. The wearer's\nfall speed is greatly reduced.";
 			break;
 		case 15:
-			name = "Monster Trainers know anything and everything about the creatures in the galaxy.\nGain immunity to Poison, Frost, & Burn.";
+			desc = "Monster Trainers know anything and everything about the creatures in the galaxy.\nGain immunity to Poison, Frost, & Burn.";
 			break;
 		case 16:
-			name = "Scientists seek to unravel the mysteries of the universe. Randomly gain 1 TEC or\nMAG upon level up.";
+			desc = "Scientists seek to unravel the mysteries of the universe. Randomly gain 1 TEC or\nMAG upon level up.";
 			break;
 		case 17:
-			name = "The Crusader Uniform is a symbol of vigilance during a lifelong journey of\nspreading justice. Randomly gain 1 STR or FTH upon level up.";
+			desc = "The Crusader Uniform is a symbol of vigilance during a lifelong journey of\nspreading justice. Randomly gain 1 STR or FTH upon level up.";
 			break;
 		case 18:
-			name = "The Echo Uniform is granted to individuals who have remarkable skill on the\nbattlefield. Randomly gain 1 DEX OR TEC upon level up.";
+			desc = "The Echo Uniform is granted to individuals who have remarkable skill on the\nbattlefield. Randomly gain 1 DEX OR TEC upon level up.";
 			break;
 		case 19:
-			name = "Metalgears are masters of combat tactics and espionage. Randomly gain 1 STR\nor TEC upon level up.";
+			desc = "Metalgears are masters of combat tactics and espionage. Randomly gain 1 STR\nor TEC upon level up.";
 			break;
 		case 20:
-			name = "The Pheonix Uniform is symbolic of a higher being. 20% chance to immediately\nrestore all HP when HP reduced to 1.";
+			desc = "The Pheonix Uniform is symbolic of a higher being. 20% chance to immediately\nrestore all HP when HP reduced to 1.";
 			break;
 		case 21:
-			name = "Cobalt Mages travel on a pilgrimage to the Cobalt Citadel in order to learn\npowerful magic. Gain 1 MAG upon level up.";
+			desc = "Cobalt Mages travel on a pilgrimage to the Cobalt Citadel in order to learn\npowerful magic. Gain 1 MAG upon level up.";
 			break;
 		case 22:
-			name = "Peasants are useless and not skilled at anything. All damage recieved is 9999\npoints of damage.";
+			desc = "Peasants are useless and not skilled at anything. All damage recieved is 9999\npoints of damage.";
 			break;
 		case 23:
-			name = "Overlords have immense power in the galaxy. Damage recieved has a 25% chance\nto be reduce to 1.";
+			desc = "Overlords have immense power in the galaxy. Damage recieved has a 25% chance\nto be reduce to 1.";
 			break;
 		case 24:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 25:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 26:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 27:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 28:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 29:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 30:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 31:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 32:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 33:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 34:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 35:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 36:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 37:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 38:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 39:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 40:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 41:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 42:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 43:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 44:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 45:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 46:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 47:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		case 48:
-			name = string.Empty;
+			desc = string.Empty;
 			break;
 		}
-		return name;
+		return desc;
 	}
 	
 	string GetUniformUnlock(int a){
-		string name = string.Empty;
+		string unlock = string.Empty;
 		switch(a){
 		case 0:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 1:
-			name = "25% Chance to Unlock after dying.";
+			unlock = "25% Chance to Unlock after dying.";
 			break;
 		case 2:
-			name = "25% Chance to Unlock after reaching level 20.";
+			unlock = "25% Chance to Unlock after reaching level 20.";
 			break;
 		case 3:
-			name = "25% Chance to Unlock after reaching level 50.";
+			unlock = "25% Chance to Unlock after reaching level 50.";
 			break;
 		case 4:
-			name = "25% Chance to Unlock after reaching level 50.";
+			unlock = "25% Chance to Unlock after reaching level 50.";
 			break;
 		case 5:
-			name = "25% Chance to Unlock after reaching level 50.";
+			unlock = "25% Chance to Unlock after reaching level 50.";
 			break;
 		case 6:
-			name = "25% Chance to Unlock after reaching level 75.";
+			unlock = "25% Chance to Unlock after reaching level 75.";
 			break;
 		case 7:
-			name = "25% Chance to Unlock after reaching level 75.";
+			unlock = "25% Chance to Unlock after reaching level 75.";
 			break;
 		case 8:
-			name = "25% Chance to Unlock after reaching level 75.";
+			unlock = "25% Chance to Unlock after reaching level 75.";
 			break;
 		case 9:
-			name = "25% Chance to Unlock after reaching level 75.";
+			unlock = "25% Chance to Unlock after reaching level 75.";
 			break;
 		case 10:
-			name = "25% Chance to Unlock after reaching level 100.";
+			unlock = "25% Chance to Unlock after reaching level 100.";
 			break;
 		case 11:
-			name = "25% Chance to Unlock after reaching level 100.";
+			unlock = "25% Chance to Unlock after reaching level 100.";
 			break;
 		case 12:
-			name = "100% Chance to Unlock after reaching level 10 in Ironman Mode.";
+			unlock = "100% Chance to Unlock after reaching level 10 in Ironman Mode.";
 			break;
 		case 13:
-			name = "100% Chance to Unlock after reaching level 75 in Ironman Mode.";
+			unlock = "100% Chance to Unlock after reaching level 75 in Ironman Mode.";
 			break;
 		case 14:
-			name = "100% Chance to Unlock after reaching level 30 in Ironman Mode.";
+			unlock = "100% Chance to Unlock after reaching level 30 in Ironman Mode.";
 			break;
 		case 15:
-			name = "100% Chance to Unlock after reaching level 40 in Ironman Mode.";
+			unlock = "100% Chance to Unlock after reaching level 40 in Ironman Mode.";
 			break;
 		case 16:
-			name = "100% Chance to Unlock after reaching level 50 in Ironman Mode.";
+			unlock = "100% Chance to Unlock after reaching level 50 in Ironman Mode.";
 			break;
 		case 17:
-			name = "100% Chance to Unlock after reaching level 60 in Ironman Mode.";
+			unlock = "100% Chance to Unlock after reaching level 60 in Ironman Mode.";
 			break;
 		case 18:
-			name = "100% Chance to Unlock after taking at least 10,000 damage.";
+			unlock = "100% Chance to Unlock after taking at least 10,000 damage.";
 			break;
 		case 19:
-			name = "25% Chance to Unlock after reaching level 75.";
+			unlock = "25% Chance to Unlock after reaching level 75.";
 			break;
 		case 20:
-			name = "100% Chance to Unlock after reaching level 70 in Ironman Mode.";
+			unlock = "100% Chance to Unlock after reaching level 70 in Ironman Mode.";
 			break;
 		case 21:
-			name = "25% Chance to Unlock after reaching level 50.";
+			unlock = "25% Chance to Unlock after reaching level 50.";
 			break;
 		case 22:
-			name = "100% Chance to Unlock after defeating any ChLv.3 boss in the Forbidden Arena.";
+			unlock = "100% Chance to Unlock after defeating any ChLv.3 boss in the Forbidden Arena.";
 			break;
 		case 23:
-			name = "100% Chance to Unlock after defeating The Creator in Ironman Mode.";
+			unlock = "100% Chance to Unlock after defeating The Creator in Ironman Mode.";
 			break;
 		case 24:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 25:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 26:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 27:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 28:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 29:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 30:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 31:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 32:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 33:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 34:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 35:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 36:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 37:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 38:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 39:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 40:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 41:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 42:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 43:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 44:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 45:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 46:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 47:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		case 48:
-			name = string.Empty;
+			unlock = string.Empty;
 			break;
 		}
-		return name;
+		return unlock;
 	}
 	
 	string GetCombatChipName(int a){
