@@ -20,29 +20,28 @@ public class ItemStandScript : MonoBehaviour
 	{
 		if(Network.isServer)
 		{
-			int c = 0;
+			int price = 0;
 			if(isChipStand)
 			{
 				itemID = GetChip();
-				c = GetChipCost(itemID);
+				price = GetChipCost(itemID);
 			}
 			
 			else
 			{
 				itemID = GetItem();
-				c = GetItemCost(itemID);
+				price = GetItemCost(itemID);
 			}
 
-			int[] p = new int[2]{itemID, c};
-			GetComponent<NetworkView>().RPC("Set", RPCMode.AllBuffered, p);
+			GetComponent<NetworkView>().RPC("Set", RPCMode.AllBuffered, new int[2]{itemID, price});
 		}
 	}
 
 	[RPC]
-	void Set(int[] p)
+	void Set(int[] idAndCost)
 	{
-		itemID = p[0];
-		cost = p[1];
+		itemID = idAndCost[0];
+		cost = idAndCost[1];
 
 		if(isChipStand)
 		{
@@ -103,27 +102,27 @@ public class ItemStandScript : MonoBehaviour
 			gameScript = (GameScript)Camera.main.GetComponent("GameScript");
 		}
 
-		int c = 0;
+		int funds = 0;
 
 		if(isAdvanced)
 		{
 			if(!isChipStand)
 			{
-				c = gameScript.GetTrophies();
+				funds = gameScript.GetTrophies();
 			}
 
 			else
 			{
-				c = gameScript.GetBadges();
+				funds = gameScript.GetBadges();
 			}
 		}
 		
 		else
 		{
-			c = gameScript.GetCredits();
+			funds = gameScript.GetCredits();
 		}
 		
-		if(c >= cost)
+		if(funds >= cost)
 		{
 			if(Network.isServer)
 			{
@@ -151,21 +150,21 @@ public class ItemStandScript : MonoBehaviour
 						gameScript.RemoveCredits(cost);
 					}
 					
-					GameObject g;
+					GameObject drop;
 					
 					if(isChipStand)
 					{
-						g = (GameObject)Network.Instantiate((GameObject)Resources.Load("i"), transform.position, Quaternion.identity, 0);
-						g.GetComponent<NetworkView>().RPC("Chip", RPCMode.AllBuffered, itemID);
+						drop = (GameObject)Network.Instantiate((GameObject)Resources.Load("i"), transform.position, Quaternion.identity, 0);
+						drop.GetComponent<NetworkView>().RPC("Chip", RPCMode.AllBuffered, itemID);
 					}
 					
 					else
 					{
-						int[] it = new int[11];
-						Item itm = new Item(itemID, 1, 0, GetRandomTier(), 0, new int[3], new int[3]);					
-						it[0] = itm.id; it[1] = itm.q; it[2] = itm.exp; it[3] = itm.tier; it[4] = itm.corrupted; it[5] = itm.aspect[0]; it[6] = itm.aspect[1]; it[7] = itm.aspect[2]; it[8] = itm.aspectLvl[0]; it[9] = itm.aspectLvl[1]; it[10] = itm.aspectLvl[2];
-						g = (GameObject)Network.Instantiate((GameObject)Resources.Load("i"), transform.position, Quaternion.identity, 0);	  
-						g.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, it);
+						int[] itemData = new int[11];
+						Item item = new Item(itemID, 1, 0, GetRandomTier(), 0, new int[3], new int[3]);					
+						itemData[0] = item.id; itemData[1] = item.q; itemData[2] = item.exp; itemData[3] = item.tier; itemData[4] = item.corrupted; itemData[5] = item.aspect[0]; itemData[6] = item.aspect[1]; itemData[7] = item.aspect[2]; itemData[8] = item.aspectLvl[0]; itemData[9] = item.aspectLvl[1]; itemData[10] = item.aspectLvl[2];
+						drop = (GameObject)Network.Instantiate((GameObject)Resources.Load("i"), transform.position, Quaternion.identity, 0);	  
+						drop.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, itemData);
 					}
 					
 					GetComponent<NetworkView>().RPC("Deactivate", RPCMode.AllBuffered);				
@@ -185,31 +184,31 @@ public class ItemStandScript : MonoBehaviour
 	}
 
 	[RPC]
-	void RequestN(NetworkPlayer p)
+	void RequestN(NetworkPlayer buyer)
 	{
 		if(!purchased)
 		{
 			purchased = true;
 
-			GameObject g;
+			GameObject drop;
 			
 			if(isChipStand)
 			{
-				g = (GameObject)Network.Instantiate((GameObject)Resources.Load("i"), transform.position, Quaternion.identity, 0);
-				g.GetComponent<NetworkView>().RPC("Chip", RPCMode.AllBuffered, itemID);
+				drop = (GameObject)Network.Instantiate((GameObject)Resources.Load("i"), transform.position, Quaternion.identity, 0);
+				drop.GetComponent<NetworkView>().RPC("Chip", RPCMode.AllBuffered, itemID);
 			}
 			
 			else
 			{
-				Item itm = new Item(itemID, 1, 0, GetRandomTier(), 0, new int[3], new int[3]);				
-				int[] it = new int[11];
-				it[0] = itm.id; it[1] = itm.q; it[2] = itm.exp; it[3] = itm.tier; it[4] = itm.corrupted; it[5] = itm.aspect[0]; it[6] = itm.aspect[1]; it[7] = itm.aspect[2]; it[8] = itm.aspectLvl[0]; it[9] = itm.aspectLvl[1]; it[10] = itm.aspectLvl[2];
-				g = (GameObject)Network.Instantiate((GameObject)Resources.Load("i"), transform.position, Quaternion.identity, 0);			
-				g.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, it);
+				Item item = new Item(itemID, 1, 0, GetRandomTier(), 0, new int[3], new int[3]);				
+				int[] itemData = new int[11];
+				itemData[0] = item.id; itemData[1] = item.q; itemData[2] = item.exp; itemData[3] = item.tier; itemData[4] = item.corrupted; itemData[5] = item.aspect[0]; itemData[6] = item.aspect[1]; itemData[7] = item.aspect[2]; itemData[8] = item.aspectLvl[0]; itemData[9] = item.aspectLvl[1]; itemData[10] = item.aspectLvl[2];
+				drop = (GameObject)Network.Instantiate((GameObject)Resources.Load("i"), transform.position, Quaternion.identity, 0);			
+				drop.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, itemData);
 			}
 			
 			GetComponent<NetworkView>().RPC("Deactivate", RPCMode.AllBuffered);
-			GetComponent<NetworkView>().RPC("Success", p);
+			GetComponent<NetworkView>().RPC("Success", buyer);
 		}
 	}
 
