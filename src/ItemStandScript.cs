@@ -214,30 +214,30 @@ public class ItemStandScript : MonoBehaviour
 
 	int GetRandomTier()
 	{
-		int c = Random.Range(0, 100);
-		int i = 0;
+		int roll = Random.Range(0, 100);
+		int tier = 0;
 		
-		if(c < 1)
+		if(roll < 1)
 		{
-			i = 3;
+			tier = 3;
 		}
 		
-		else if(c < 6)
+		else if(roll < 6)
 		{
-			i = 2;
+			tier = 2;
 		}
 		
-		else if(c < 16)
+		else if(roll < 16)
 		{
-			i = 1;
+			tier = 1;
 		}
 		
 		else
 		{
-			i = 0;
+			tier = 0;
 		}
 		
-		return i;
+		return tier;
 	}
 
 	[RPC]
@@ -267,15 +267,15 @@ public class ItemStandScript : MonoBehaviour
 
 	int GetItem()
 	{
-		int it = 0;
+		int id = 0;
 
 		if(isAdvanced)
 		{
-			it = Random.Range(730, 739);
+			id = Random.Range(730, 739);
 
-			if(it == 734)
+			if(id == 734)
 			{
-				it = 733;
+				id = 733;
 			}			
 		}
 
@@ -285,151 +285,151 @@ public class ItemStandScript : MonoBehaviour
 			{
 				if(Random.Range(0, 100) + (GameScript.challengeLevel * 10) >= 95)
 				{
-					it = Random.Range(201, 225);
+					id = Random.Range(201, 225);
 				}
 				
 				else
 				{				
 					if(GameScript.districtLevel < 5)
 					{
-						int c = Random.Range(0, 10);
+						int roll = Random.Range(0, 10);
 						
-						switch(c)
+						switch(roll)
 						{
 							case 0:
-							it = Random.Range(1, 3);
+							id = Random.Range(1, 3);
 							break;
 							
 							case 1:
-							it = Random.Range(11, 13);
+							id = Random.Range(11, 13);
 							break;
 							
 							case 2:
-							it = Random.Range(21, 23);
+							id = Random.Range(21, 23);
 							break;
 							
 							case 3:
-							it = Random.Range(31, 33);
+							id = Random.Range(31, 33);
 							break;
 							
 							case 4:
-							it = Random.Range(101, 103);
+							id = Random.Range(101, 103);
 							break;
 							
 							case 5:
-							it = Random.Range(111, 113);
+							id = Random.Range(111, 113);
 							break;
 							
 							case 6:
-							it = Random.Range(121, 123);
+							id = Random.Range(121, 123);
 							break;
 							
 							case 7:
-							it = Random.Range(131, 133);
+							id = Random.Range(131, 133);
 							break;
 							
 							case 8:
-							it = 60;
+							id = 60;
 							break;
 							
 							case 9:
-							it = 61;
+							id = 61;
 							break;
 						}
 					}
 					
 					else if(GameScript.districtLevel < 15)
 					{
-						int c = Random.Range(0, 10);
+						int roll = Random.Range(0, 10);
 						
-						switch(c)
+						switch(roll)
 						{
 							case 0:
-							it = Random.Range(1, 5);
+							id = Random.Range(1, 5);
 							break;
 							
 							case 1:
-							it = Random.Range(11, 15);
+							id = Random.Range(11, 15);
 							break;
 							
 							case 2:
-							it = Random.Range(21, 25);
+							id = Random.Range(21, 25);
 							break;
 							
 							case 3:
-							it = Random.Range(31, 35);
+							id = Random.Range(31, 35);
 							break;
 							
 							case 4:
-							it = Random.Range(101, 105);
+							id = Random.Range(101, 105);
 							break;
 							
 							case 5:
-							it = Random.Range(111, 115);
+							id = Random.Range(111, 115);
 							break;
 							
 							case 6:
-							it = Random.Range(121, 125);
+							id = Random.Range(121, 125);
 							break;
 							
 							case 7:
-							it = Random.Range(131, 135);
+							id = Random.Range(131, 135);
 							break;
 							
 							case 8:
-							it = 65;
+							id = 65;
 							break;
 							
 							case 9:
-							it = 66;
+							id = 66;
 							break;
 						}
 					}
 					
 					else
 					{
-						int c = Random.Range(0, 10);
+						int roll = Random.Range(0, 10);
 						
-						switch(c)
+						switch(roll)
 						{
 							case 0:
-							it = Random.Range(1, 5);
+							id = Random.Range(1, 5);
 							break;
 							
 							case 1:
-							it = Random.Range(11, 15);
+							id = Random.Range(11, 15);
 							break;
 							
 							case 2:
-							it = Random.Range(21, 25);
+							id = Random.Range(21, 25);
 							break;
 							
 							case 3:
-							it = Random.Range(31, 35);
+							id = Random.Range(31, 35);
 							break;
 							
 							case 4:
-							it = Random.Range(101, 105);
+							id = Random.Range(101, 105);
 							break;
 							
 							case 5:
-							it = Random.Range(111, 115);
+							id = Random.Range(111, 115);
 							break;
 							
 							case 6:
-							it = Random.Range(121, 125);
+							id = Random.Range(121, 125);
 							break;
 							
 							case 7:
-							it = Random.Range(131, 135);
+							id = Random.Range(131, 135);
 							break;
 							
 							case 8:
-							it = 70;
+							id = 70;
 							break;
 							
 							case 9:
-							it = 71;
+							id = 71;
 							break;
 						}
 					}
@@ -440,161 +440,161 @@ public class ItemStandScript : MonoBehaviour
 			{
 				if(GameScript.districtLevel < 5)
 				{
-					int c = Random.Range(0, 10);
+					int roll = Random.Range(0, 10);
 					
-					switch(c)
+					switch(roll)
 					{
 						case 0:
-						it = Random.Range(1, 3);
+						id = Random.Range(1, 3);
 						break;
 						
 						case 1:
-						it = Random.Range(11, 13);
+						id = Random.Range(11, 13);
 						break;
 						
 						case 2:
-						it = Random.Range(21, 23);
+						id = Random.Range(21, 23);
 						break;
 						
 						case 3:
-						it = Random.Range(31, 33);
+						id = Random.Range(31, 33);
 						break;
 						
 						case 4:
-						it = Random.Range(101, 103);
+						id = Random.Range(101, 103);
 						break;
 						
 						case 5:
-						it = Random.Range(111, 113);
+						id = Random.Range(111, 113);
 						break;
 						
 						case 6:
-						it = Random.Range(121, 123);
+						id = Random.Range(121, 123);
 						break;
 						
 						case 7:
-						it = Random.Range(131, 133);
+						id = Random.Range(131, 133);
 						break;
 						
 						case 8:
-						it = 60;
+						id = 60;
 						break;
 						
 						case 9:
-						it = 61;
+						id = 61;
 						break;
 					}
 				}
 				
 				else if(GameScript.districtLevel < 15)
 				{
-					int c = Random.Range(0, 10);
+					int roll = Random.Range(0, 10);
 					
-					switch(c)
+					switch(roll)
 					{
 						case 0:
-						it = Random.Range(1, 5);
+						id = Random.Range(1, 5);
 						break;
 						
 						case 1:
-						it = Random.Range(11, 15);
+						id = Random.Range(11, 15);
 						break;
 						
 						case 2:
-						it = Random.Range(21, 25);
+						id = Random.Range(21, 25);
 						break;
 						
 						case 3:
-						it = Random.Range(31, 35);
+						id = Random.Range(31, 35);
 						break;
 						
 						case 4:
-						it = Random.Range(101, 105);
+						id = Random.Range(101, 105);
 						break;
 						
 						case 5:
-						it = Random.Range(111, 115);
+						id = Random.Range(111, 115);
 						break;
 						
 						case 6:
-						it = Random.Range(121, 125);
+						id = Random.Range(121, 125);
 						break;
 						
 						case 7:
-						it = Random.Range(131, 135);
+						id = Random.Range(131, 135);
 						break;
 						
 						case 8:
-						it = 65;
+						id = 65;
 						break;
 						
 						case 9:
-						it = 66;
+						id = 66;
 						break;
 					}
 				}
 				
 				else
 				{
-					int c = Random.Range(0, 10);
+					int roll = Random.Range(0, 10);
 					
-					switch(c)
+					switch(roll)
 					{
 						case 0:
-						it = Random.Range(1, 5);
+						id = Random.Range(1, 5);
 						break;
 						
 						case 1:
-						it = Random.Range(11, 15);
+						id = Random.Range(11, 15);
 						break;
 						
 						case 2:
-						it = Random.Range(21, 25);
+						id = Random.Range(21, 25);
 						break;
 						
 						case 3:
-						it = Random.Range(31, 35);
+						id = Random.Range(31, 35);
 						break;
 						
 						case 4:
-						it = Random.Range(101, 105);
+						id = Random.Range(101, 105);
 						break;
 						
 						case 5:
-						it = Random.Range(111, 115);
+						id = Random.Range(111, 115);
 						break;
 						
 						case 6:
-						it = Random.Range(121, 125);
+						id = Random.Range(121, 125);
 						break;
 						
 						case 7:
-						it = Random.Range(131, 135);
+						id = Random.Range(131, 135);
 						break;
 						
 						case 8:
-						it = 70;
+						id = 70;
 						break;
 						
 						case 9:
-						it = 71;
+						id = 71;
 						break;
 					}
 				}
 			}
 		}
 
-		return it;
+		return id;
 	}
 
 	int GetChip()
 	{
 		int chip = 0;
-		int r = Random.Range(0, 100);
+		int roll = Random.Range(0, 100);
 
 		if(isAdvanced)
 		{
-			if(r < 90)
+			if(roll < 90)
 			{
 				chip = Random.Range(18, 28);
 			}
@@ -607,12 +607,12 @@ public class ItemStandScript : MonoBehaviour
 
 		else
 		{
-			if(r < 70)
+			if(roll < 70)
 			{
 				chip = Random.Range(1, 18);
 			}
 			
-			else if(r < 90)
+			else if(roll < 90)
 			{
 				chip = Random.Range(52, 58);
 			}
@@ -628,62 +628,62 @@ public class ItemStandScript : MonoBehaviour
 
 	int GetItemCost(int id)
 	{
-		int c = 0;
+		int price = 0;
 
 		if(isAdvanced)
 		{
-			c = Random.Range(10, 21);
+			price = Random.Range(10, 21);
 		}
 
 		else
 		{
 			if(id > 200 && id < 230)
 			{
-				c = 5000;
+				price = 5000;
 			}
 
 			else if(id < 100)
 			{			
-				c = Random.Range(20, 50);
+				price = Random.Range(20, 50);
 			}
 
 			else if(id < 300)
 			{
-				c = Random.Range(50, 200);
+				price = Random.Range(50, 200);
 			}
 		}
 
-		return c;
+		return price;
 	}
 
 	int GetChipCost(int id)
 	{
-		int c = 0;
+		int price = 0;
 
 		if(isAdvanced)
 		{
-			c = Random.Range(5, 11);
+			price = Random.Range(5, 11);
 		}
 
 		else
 		{
 			if(id < 51)
 			{
-				c = Random.Range(200, 300);
+				price = Random.Range(200, 300);
 			}
 			
 			else if(id < 101)
 			{
-				c = Random.Range(1000, 1500);
+				price = Random.Range(1000, 1500);
 			}
 			
 			else
 			{
-				c = Random.Range(4500, 5500);
+				price = Random.Range(4500, 5500);
 			}
 		}
 
-		return c;
+		return price;
 	}
 
 	string GetItemName(int id)
@@ -2298,265 +2298,265 @@ public class ItemStandScript : MonoBehaviour
 
 	string GetChipName(int id)
 	{
-		string n = "";
+		string chipName = "";
 
 		switch(id)
 		{
 			case 1:
-			n = "Swiftness";
+			chipName = "Swiftness";
 			break;
 			
 			case 2:
-			n = "Vitality I";
+			chipName = "Vitality I";
 			break;
 			
 			case 3:
-			n = "Strength I";
+			chipName = "Strength I";
 			break;
 			
 			case 4:
-			n = "Dexterity I";
+			chipName = "Dexterity I";
 			break;
 			
 			case 5:
-			n = "Tech I";
+			chipName = "Tech I";
 			break;
 			
 			case 6:
-			n = "Intelligence I";
+			chipName = "Intelligence I";
 			break;
 			
 			case 7:
-			n = "Faith I";
+			chipName = "Faith I";
 			break;
 			
 			case 8:
-			n = "Photon Blade";
+			chipName = "Photon Blade";
 			break;
 			
 			case 9:
-			n = "Dancing Slash";
+			chipName = "Dancing Slash";
 			break;
 			
 			case 10:
-			n = "Triple Shot";
+			chipName = "Triple Shot";
 			break;
 			
 			case 11:
-			n = "Atalanta's Eye";
+			chipName = "Atalanta's Eye";
 			break;
 			
 			case 12:
-			n = "Plasma Grenade";
+			chipName = "Plasma Grenade";
 			break;
 			
 			case 13:
-			n = "Gadget Turret";
+			chipName = "Gadget Turret";
 			break;
 			
 			case 14:
-			n = "Blaze";
+			chipName = "Blaze";
 			break;
 			
 			case 15:
-			n = "Shock";
+			chipName = "Shock";
 			break;
 			
 			case 16:
-			n = "Healing Ward";
+			chipName = "Healing Ward";
 			break;
 			
 			case 17:
-			n = "Bubble";
+			chipName = "Bubble";
 			break;
 			
 			case 18:
-			n = "Berserk";
+			chipName = "Berserk";
 			break;
 			
 			case 19:
-			n = "Megaslash";
+			chipName = "Megaslash";
 			break;
 			
 			case 20:
-			n = "Hyperbeam";
+			chipName = "Hyperbeam";
 			break;
 			
 			case 21:
-			n = "Trickster";
+			chipName = "Trickster";
 			break;
 			
 			case 22:
-			n = "Quadracopter";
+			chipName = "Quadracopter";
 			break;
 			
 			case 23:
-			n = "Cluster Bomber";
+			chipName = "Cluster Bomber";
 			break;
 			
 			case 24:
-			n = "Inferno";
+			chipName = "Inferno";
 			break;
 			
 			case 25:
-			n = "Enhanced Mind";
+			chipName = "Enhanced Mind";
 			break;
 			
 			case 26:
-			n = "Angelic Augur";
+			chipName = "Angelic Augur";
 			break;
 			
 			case 27:
-			n = "Prism";
+			chipName = "Prism";
 			break;
 			
 			case 28:
-			n = "Photon Blade";
+			chipName = "Photon Blade";
 			break;
 			
 			case 29:
-			n = "Dancing Slash";
+			chipName = "Dancing Slash";
 			break;
 			
 			case 30:
-			n = "Triple Shot";
+			chipName = "Triple Shot";
 			break;
 			
 			case 31:
-			n = "Atalanta's Eye";
+			chipName = "Atalanta's Eye";
 			break;
 			
 			case 32:
-			n = "Plasma Grenade";
+			chipName = "Plasma Grenade";
 			break;
 			
 			case 33:
-			n = "Gadget Turret";
+			chipName = "Gadget Turret";
 			break;
 			
 			case 34:
-			n = "Blaze";
+			chipName = "Blaze";
 			break;
 			
 			case 35:
-			n = "Shock";
+			chipName = "Shock";
 			break;
 			
 			case 36:
-			n = "Healing Ward";
+			chipName = "Healing Ward";
 			break;
 			
 			case 37:
-			n = "Bubble";
+			chipName = "Bubble";
 			break;
 			
 			case 51:
-			n = "Alacrity";
+			chipName = "Alacrity";
 			break;
 			
 			case 52:
-			n = "Vitality II";
+			chipName = "Vitality II";
 			break;
 			
 			case 53:
-			n = "Strength II";
+			chipName = "Strength II";
 			break;
 			
 			case 54:
-			n = "Dexterity II";
+			chipName = "Dexterity II";
 			break;
 			
 			case 55:
-			n = "Tech II";
+			chipName = "Tech II";
 			break;
 			
 			case 56:
-			n = "Intelligence II";
+			chipName = "Intelligence II";
 			break;
 			
 			case 57:
-			n = "Faith II";
+			chipName = "Faith II";
 			break;
 			
 			case 101:
-			n = "Alacrity";
+			chipName = "Alacrity";
 			break;
 			
 			case 102:
-			n = "Vitality X";
+			chipName = "Vitality X";
 			break;
 			
 			case 103:
-			n = "Strength X";
+			chipName = "Strength X";
 			break;
 			
 			case 104:
-			n = "Dexterity X";
+			chipName = "Dexterity X";
 			break;
 			
 			case 105:
-			n = "Tech X";
+			chipName = "Tech X";
 			break;
 			
 			case 106:
-			n = "Intelligence X";
+			chipName = "Intelligence X";
 			break;
 			
 			case 107:
-			n = "Faith X";
+			chipName = "Faith X";
 			break;
 		}
 
-		return n;
+		return chipName;
 	}
 
 	int[] GetGearBaseStats(int id)
 	{
-		int[] i = new int [6];
+		int[] stats = new int [6];
 		
 		switch(id)
 		{
 			case 730:
-			i = new int[6]{0, 5, 0, 0, 0, 0};
+			stats = new int[6]{0, 5, 0, 0, 0, 0};
 			break;
 			
 			case 731:
-			i = new int[6]{0, 0, 0, 4, 4, 0};
+			stats = new int[6]{0, 0, 0, 4, 4, 0};
 			break;
 			
 			case 732:
-			i = new int[6]{0, 0, 0, 4, 0, 4};
+			stats = new int[6]{0, 0, 0, 4, 0, 4};
 			break;
 			
 			case 733:
-			i = new int[6]{3, 3, 3, 3, 3, 3};
+			stats = new int[6]{3, 3, 3, 3, 3, 3};
 			break;
 			
 			case 734:
-			i = new int[6]{0, 0, 0, 4, 0, 4};
+			stats = new int[6]{0, 0, 0, 4, 0, 4};
 			break;
 			
 			case 735:
-			i = new int[6]{7, 2, 0, 2, 0, 0};
+			stats = new int[6]{7, 2, 0, 2, 0, 0};
 			break;
 			
 			case 736:
-			i = new int[6]{0, 0, 5, 0, 0, 0};
+			stats = new int[6]{0, 0, 5, 0, 0, 0};
 			break;
 			
 			case 737:
-			i = new int[6]{0, 5, 0, 0, 0, 0};
+			stats = new int[6]{0, 5, 0, 0, 0, 0};
 			break;
 			
 			case 738:
-			i = new int[6]{0, 0, 0, 0, 4, 4};
+			stats = new int[6]{0, 0, 0, 0, 4, 4};
 			break;
 			
 			default:
-			i = new int [6];
+			stats = new int [6];
 			break;
 		}
 
-		return i;
+		return stats;
 	}
 }
