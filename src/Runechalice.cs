@@ -28,11 +28,11 @@ public class RuneChalice : MonoBehaviour
             id = 0;
             // One roll of 0..99 picks the band. With challengeLevel 4, 0..11 gives a shard, 12..19
             // a bonus id, and the rest go to the 20% emblem roll or a plain material.
-            int a = UnityEngine.Random.Range(0, 100);
+            int roll = UnityEngine.Random.Range(0, 100);
             // Range with int bounds excludes the upper bound, so this yields 86, 87 or 88 only.
-            if (a < GameScript.challengeLevel * 3)
+            if (roll < GameScript.challengeLevel * 3)
                 id = UnityEngine.Random.Range(86, 89);
-            else if (a < GameScript.challengeLevel * 5)
+            else if (roll < GameScript.challengeLevel * 5)
                 id = UnityEngine.Random.Range(201, 221);
             else if (UnityEngine.Random.Range(0, 100) < 20)
             {
@@ -73,28 +73,28 @@ public class RuneChalice : MonoBehaviour
         StartCoroutine(InitializeItems());
     }
 
-    string GetName(int a)
+    string GetName(int slot)
     {
-        string b = string.Empty;
-        switch (a)
+        string slotName = string.Empty;
+        switch (slot)
         {
             case 0:
-                b = "WEAPON";
+                slotName = "WEAPON";
                 break;
             case 1:
-                b = "SHIELD";
+                slotName = "SHIELD";
                 break;
             case 2:
-                b = "HELM";
+                slotName = "HELM";
                 break;
             case 3:
-                b = "ARMOR";
+                slotName = "ARMOR";
                 break;
             case 4:
-                b = "RING";
+                slotName = "RING";
                 break;
         }
-        return b;
+        return slotName;
     }
 
     /// <summary>
@@ -153,16 +153,16 @@ public class RuneChalice : MonoBehaviour
 
             // Payload order is fixed for the receiving Init: id, 1, exp, tier, corrupted, then
             // three aspects and three aspect levels, 11 ints in all.
-            int[] iData1 = { itemID, 1, invItem.exp, invItem.tier, invItem.corrupted, 
+            int[] itemData = { itemID, 1, invItem.exp, invItem.tier, invItem.corrupted, 
                  invItem.aspect[0], invItem.aspect[1], invItem.aspect[2], 
                  invItem.aspectLvl[0], invItem.aspectLvl[1], invItem.aspectLvl[2] };
 
             // Spawned over the network in group 0 from the Resources prefab "i", so every peer
             // gets the object.
-            GameObject item1 = (GameObject)Network.Instantiate(Resources.Load("i"), icon.transform.position, Quaternion.identity, 0);
+            GameObject drop = (GameObject)Network.Instantiate(Resources.Load("i"), icon.transform.position, Quaternion.identity, 0);
             // AllBuffered stores the call, so players who join later also run Init with the same
             // data. The int array is wrapped in object[] so it arrives as one argument.
-            item1.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, new object[] { iData1 });
+            drop.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, new object[] { itemData });
             GetComponent<AudioSource>().PlayOneShot(Resources.Load("Au/glitter") as AudioClip, Menuu.soundLevel / 10f);
             baseObj.GetComponent<Animation>().Play();
             // Only the first label is hidden.
@@ -176,1027 +176,1027 @@ public class RuneChalice : MonoBehaviour
     /// </summary>
     string GetItemName(int id)
     {
-        string a;
+        string itemName;
         switch (id)
         {
             case 1:
-                a = "Planet Stone";
+                itemName = "Planet Stone";
                 break;
             case 2:
-                a = "Orichalcum";
+                itemName = "Orichalcum";
                 break;
             case 3:
-                a = "Galacticite";
+                itemName = "Galacticite";
                 break;
             case 4:
-                a = "Zephyr";
+                itemName = "Zephyr";
                 break;
             case 5:
-                a = "Flamethyst";
+                itemName = "Flamethyst";
                 break;
             case 6:
-                a = "Existence Gem";
+                itemName = "Existence Gem";
                 break;
             case 11:
-                a = "Tasty Herb";
+                itemName = "Tasty Herb";
                 break;
             case 12:
-                a = "Glowshroom";
+                itemName = "Glowshroom";
                 break;
             case 13:
-                a = "Spicy Seed";
+                itemName = "Spicy Seed";
                 break;
             case 14:
-                a = "Star Fruit";
+                itemName = "Star Fruit";
                 break;
             case 15:
-                a = "Aether Bulb";
+                itemName = "Aether Bulb";
                 break;
             case 16:
-                a = "Chaos Leaf";
+                itemName = "Chaos Leaf";
                 break;
             case 21:
-                a = "Creature Eyeball";
+                itemName = "Creature Eyeball";
                 break;
             case 22:
-                a = "Monster Claw";
+                itemName = "Monster Claw";
                 break;
             case 23:
-                a = "Chitin Fragment";
+                itemName = "Chitin Fragment";
                 break;
             case 24:
-                a = "Beast Heart";
+                itemName = "Beast Heart";
                 break;
             case 25:
-                a = "Shiny Scale";
+                itemName = "Shiny Scale";
                 break;
             case 26:
-                a = "Ectoplasm";
+                itemName = "Ectoplasm";
                 break;
             case 31:
-                a = "Flutterfly";
+                itemName = "Flutterfly";
                 break;
             case 32:
-                a = "Dung Beetle";
+                itemName = "Dung Beetle";
                 break;
             case 33:
-                a = "Ghast Bug";
+                itemName = "Ghast Bug";
                 break;
             case 34:
-                a = "Thunderworm";
+                itemName = "Thunderworm";
                 break;
             case 35:
-                a = "Glowfly";
+                itemName = "Glowfly";
                 break;
             case 36:
-                a = "Plasma Moth";
+                itemName = "Plasma Moth";
                 break;
 
             case 50:
-                a = "Glob of Aether";
+                itemName = "Glob of Aether";
                 break;
             case 51:
-                a = "World Fragment";
+                itemName = "World Fragment";
                 break;
             case 52:
-                a = "Credit";
+                itemName = "Credit";
                 break;
             case 53:
-                a = "Ashen Dust";
+                itemName = "Ashen Dust";
                 break;
             case 54:
-                a = "Mystery Gift";
+                itemName = "Mystery Gift";
                 break;
             case 55:
-                a = "Ion Ticket";
+                itemName = "Ion Ticket";
                 break;
             case 56:
-                a = "Lightsworn Crystal";
+                itemName = "Lightsworn Crystal";
                 break;
             case 57:
-                a = "Scrap Metal";
+                itemName = "Scrap Metal";
                 break;
             case 60:
-                a = "Health Pack I";
+                itemName = "Health Pack I";
                 break;
             case 61:
-                a = "Mana Pack I";
+                itemName = "Mana Pack I";
                 break;
             case 62:
-                a = "Energy Pack I";
+                itemName = "Energy Pack I";
                 break;
             case 63:
-                a = "Droid Fuel";
+                itemName = "Droid Fuel";
                 break;
             case 64:
-                a = "Anti-Poison";
+                itemName = "Anti-Poison";
                 break;
             case 65:
-                a = "Health Pack II";
+                itemName = "Health Pack II";
                 break;
             case 66:
-                a = "Mana Pack II";
+                itemName = "Mana Pack II";
                 break;
             case 67:
-                a = "Energy Pack II";
+                itemName = "Energy Pack II";
                 break;
             case 68:
-                a = "Anti-Frost";
+                itemName = "Anti-Frost";
                 break;
             case 69:
-                a = "Anti-Heat";
+                itemName = "Anti-Heat";
                 break;
             case 70:
-                a = "Health Pack III";
+                itemName = "Health Pack III";
                 break;
             case 71:
-                a = "Mana Pack III";
+                itemName = "Mana Pack III";
                 break;
             case 72:
-                a = "Energy Pack III";
+                itemName = "Energy Pack III";
                 break;
             case 73:
-                a = "Elixir";
+                itemName = "Elixir";
                 break;
             case 74:
-                a = "Demonbrew";
+                itemName = "Demonbrew";
                 break;
 
             case 86:
-                a = "Aetherlite Shard";
+                itemName = "Aetherlite Shard";
                 break;
             case 87:
-                a = "Darkened Shard";
+                itemName = "Darkened Shard";
                 break;
             case 88:
-                a = "Omega Shard";
+                itemName = "Omega Shard";
                 break;
             case 89:
-                a = "Aetherlite Prism";
+                itemName = "Aetherlite Prism";
                 break;
             case 90:
-                a = "Darkened Prism";
+                itemName = "Darkened Prism";
                 break;
             case 91:
-                a = "Omega Prism";
+                itemName = "Omega Prism";
                 break;
 
-            case 92: a = ""; break;
+            case 92: itemName = ""; break;
             case 93:
-                a = "";
+                itemName = "";
                 break;
             case 94:
-                a = "";
+                itemName = "";
                 break;
             case 95:
-                a = "";
+                itemName = "";
                 break;
             case 96:
-                a = "";
+                itemName = "";
                 break;
             case 97:
-                a = "";
+                itemName = "";
                 break;
             case 98:
-                a = "";
+                itemName = "";
                 break;
             case 99:
-                a = "";
+                itemName = "";
                 break;
             case 100:
-                a = "";
+                itemName = "";
                 break;
             case 101:
-                a = "Planet Emblem";
+                itemName = "Planet Emblem";
                 break;
             case 102:
-                a = "Orichalcum Emblem";
+                itemName = "Orichalcum Emblem";
                 break;
             case 103:
-                a = "Galacticite Emblem";
+                itemName = "Galacticite Emblem";
                 break;
             case 104:
-                a = "Zephyr Emblem";
+                itemName = "Zephyr Emblem";
                 break;
             case 105:
-                a = "Flame Emblem";
+                itemName = "Flame Emblem";
                 break;
             case 106:
-                a = "Existence Emblem";
+                itemName = "Existence Emblem";
                 break;
             case 111:
-                a = "Herb Emblem";
+                itemName = "Herb Emblem";
                 break;
             case 112:
-                a = "Shroom Emblem";
+                itemName = "Shroom Emblem";
                 break;
             case 113:
-                a = "Seed Emblem";
+                itemName = "Seed Emblem";
                 break;
             case 114:
-                a = "Star Emblem";
+                itemName = "Star Emblem";
                 break;
             case 115:
-                a = "Aether Emblem";
+                itemName = "Aether Emblem";
                 break;
             case 116:
-                a = "Chaos Emblem";
+                itemName = "Chaos Emblem";
                 break;
 
             case 121:
-                a = "Eyeball Emblem";
+                itemName = "Eyeball Emblem";
                 break;
             case 122:
-                a = "Claw Emblem";
+                itemName = "Claw Emblem";
                 break;
             case 123:
-                a = "Fragment Emblem";
+                itemName = "Fragment Emblem";
                 break;
             case 124:
-                a = "Beast Emblem";
+                itemName = "Beast Emblem";
                 break;
             case 125:
-                a = "Shiny Emblem";
+                itemName = "Shiny Emblem";
                 break;
             case 126:
-                a = "Ectoplasm Emblem";
+                itemName = "Ectoplasm Emblem";
                 break;
             case 131:
-                a = "Flutterfly Emblem";
+                itemName = "Flutterfly Emblem";
                 break;
             case 132:
-                a = "Beetle Emblem";
+                itemName = "Beetle Emblem";
                 break;
             case 133:
-                a = "Ghast Emblem";
+                itemName = "Ghast Emblem";
                 break;
             case 134:
-                a = "Thunderworm Emblem";
+                itemName = "Thunderworm Emblem";
                 break;
             case 135:
-                a = "Glowfly Emblem";
+                itemName = "Glowfly Emblem";
                 break;
             case 136:
-                a = "Plasma Emblem";
+                itemName = "Plasma Emblem";
                 break;
             case 201:
-                a = "BonusVIT+";
+                itemName = "BonusVIT+";
                 break;
             case 202:
-                a = "BonusSTR+";
+                itemName = "BonusSTR+";
                 break;
             case 203:
-                a = "BonusDEX+";
+                itemName = "BonusDEX+";
                 break;
             case 204:
-                a = "BonusTEC+";
+                itemName = "BonusTEC+";
                 break;
             case 205:
-                a = "BonusMAG+";
+                itemName = "BonusMAG+";
                 break;
             case 206:
-                a = "BonusFTH+";
+                itemName = "BonusFTH+";
                 break;
             case 207:
-                a = "ResistHeat+";
+                itemName = "ResistHeat+";
                 break;
             case 208:
-                a = "ResistFrost+";
+                itemName = "ResistFrost+";
                 break;
             case 209:
-                a = "ResistPoison+";
+                itemName = "ResistPoison+";
                 break;
             case 210:
-                a = "ProjectileRange+";
+                itemName = "ProjectileRange+";
                 break;
             case 211:
-                a = "CritRate+";
+                itemName = "CritRate+";
                 break;
             case 212:
-                a = "CritDmg+";
+                itemName = "CritDmg+";
                 break;
             case 213:
-                a = "HealthRegen+";
+                itemName = "HealthRegen+";
                 break;
             case 214:
-                a = "ManaRegen+";
+                itemName = "ManaRegen+";
                 break;
             case 215:
-                a = "StaminaRegen+";
+                itemName = "StaminaRegen+";
                 break;
             case 216:
-                a = "MoveSpeed+";
+                itemName = "MoveSpeed+";
                 break;
             case 217:
-                a = "DashSpeed+";
+                itemName = "DashSpeed+";
                 break;
             case 218:
-                a = "JumpHeight+";
+                itemName = "JumpHeight+";
                 break;
             case 219:
-                a = "OreHarvest+";
+                itemName = "OreHarvest+";
                 break;
             case 220:
-                a = "PlantHarvest+";
+                itemName = "PlantHarvest+";
                 break;
             case 221:
-                a = "MonsterDrops+";
+                itemName = "MonsterDrops+";
                 break;
             case 222:
-                a = "BugHarvest+";
+                itemName = "BugHarvest+";
                 break;
             case 223:
-                a = "ExpBoost+";
+                itemName = "ExpBoost+";
                 break;
             case 224:
-                a = "CreditBoost+";
+                itemName = "CreditBoost+";
                 break;
 
             case 300:
-                a = "Aetherblade";
+                itemName = "Aetherblade";
                 break;
             case 301:
-                a = "Bolt Edge";
+                itemName = "Bolt Edge";
                 break;
             case 302:
-                a = "Colossus";
+                itemName = "Colossus";
                 break;
             case 303:
-                a = "Doomguard";
+                itemName = "Doomguard";
                 break;
             case 304:
-                a = "Gadget Saber";
+                itemName = "Gadget Saber";
                 break;
             case 305:
-                a = "Ragnarok";
+                itemName = "Ragnarok";
                 break;
             case 306:
-                a = "Helswath";
+                itemName = "Helswath";
                 break;
             case 307:
-                a = "Magemasher";
+                itemName = "Magemasher";
                 break;
 
             case 325:
-                a = "Glitterblade";
+                itemName = "Glitterblade";
                 break;
 
             //Spears
             case 350:
-                a = "Aetherlance";
+                itemName = "Aetherlance";
                 break;
             case 351:
-                a = "Runelance";
+                itemName = "Runelance";
                 break;
             case 352:
-                a = "The Highwind";
+                itemName = "The Highwind";
                 break;
             case 353:
-                a = "Gallatria's Spire";
+                itemName = "Gallatria's Spire";
                 break;
             case 354:
-                a = "Abraxas";
+                itemName = "Abraxas";
                 break;
             case 355:
-                a = "Cain's Lance";
+                itemName = "Cain's Lance";
                 break;
             case 356:
-                a = "Dragon Tooth";
+                itemName = "Dragon Tooth";
                 break;
             case 357:
-                a = "White Piercer";
+                itemName = "White Piercer";
                 break;
 
             case 375:
-                a = "Urugorak's Tooth";
+                itemName = "Urugorak's Tooth";
                 break;
 
             //Guns
             case 400:
-                a = "Aethergun Mk.IV";
+                itemName = "Aethergun Mk.IV";
                 break;
             case 401:
-                a = "Arcfire";
+                itemName = "Arcfire";
                 break;
             case 402:
-                a = "Frost";
+                itemName = "Frost";
                 break;
             case 403:
-                a = "Vengeance";
+                itemName = "Vengeance";
                 break;
             case 404:
-                a = "Judgement";
+                itemName = "Judgement";
                 break;
             case 405:
-                a = "Golden Eye";
+                itemName = "Golden Eye";
                 break;
             case 406:
-                a = "Thrasher";
+                itemName = "Thrasher";
                 break;
             case 407:
-                a = "Athena XVI";
+                itemName = "Athena XVI";
                 break;
 
             case 425:
-                a = "Plaguesteel";
+                itemName = "Plaguesteel";
                 break;
 
             case 450:
-                a = "Aethercannon";
+                itemName = "Aethercannon";
                 break;
             case 451:
-                a = "Typhoon IX";
+                itemName = "Typhoon IX";
                 break;
             case 452:
-                a = "Auto Rifle";
+                itemName = "Auto Rifle";
                 break;
             case 453:
-                a = "Viking XXVII";
+                itemName = "Viking XXVII";
                 break;
             case 454:
-                a = "Bazooka";
+                itemName = "Bazooka";
                 break;
             case 455:
-                a = "The Wyvern";
+                itemName = "The Wyvern";
                 break;
             case 456:
-                a = "Aqualung";
+                itemName = "Aqualung";
                 break;
             case 457:
-                a = "Heat Cannon";
+                itemName = "Heat Cannon";
                 break;
 
             case 475:
-                a = "Pirate Musket";
+                itemName = "Pirate Musket";
                 break;
 
             //Staves
             case 500:
-                a = "Mage Gauntlet";
+                itemName = "Mage Gauntlet";
                 break;
             case 501:
-                a = "Soul Reaver";
+                itemName = "Soul Reaver";
                 break;
             case 502:
-                a = "Flame Lash";
+                itemName = "Flame Lash";
                 break;
             case 503:
-                a = "Wolt's Thunder";
+                itemName = "Wolt's Thunder";
                 break;
             case 504:
-                a = "Gaia's Gale";
+                itemName = "Gaia's Gale";
                 break;
             case 505:
-                a = "Decimator";
+                itemName = "Decimator";
                 break;
             case 506:
-                a = "Dargon Idol";
+                itemName = "Dargon Idol";
                 break;
             case 507:
-                a = "Red Lightning";
+                itemName = "Red Lightning";
                 break;
 
             case 525:
-                a = "Shroomhazzard";
+                itemName = "Shroomhazzard";
                 break;
 
             case 550:
-                a = "Aetherstaff";
+                itemName = "Aetherstaff";
                 break;
             case 551:
-                a = "Pyroclasm";
+                itemName = "Pyroclasm";
                 break;
             case 552:
-                a = "Astra";
+                itemName = "Astra";
                 break;
             case 553:
-                a = "Thornwall";
+                itemName = "Thornwall";
                 break;
             case 554:
-                a = "Seraphim";
+                itemName = "Seraphim";
                 break;
             case 555:
-                a = "Nirvana";
+                itemName = "Nirvana";
                 break;
             case 556:
-                a = "Conjurer's Staff";
+                itemName = "Conjurer's Staff";
                 break;
             case 557:
-                a = "Wraithslayer";
+                itemName = "Wraithslayer";
                 break;
 
             case 575:
-                a = "Hivemind Rod";
+                itemName = "Hivemind Rod";
                 break;
 
             //Shields
             case 600:
-                a = "Aethershield";
+                itemName = "Aethershield";
                 break;
             case 601:
-                a = "Cadet Buckler";
+                itemName = "Cadet Buckler";
                 break;
             case 602:
-                a = "Aegis";
+                itemName = "Aegis";
                 break;
             case 603:
-                a = "Force Guard";
+                itemName = "Force Guard";
                 break;
             case 604:
-                a = "Gallatria Sigil";
+                itemName = "Gallatria Sigil";
                 break;
             case 605:
-                a = "Bolt Shield";
+                itemName = "Bolt Shield";
                 break;
             case 606:
-                a = "Inferno Shield";
+                itemName = "Inferno Shield";
                 break;
             case 607:
-                a = "Crest of Deephaven";
+                itemName = "Crest of Deephaven";
                 break;
 
             case 625:
-                a = "Scarab Shell";
+                itemName = "Scarab Shell";
                 break;
 
             //helms
             case 700:
-                a = "Recruit Helm";
+                itemName = "Recruit Helm";
                 break;
             case 701:
-                a = "Dunerider Hood";
+                itemName = "Dunerider Hood";
                 break;
             case 702:
-                a = "Nautilus Helm";
+                itemName = "Nautilus Helm";
                 break;
             case 703:
-                a = "Vorpal Hood";
+                itemName = "Vorpal Hood";
                 break;
             case 704:
-                a = "Titan Helm";
+                itemName = "Titan Helm";
                 break;
             case 705:
-                a = "Isaac Helm";
+                itemName = "Isaac Helm";
                 break;
             case 706:
-                a = "Ultrom Helm";
+                itemName = "Ultrom Helm";
                 break;
             case 707:
-                a = "Brute Helm";
+                itemName = "Brute Helm";
                 break;
             case 708:
-                a = "Yoshimitsu Helm";
+                itemName = "Yoshimitsu Helm";
                 break;
             case 709:
-                a = "Ghost Helm";
+                itemName = "Ghost Helm";
                 break;
             case 710:
-                a = "Vigilante Helm";
+                itemName = "Vigilante Helm";
                 break;
             case 711:
-                a = "Wraith Helm";
+                itemName = "Wraith Helm";
                 break;
             case 712:
-                a = "4th Age Helm [STR]";
+                itemName = "4th Age Helm [STR]";
                 break;
             case 713:
-                a = "4th Age Helm [DEX]";
+                itemName = "4th Age Helm [DEX]";
                 break;
             case 714:
-                a = "4th Age Helm [MAG]";
+                itemName = "4th Age Helm [MAG]";
                 break;
 
             case 725:
-                a = "Captain's Hat";
+                itemName = "Captain's Hat";
                 break;
             case 726:
-                a = "Urugorak's Hat";
+                itemName = "Urugorak's Hat";
                 break;
 
             case 750:
-                a = "Elite Helm";
+                itemName = "Elite Helm";
                 break;
             case 751:
-                a = "Voyager Helm";
+                itemName = "Voyager Helm";
                 break;
             case 752:
-                a = "Siege Helm";
+                itemName = "Siege Helm";
                 break;
             case 753:
-                a = "Krabshell Helm";
+                itemName = "Krabshell Helm";
                 break;
             case 754:
-                a = "Dunecloth Helm";
+                itemName = "Dunecloth Helm";
                 break;
             case 755:
-                a = "Scorchtown Helm";
+                itemName = "Scorchtown Helm";
                 break;
             case 756:
-                a = "Leviathan Helm";
+                itemName = "Leviathan Helm";
                 break;
             case 757:
-                a = "Kraken Helm";
+                itemName = "Kraken Helm";
                 break;
             case 758:
-                a = "Gaia Helm";
+                itemName = "Gaia Helm";
                 break;
             case 759:
-                a = "Ultima Helm";
+                itemName = "Ultima Helm";
                 break;
             case 760:
-                a = "Destruction Helm";
+                itemName = "Destruction Helm";
                 break;
             case 761:
-                a = "Ithaca's Helm";
+                itemName = "Ithaca's Helm";
                 break;
             case 762:
-                a = "Champion Helm";
+                itemName = "Champion Helm";
                 break;
             case 763:
-                a = "Heroic Helm";
+                itemName = "Heroic Helm";
                 break;
             case 764:
-                a = "Deathgod Helm";
+                itemName = "Deathgod Helm";
                 break;
             case 765:
-                a = "Shatterspell Helm";
+                itemName = "Shatterspell Helm";
                 break;
             case 766:
-                a = "Towermage Helm";
+                itemName = "Towermage Helm";
                 break;
             case 767:
-                a = "Deus Helm";
+                itemName = "Deus Helm";
                 break;
             case 768:
-                a = "Plasma Helm";
+                itemName = "Plasma Helm";
                 break;
             case 769:
-                a = "Rapture Helm";
+                itemName = "Rapture Helm";
                 break;
             case 770:
-                a = "Firegod Helm";
+                itemName = "Firegod Helm";
                 break;
             case 771:
-                a = "Bruiser Helm";
+                itemName = "Bruiser Helm";
                 break;
             case 772:
-                a = "Inferno Helm";
+                itemName = "Inferno Helm";
                 break;
             case 773:
-                a = "Ironforge Helm";
+                itemName = "Ironforge Helm";
                 break;
             case 774:
-                a = "Yojimbo Helm";
+                itemName = "Yojimbo Helm";
                 break;
             case 775:
-                a = "Oni Helm";
+                itemName = "Oni Helm";
                 break;
             case 776:
-                a = "Aku Helm";
+                itemName = "Aku Helm";
                 break;
             case 777:
-                a = "Recon Helm";
+                itemName = "Recon Helm";
                 break;
             case 778:
-                a = "Artillery Helm";
+                itemName = "Artillery Helm";
                 break;
             case 779:
-                a = "Helloworld Helm";
+                itemName = "Helloworld Helm";
                 break;
             case 780:
-                a = "Darknight Helm";
+                itemName = "Darknight Helm";
                 break;
             case 781:
-                a = "Onslaught Helm";
+                itemName = "Onslaught Helm";
                 break;
             case 782:
-                a = "Whitewhorl Helm";
+                itemName = "Whitewhorl Helm";
                 break;
             case 783:
-                a = "Maelstrom Helm";
+                itemName = "Maelstrom Helm";
                 break;
             case 784:
-                a = "Ruin Helm";
+                itemName = "Ruin Helm";
                 break;
             case 785:
-                a = "Pyroclasm Helm";
+                itemName = "Pyroclasm Helm";
                 break;
 
             //armor
             case 800:
-                a = "Recruit Armor";
+                itemName = "Recruit Armor";
                 break;
             case 801:
-                a = "Dunerider Armor";
+                itemName = "Dunerider Armor";
                 break;
             case 802:
-                a = "Nautilus Armor";
+                itemName = "Nautilus Armor";
                 break;
             case 803:
-                a = "Vorpal Armor";
+                itemName = "Vorpal Armor";
                 break;
             case 804:
-                a = "Titan Armor";
+                itemName = "Titan Armor";
                 break;
             case 805:
-                a = "Isaac Armor";
+                itemName = "Isaac Armor";
                 break;
             case 806:
-                a = "Ultrom Armor";
+                itemName = "Ultrom Armor";
                 break;
             case 807:
-                a = "Brute Armor";
+                itemName = "Brute Armor";
                 break;
             case 808:
-                a = "Yoshimitsu Armor";
+                itemName = "Yoshimitsu Armor";
                 break;
             case 809:
-                a = "Ghost Armor";
+                itemName = "Ghost Armor";
                 break;
             case 810:
-                a = "Vigilante Armor";
+                itemName = "Vigilante Armor";
                 break;
             case 811:
-                a = "Wraith Armor";
+                itemName = "Wraith Armor";
                 break;
             case 812:
-                a = "4th Age Armor";
+                itemName = "4th Age Armor";
                 break;
 
             case 850:
-                a = "Elite Armor";
+                itemName = "Elite Armor";
                 break;
             case 851:
-                a = "Voyager Armor";
+                itemName = "Voyager Armor";
                 break;
             case 852:
-                a = "Siege Armor";
+                itemName = "Siege Armor";
                 break;
             case 853:
-                a = "Krabshell Armor";
+                itemName = "Krabshell Armor";
                 break;
             case 854:
-                a = "Dunecloth Armor";
+                itemName = "Dunecloth Armor";
                 break;
             case 855:
-                a = "Scorchtown Armor";
+                itemName = "Scorchtown Armor";
                 break;
             case 856:
-                a = "Leviathan Armor";
+                itemName = "Leviathan Armor";
                 break;
             case 857:
-                a = "Kraken Armor";
+                itemName = "Kraken Armor";
                 break;
             case 858:
-                a = "Gaia Armor";
+                itemName = "Gaia Armor";
                 break;
             case 859:
-                a = "Ultima Armor";
+                itemName = "Ultima Armor";
                 break;
             case 860:
-                a = "Destruction Armor";
+                itemName = "Destruction Armor";
                 break;
             case 861:
-                a = "Ithaca's Armor";
+                itemName = "Ithaca's Armor";
                 break;
             case 862:
-                a = "Champion Armor";
+                itemName = "Champion Armor";
                 break;
             case 863:
-                a = "Heroic Armor";
+                itemName = "Heroic Armor";
                 break;
             case 864:
-                a = "Deathgod Armor";
+                itemName = "Deathgod Armor";
                 break;
             case 865:
-                a = "Shatterspell Armor";
+                itemName = "Shatterspell Armor";
                 break;
             case 866:
-                a = "Towermage Armor";
+                itemName = "Towermage Armor";
                 break;
             case 867:
-                a = "Deus Armor";
+                itemName = "Deus Armor";
                 break;
             case 868:
-                a = "Plasma Armor";
+                itemName = "Plasma Armor";
                 break;
             case 869:
-                a = "Rapture Armor";
+                itemName = "Rapture Armor";
                 break;
             case 870:
-                a = "Firegod Armor";
+                itemName = "Firegod Armor";
                 break;
             case 871:
-                a = "Bruiser Armor";
+                itemName = "Bruiser Armor";
                 break;
             case 872:
-                a = "Inferno Armor";
+                itemName = "Inferno Armor";
                 break;
             case 873:
-                a = "Ironforge Armor";
+                itemName = "Ironforge Armor";
                 break;
             case 874:
-                a = "Yojimbo Armor";
+                itemName = "Yojimbo Armor";
                 break;
             case 875:
-                a = "Oni Armor";
+                itemName = "Oni Armor";
                 break;
             case 876:
-                a = "Aku Armor";
+                itemName = "Aku Armor";
                 break;
             case 877:
-                a = "Recon Armor";
+                itemName = "Recon Armor";
                 break;
             case 878:
-                a = "Artillery Armor";
+                itemName = "Artillery Armor";
                 break;
             case 879:
-                a = "Helloworld Armor";
+                itemName = "Helloworld Armor";
                 break;
             case 880:
-                a = "Darknight Armor";
+                itemName = "Darknight Armor";
                 break;
             case 881:
-                a = "Onslaught Armor";
+                itemName = "Onslaught Armor";
                 break;
             case 882:
-                a = "Whitewhorl Armor";
+                itemName = "Whitewhorl Armor";
                 break;
             case 883:
-                a = "Maelstrom Armor";
+                itemName = "Maelstrom Armor";
                 break;
             case 884:
-                a = "Ruin Armor";
+                itemName = "Ruin Armor";
                 break;
             case 885:
-                a = "Pyroclasm Armor";
+                itemName = "Pyroclasm Armor";
                 break;
 
             case 900:
-                a = "Gallahad Ring";
+                itemName = "Gallahad Ring";
                 break;
             case 901:
-                a = "Ezerius Ring";
+                itemName = "Ezerius Ring";
                 break;
             case 902:
-                a = "Anelice Ring";
+                itemName = "Anelice Ring";
                 break;
             case 903:
-                a = "Gromwell Ring";
+                itemName = "Gromwell Ring";
                 break;
             case 904:
-                a = "Brym Ring";
+                itemName = "Brym Ring";
                 break;
             case 905:
-                a = "Falstadt Ring";
+                itemName = "Falstadt Ring";
                 break;
             case 906:
-                a = "Roehn Ring";
+                itemName = "Roehn Ring";
                 break;
             case 907:
-                a = "Perceval Ring";
+                itemName = "Perceval Ring";
                 break;
             case 908:
-                a = "Owain Ring";
+                itemName = "Owain Ring";
                 break;
             case 909:
-                a = "Tydus Ring";
+                itemName = "Tydus Ring";
                 break;
             case 910:
-                a = "Vaati Ring";
+                itemName = "Vaati Ring";
                 break;
 
             //EPIC ITEMS
             case 1000:
-                a = "RCK 22";
+                itemName = "RCK 22";
                 break;
             case 1001:
-                a = "FLWR 08";
+                itemName = "FLWR 08";
                 break;
             case 1002:
-                a = "BAT 17";
+                itemName = "BAT 17";
                 break;
             case 1003:
-                a = "OBSIDIAN 64";
+                itemName = "OBSIDIAN 64";
                 break;
             case 1004:
-                a = "HELPR 55";
+                itemName = "HELPR 55";
                 break;
             case 1005:
-                a = "GUARDIAN 07";
+                itemName = "GUARDIAN 07";
                 break;
 			
 			//blocks
 			
 			case 2000:
-				a = "Scrap Metal Block";
+				itemName = "Scrap Metal Block";
 			break;
 			case 2001:
-				a = "Glass Block";
+				itemName = "Glass Block";
 			break;
 			case 2002:
-				a = "Firesteel Block";
+				itemName = "Firesteel Block";
 			break;
 			
 			case 2100:
-				a = "Storage Block";
+				itemName = "Storage Block";
 			break;
 			case 2101:
-				a = "Forge Block";
+				itemName = "Forge Block";
 			break;
 			case 2102:
-				a = "Emblem Block";
+				itemName = "Emblem Block";
 			break;
 			case 2103:
-				a = "Combat Block";
+				itemName = "Combat Block";
 			break;
 			case 2104:
-				a = "Alchemy Block";
+				itemName = "Alchemy Block";
 			break;
 			case 2105:
-				a = "Computer Block";
+				itemName = "Computer Block";
 			break;
 			case 2106:
-				a = "Portal Block";
+				itemName = "Portal Block";
 			break;
 			case 2107:
-				a = "Ship Droid Block";
+				itemName = "Ship Droid Block";
 			break;
 			case 2108:
-				a = "Door Block";
+				itemName = "Door Block";
 			break;
 			
 			case 2200:
-				a = "Scrap Metal Wall";
+				itemName = "Scrap Metal Wall";
 			break;
 			case 2300:
-				a = "Scrap Metal Platform";
+				itemName = "Scrap Metal Platform";
 			break;
 			
 			case 2400:
-				a = "Engine Block";
+				itemName = "Engine Block";
 			break;
 			
 			case 2401:
-				a = "Blue Light";
+				itemName = "Blue Light";
 			break;
 			
 			case 2402:
-				a = "Red Light";
+				itemName = "Red Light";
 			break;
 			
 			case 2403:
-				a = "Spawn Location";
+				itemName = "Spawn Location";
 			break;
 			
-			case 2501: a = "Shmoo Card"; break;
-			case 2502: a = "Eyepod Card"; break;
-			case 2503: a = "Dunebug Card"; break;
-			case 2504: a = "Worm Card"; break;
-			case 2505: a = "Wasp Card"; break;
-			case 2506: a = "Urugorak Card"; break;
-			case 2507: a = "Sluglord Card"; break;
-			case 2508: a = "Slugmother Card"; break;
-			case 2509: a = "Chamcham Card"; break;
-			case 2510: a = "Rhinobug Card"; break;
-			case 2511: a = "Hivemind Card"; break;
+			case 2501: itemName = "Shmoo Card"; break;
+			case 2502: itemName = "Eyepod Card"; break;
+			case 2503: itemName = "Dunebug Card"; break;
+			case 2504: itemName = "Worm Card"; break;
+			case 2505: itemName = "Wasp Card"; break;
+			case 2506: itemName = "Urugorak Card"; break;
+			case 2507: itemName = "Sluglord Card"; break;
+			case 2508: itemName = "Slugmother Card"; break;
+			case 2509: itemName = "Chamcham Card"; break;
+			case 2510: itemName = "Rhinobug Card"; break;
+			case 2511: itemName = "Hivemind Card"; break;
 			
-			case 2512: a = "Glibglob Card"; break;
-			case 2513: a = "Slime Card"; break;
-			case 2514: a = "Rock Spider Card"; break;
-			case 2515: a = "Sploopy Card"; break;
-			case 2516: a = "Rock Scarab Card"; break;
-			case 2517: a = "Shroom Card"; break;
-			case 2518: a = "Blue Shroom Card"; break;
-			case 2519: a = "Shroom Bully Card"; break;
-			case 2520: a = "Relicfish Card"; break;
-			case 2521: a = "Ancient Guard Card"; break;
-			case 2522: a = "Ancient Beast Card"; break;
+			case 2512: itemName = "Glibglob Card"; break;
+			case 2513: itemName = "Slime Card"; break;
+			case 2514: itemName = "Rock Spider Card"; break;
+			case 2515: itemName = "Sploopy Card"; break;
+			case 2516: itemName = "Rock Scarab Card"; break;
+			case 2517: itemName = "Shroom Card"; break;
+			case 2518: itemName = "Blue Shroom Card"; break;
+			case 2519: itemName = "Shroom Bully Card"; break;
+			case 2520: itemName = "Relicfish Card"; break;
+			case 2521: itemName = "Ancient Guard Card"; break;
+			case 2522: itemName = "Ancient Beast Card"; break;
 			
-			case 2523: a = "Roach Card"; break;
-			case 2524: a = "Ancient Golem Card"; break;
-			case 2525: a = "Squirm Card"; break;
-			case 2526: a = "Plague Caster Card"; break;
-			case 2527: a = "Glitterbug Card"; break;
-			case 2528: a = "Plaguebeast Card"; break;
-			case 2529: a = "Space Pirate Card"; break;
-			case 2530: a = "Wicked Card"; break;
+			case 2523: itemName = "Roach Card"; break;
+			case 2524: itemName = "Ancient Golem Card"; break;
+			case 2525: itemName = "Squirm Card"; break;
+			case 2526: itemName = "Plague Caster Card"; break;
+			case 2527: itemName = "Glitterbug Card"; break;
+			case 2528: itemName = "Plaguebeast Card"; break;
+			case 2529: itemName = "Space Pirate Card"; break;
+			case 2530: itemName = "Wicked Card"; break;
 			
-			case 2531: a = "Wisp Card"; break;
-			case 2532: a = "Yeti Card"; break;
-			case 2533: a = "Mammoth Card"; break;
-			case 2534: a = "Wyvern Card"; break;
-			case 2535: a = "Lava Blob Card"; break;
-			case 2536: a = "Fire Slime Card"; break;
-			case 2537: a = "Lava Dragon Card"; break;
+			case 2531: itemName = "Wisp Card"; break;
+			case 2532: itemName = "Yeti Card"; break;
+			case 2533: itemName = "Mammoth Card"; break;
+			case 2534: itemName = "Wyvern Card"; break;
+			case 2535: itemName = "Lava Blob Card"; break;
+			case 2536: itemName = "Fire Slime Card"; break;
+			case 2537: itemName = "Lava Dragon Card"; break;
 			
-			case 2538: a = ""; break;
+			case 2538: itemName = ""; break;
 			
             default:
-                a = string.Empty;
+                itemName = string.Empty;
                 break;
         }
 
-        return a;
+        return itemName;
     }
 }
