@@ -31,26 +31,26 @@ public class GearChalice : MonoBehaviour {
 		txtValue[1].text = txtValue[0].text;
 		StartCoroutine(ChaliceShift());
 	}
-	string GetName(int a) {
-		string n = string.Empty;
-		switch (a) {
+	string GetName(int slot) {
+		string slotName = string.Empty;
+		switch (slot) {
 		case 0:
-			n = "WEAPON";
+			slotName = "WEAPON";
 			break;
 		case 1:
-			n = "SHIELD";
+			slotName = "SHIELD";
 			break;
 		case 2:
-			n = "HELM";
+			slotName = "HELM";
 			break;
 		case 3:
-			n = "ARMOR";
+			slotName = "ARMOR";
 			break;
 		case 4:
-			n = "RING";
+			slotName = "RING";
 			break;
 		}
-		return n;
+		return slotName;
 	}
 	/// <summary>
 	/// Shows slot 0 first without a sound, then advances one slot each second, wrapping 4 to 0,
@@ -92,11 +92,11 @@ public class GearChalice : MonoBehaviour {
 			txtValue[0].gameObject.SetActive(false);
 			// The payload is the slot index (0-4, the order used by GetName) followed by the
 			// experience amount. The order must match what the EXPGEAR receiver expects.
-			int[] ar = {
+			int[] payload = {
 				counter,
 				value
 			};
-			Camera.main.SendMessage("EXPGEAR", ar);
+			Camera.main.SendMessage("EXPGEAR", payload);
 		}
 	}
 }
