@@ -14,10 +14,10 @@ public class GearChalice : MonoBehaviour {
 	public TextMesh[] txtValue = new TextMesh[2];
 	int value;
 	int counter;
-	Renderer r;
+	Renderer iconRenderer;
 	
 	void Awake() {
-		r = icon.GetComponent<Renderer>();
+		iconRenderer = icon.GetComponent<Renderer>();
 		// For example, a cadetValue of 100, challengeLevel 2 and biome 10 give 100 + 900 + 150 =
 		// 1150. The biome bonus only applies below biome 50.
 		value = GameScript.cadetValue + GameScript.challengeLevel * 450;
@@ -57,7 +57,7 @@ public class GearChalice : MonoBehaviour {
 	/// until the chalice is opened.
 	/// </summary>
 	IEnumerator ChaliceShift() {
-		r.material = (Material)Resources.Load("expG/expG" + counter);
+		iconRenderer.material = (Material)Resources.Load("expG/expG" + counter);
 		txtValue[0].text = "+" + value + " " + GetName(counter) + " EXP";
 		txtValue[1].text = txtValue[0].text;
 		yield return new WaitForSeconds(1);
@@ -70,7 +70,7 @@ public class GearChalice : MonoBehaviour {
 			if (counter > 4) {
 				counter = 0;
 			}
-			r.material = (Material)Resources.Load("expG/expG" + counter);
+			iconRenderer.material = (Material)Resources.Load("expG/expG" + counter);
 			txtValue[0].text = "+" + value + " " + GetName(counter) + " EXP";
 			txtValue[1].text = txtValue[0].text;
 			icon.GetComponent<Animation>().Play();

@@ -14,7 +14,7 @@ public class RuneChalice : MonoBehaviour
     public TextMesh[] txtValue = new TextMesh[2];
     int[] items = new int[5]; int value;
     int counter;
-    Renderer r;
+    Renderer iconRenderer;
 
     /// <summary>
     /// Runs in one pass: nothing before the final yield waits, so the rolls, text and start of the
@@ -52,9 +52,9 @@ public class RuneChalice : MonoBehaviour
             // Every slot gets an id. Nothing stops the same id from appearing in two slots.
             items[i] = id;
         }
-        // This is cached here because ChaliceShift swaps the icon material through r and needs it
+        // This is cached here because ChaliceShift swaps the icon material through iconRenderer and needs it
         // set before its first wait ends.
-        r = icon.GetComponent<Renderer>();
+        iconRenderer = icon.GetComponent<Renderer>();
 
         // counter is still 0 here, so this shows slot 0. Only this first label carries the "+"
         // prefix; later updates drop it.
@@ -62,7 +62,7 @@ public class RuneChalice : MonoBehaviour
         // The two text meshes always hold the same string; every update copies slot 0 into slot 1.
         txtValue[1].text = txtValue[0].text;
 
-        // Started only after items and r are filled, because the cycle reads both.
+        // Started only after items and iconRenderer are filled, because the cycle reads both.
         StartCoroutine(ChaliceShift());
 
         yield return null;
@@ -106,7 +106,7 @@ public class RuneChalice : MonoBehaviour
         yield return new WaitForSeconds(1f);
         // The material path is "i/i" followed by the numeric id. Each rollable id therefore needs
         // a matching material under Resources/i.
-        r.material = Resources.Load("i/i" + items[counter]) as Material;
+        iconRenderer.material = Resources.Load("i/i" + items[counter]) as Material;
         txtValue[0].text = string.Empty + GetItemName(items[counter]);
         txtValue[1].text = txtValue[0].text;
 
@@ -124,7 +124,7 @@ public class RuneChalice : MonoBehaviour
             counter++;
             if (counter > 4)
                 counter = 0;
-            r.material = Resources.Load("i/i" + items[counter]) as Material;
+            iconRenderer.material = Resources.Load("i/i" + items[counter]) as Material;
             txtValue[0].text = string.Empty + GetItemName(items[counter]);
             txtValue[1].text = txtValue[0].text;
             print("itemvalue: " + items[counter]);
