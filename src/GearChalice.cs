@@ -14,10 +14,10 @@ public class GearChalice : MonoBehaviour {
 	public TextMesh[] txtValue = new TextMesh[2];
 	int value;
 	int counter;
-	Renderer r;
+	Renderer iconRenderer;
 	
 	void Awake() {
-		r = icon.GetComponent<Renderer>();
+		iconRenderer = icon.GetComponent<Renderer>();
 		// For example, a cadetValue of 100, challengeLevel 2 and biome 10 give 100 + 900 + 150 =
 		// 1150. The biome bonus only applies below biome 50.
 		value = GameScript.cadetValue + GameScript.challengeLevel * 450;
@@ -31,33 +31,33 @@ public class GearChalice : MonoBehaviour {
 		txtValue[1].text = txtValue[0].text;
 		StartCoroutine(ChaliceShift());
 	}
-	string GetName(int a) {
-		string n = string.Empty;
-		switch (a) {
+	string GetName(int slot) {
+		string slotName = string.Empty;
+		switch (slot) {
 		case 0:
-			n = "WEAPON";
+			slotName = "WEAPON";
 			break;
 		case 1:
-			n = "SHIELD";
+			slotName = "SHIELD";
 			break;
 		case 2:
-			n = "HELM";
+			slotName = "HELM";
 			break;
 		case 3:
-			n = "ARMOR";
+			slotName = "ARMOR";
 			break;
 		case 4:
-			n = "RING";
+			slotName = "RING";
 			break;
 		}
-		return n;
+		return slotName;
 	}
 	/// <summary>
 	/// Shows slot 0 first without a sound, then advances one slot each second, wrapping 4 to 0,
 	/// until the chalice is opened.
 	/// </summary>
 	IEnumerator ChaliceShift() {
-		r.material = (Material)Resources.Load("expG/expG" + counter);
+		iconRenderer.material = (Material)Resources.Load("expG/expG" + counter);
 		txtValue[0].text = "+" + value + " " + GetName(counter) + " EXP";
 		txtValue[1].text = txtValue[0].text;
 		yield return new WaitForSeconds(1);
@@ -70,7 +70,7 @@ public class GearChalice : MonoBehaviour {
 			if (counter > 4) {
 				counter = 0;
 			}
-			r.material = (Material)Resources.Load("expG/expG" + counter);
+			iconRenderer.material = (Material)Resources.Load("expG/expG" + counter);
 			txtValue[0].text = "+" + value + " " + GetName(counter) + " EXP";
 			txtValue[1].text = txtValue[0].text;
 			icon.GetComponent<Animation>().Play();
@@ -92,11 +92,11 @@ public class GearChalice : MonoBehaviour {
 			txtValue[0].gameObject.SetActive(false);
 			// The payload is the slot index (0-4, the order used by GetName) followed by the
 			// experience amount. The order must match what the EXPGEAR receiver expects.
-			int[] ar = {
+			int[] payload = {
 				counter,
 				value
 			};
-			Camera.main.SendMessage("EXPGEAR", ar);
+			Camera.main.SendMessage("EXPGEAR", payload);
 		}
 	}
 }
