@@ -1021,11 +1021,11 @@ public partial class GameScript : MonoBehaviour {
 		while(poison > 0){
 			
 			int poisonDmg = 1;
-			int psncounter = poison;
+			int poisonCounter = poison;
 			// Poison damage starts at 1 and gains 1 for each full 50 of stack above 50, so poison
 			// 120 deals 3 per tick.
-			while(psncounter > 50){
-				psncounter -= 50;
+			while(poisonCounter > 50){
+				poisonCounter -= 50;
 				poisonDmg++;
 			}
 			
