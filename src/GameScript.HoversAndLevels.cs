@@ -5,9 +5,9 @@ public partial class GameScript : MonoBehaviour
 {
 	void HoverItemQuest(int slot)
 	{
-		Item itm = inventoryQuest[slot];
+		Item item = inventoryQuest[slot];
 		
-		int itemm = inventoryQuest[slot].id;
+		int itemId = inventoryQuest[slot].id;
 		txtHoverStat[0].text = string.Empty;
 		
 		txtHoverStat[1].text = txtHoverStat[0].text;
@@ -24,12 +24,12 @@ public partial class GameScript : MonoBehaviour
 		}
 		
 		hoverDroid.SetActive(false);
-		if(itemm != 0)
+		if(itemId != 0)
 		{
-			itemName.text = GetItemName(itemm);
+			itemName.text = GetItemName(itemId);
 			// Ids below 300 or from 1000 up show a plain description box. Ids 300 to 999 are gear
 			// with a tier, level, aspects and stats.
-			if(itemm < 300 || itemm >= 1000)
+			if(itemId < 300 || itemId >= 1000)
 			{
 				itemexpbar.SetActive(false);
 				itemName.color = Color.white;
@@ -42,25 +42,25 @@ public partial class GameScript : MonoBehaviour
 				aspectObj[0].SetActive(false);
 				aspectObj[1].SetActive(false);
 				aspectObj[2].SetActive(false);
-				itemDesc.text = GetItemDesc(itemm);
+				itemDesc.text = GetItemDesc(itemId);
 			}
 			else
 			{
 				itemexpbar.SetActive(true);
 				// A tier above 3 sets no color, so the name keeps the color from the last hover.
-				if(itm.tier == 0)
+				if(item.tier == 0)
 				{
 					itemName.color = Color.white;
 				}
-				else if(itm.tier == 1)
+				else if(item.tier == 1)
 				{
 					itemName.color = Color.cyan;
 				}
-				else if(itm.tier == 2)
+				else if(item.tier == 2)
 				{
 					itemName.color = Color.magenta;
 				}
-				else if(itm.tier == 3)
+				else if(item.tier == 3)
 				{
 					itemName.color = Color.yellow;
 				}
@@ -95,26 +95,26 @@ public partial class GameScript : MonoBehaviour
 					}
 					aspectObj[i].SetActive(true);
 				}
-				int[] statz = GetGearBaseStats(itemm);
+				int[] baseStats = GetGearBaseStats(itemId);
 				for(int i = 0; i < 6; i++)
 				{
-					int amnt = 0;
-					if(statz[i] > 0)
+					int statBonus = 0;
+					if(baseStats[i] > 0)
 					{
 						// Level and tier, plus the aspect bonus below. Base 2 at level 4 and tier 1
 						// gives +11.
-						amnt = (statz[i] * level + itm.tier * 3);
+						statBonus = (baseStats[i] * level + item.tier * 3);
 					}
 					for(int j = 0; j < 3; j++)
 					{
-						if(itm.aspect[j] - 200 == i + 1)
+						if(item.aspect[j] - 200 == i + 1)
 						{
-							amnt += itm.aspectLvl[j];
+							statBonus += item.aspectLvl[j];
 						}
 					}
-					if(amnt > 0)
+					if(statBonus > 0)
 					{
-						itemStat[i].text = "+" + amnt;
+						itemStat[i].text = "+" + statBonus;
 					}
 					else
 					{
@@ -135,10 +135,10 @@ public partial class GameScript : MonoBehaviour
 	void HoverItemStorage(int slot)
 	{
 		// Storage pages hold 30 slots, so slot 5 on page 2 is index 65.
-		int storagee = slot + curStoragePage * 30;
-		Item itm = storage[storagee];
+		int storageIndex = slot + curStoragePage * 30;
+		Item item = storage[storageIndex];
 		
-		int itemm = storage[storagee].id;
+		int itemId = storage[storageIndex].id;
 		txtHoverStat[0].text = string.Empty;
 		txtHoverStat[1].text = txtHoverStat[0].text;
 		txtHoverStatInfo.text = string.Empty;
@@ -152,12 +152,12 @@ public partial class GameScript : MonoBehaviour
 		}
 		
 		hoverDroid.SetActive(false);
-		if(itemm != 0)
+		if(itemId != 0)
 		{
-			itemName.text = GetItemName(itemm);
+			itemName.text = GetItemName(itemId);
 			// Ids from 1000 to 1199 have a level and exp bar but no aspects or stats. Only ids
 			// from 1200 up, or below 300, are fully plain.
-			if(itemm < 300 || itemm >= 1200)
+			if(itemId < 300 || itemId >= 1200)
 			{
 				itemexpbar.SetActive(false);
 				itemName.color = Color.white;
@@ -170,15 +170,15 @@ public partial class GameScript : MonoBehaviour
 				aspectObj[0].SetActive(false);
 				aspectObj[1].SetActive(false);
 				aspectObj[2].SetActive(false);
-				itemDesc.text = GetItemDesc(itemm);
+				itemDesc.text = GetItemDesc(itemId);
 			}
-			else if(itemm >= 1000 && itemm < 1200)
+			else if(itemId >= 1000 && itemId < 1200)
 			{
 				itemexpbar.SetActive(true);
 				itemName.color = Color.white;
 				hoverItem.GetComponent<Renderer>().material = hoverItemMat1;
 
-				float[] levelcalc = GetItemLevel2(storage[storagee].exp);
+				float[] levelcalc = GetItemLevel2(storage[storageIndex].exp);
 				int level = (int)levelcalc[0];
 
 				itemexpbar.transform.localScale = new Vector3(levelcalc[1], 0.015f, 1f);
@@ -199,30 +199,30 @@ public partial class GameScript : MonoBehaviour
 				aspectObj[0].SetActive(false);
 				aspectObj[1].SetActive(false);
 				aspectObj[2].SetActive(false);
-				itemDesc.text = GetItemDesc(itemm);
+				itemDesc.text = GetItemDesc(itemId);
 			}
 			else
 			{
 				itemexpbar.SetActive(true);
-				if(itm.tier == 0)
+				if(item.tier == 0)
 				{
 					itemName.color = Color.white;
 				}
-				else if(itm.tier == 1)
+				else if(item.tier == 1)
 				{
 					itemName.color = Color.cyan;
 				}
-				else if(itm.tier == 2)
+				else if(item.tier == 2)
 				{
 					itemName.color = Color.magenta;
 				}
-				else if(itm.tier == 3)
+				else if(item.tier == 3)
 				{
 					itemName.color = Color.yellow;
 				}
 				hoverItem.GetComponent<Renderer>().material = hoverItemMat2;
 				itemDesc.text = string.Empty;
-				float[] levelcalc = GetItemLevel2(storage[storagee].exp);
+				float[] levelcalc = GetItemLevel2(storage[storageIndex].exp);
 				int level = (int)levelcalc[0];
 
 				itemexpbar.transform.localScale = new Vector3(levelcalc[1], 0.015f, 1f);
@@ -238,9 +238,9 @@ public partial class GameScript : MonoBehaviour
 				
 				for(int i = 0; i < 3; i++)
 				{
-					if(storage[storagee].aspectLvl[i] > 0)
+					if(storage[storageIndex].aspectLvl[i] > 0)
 					{
-						itemAspect[i].text = GetGearAspect(storage[storagee].aspect[i] - 200) + " " + storage[storagee].aspectLvl[i];
+						itemAspect[i].text = GetGearAspect(storage[storageIndex].aspect[i] - 200) + " " + storage[storageIndex].aspectLvl[i];
 					}
 					else
 					{
@@ -248,29 +248,29 @@ public partial class GameScript : MonoBehaviour
 					}
 					aspectObj[i].SetActive(true);
 				}
-				int[] statz = GetGearBaseStats(itemm);
+				int[] baseStats = GetGearBaseStats(itemId);
 				for(int i = 0; i < 6; i++)
 				{
-					int amnt = 0;
-					int aspectmod = 0;
+					int statBonus = 0;
+					int aspectBonus = 0;
 					for(int j = 0; j < 3; j++)
 					{
 						// Aspect codes 201 to 206 raise stats 0 to 5. The aspect bonus is added
 						// even when the base stat is 0.
-						if(storage[storagee].aspect[j] - 200 == i + 1)
+						if(storage[storageIndex].aspect[j] - 200 == i + 1)
 						{
-							aspectmod += storage[storagee].aspectLvl[j];
+							aspectBonus += storage[storageIndex].aspectLvl[j];
 						}
 					}
 
-					if(statz[i] > 0)
+					if(baseStats[i] > 0)
 					{
-						amnt = (statz[i] * level + itm.tier * 3);
+						statBonus = (baseStats[i] * level + item.tier * 3);
 					}
-					amnt += aspectmod;
-					if(amnt > 0)
+					statBonus += aspectBonus;
+					if(statBonus > 0)
 					{
-						itemStat[i].text = "+" + amnt;
+						itemStat[i].text = "+" + statBonus;
 					}
 					else
 					{
@@ -481,9 +481,9 @@ public partial class GameScript : MonoBehaviour
 	}
 	void HoverItemGather(int slot)
 	{
-		Item itm = gatherStorage[slot];
+		Item item = gatherStorage[slot];
 		
-		int itemm = gatherStorage[slot].id;
+		int itemId = gatherStorage[slot].id;
 		hoverDroid.SetActive(false);
 		txtHoverStat[0].text = string.Empty;
 		txtHoverStat[1].text = txtHoverStat[0].text;
@@ -496,10 +496,10 @@ public partial class GameScript : MonoBehaviour
 		{
 			hoverItem.transform.localPosition = new Vector3(5f, -4f, -4.55f);
 		}
-		if(itemm != 0)
+		if(itemId != 0)
 		{
-			itemName.text = GetItemName(itemm);
-			if(itemm < 300 || itemm >= 1000)
+			itemName.text = GetItemName(itemId);
+			if(itemId < 300 || itemId >= 1000)
 			{
 				itemexpbar.SetActive(false);
 				itemName.color = Color.white;
@@ -512,24 +512,24 @@ public partial class GameScript : MonoBehaviour
 				aspectObj[0].SetActive(false);
 				aspectObj[1].SetActive(false);
 				aspectObj[2].SetActive(false);
-				itemDesc.text = GetItemDesc(itemm);
+				itemDesc.text = GetItemDesc(itemId);
 			}
 			else
 			{
 				itemexpbar.SetActive(true);
-				if(itm.tier == 0)
+				if(item.tier == 0)
 				{
 					itemName.color = Color.white;
 				}
-				else if(itm.tier == 1)
+				else if(item.tier == 1)
 				{
 					itemName.color = Color.cyan;
 				}
-				else if(itm.tier == 2)
+				else if(item.tier == 2)
 				{
 					itemName.color = Color.magenta;
 				}
-				else if(itm.tier == 3)
+				else if(item.tier == 3)
 				{
 					itemName.color = Color.yellow;
 				}
@@ -562,24 +562,24 @@ public partial class GameScript : MonoBehaviour
 					}
 					aspectObj[i].SetActive(true);
 				}
-				int[] statz = GetGearBaseStats(itemm);
+				int[] baseStats = GetGearBaseStats(itemId);
 				for(int i = 0; i < 6; i++)
 				{
-					int amnt = 0;
-					if(statz[i] > 0)
+					int statBonus = 0;
+					if(baseStats[i] > 0)
 					{
-						amnt = (statz[i] * level + itm.tier * 3);
+						statBonus = (baseStats[i] * level + item.tier * 3);
 					}
 					for(int j = 0; j < 3; j++)
 					{
-						if(itm.aspect[j] - 200 == i + 1)
+						if(item.aspect[j] - 200 == i + 1)
 						{
-							amnt += itm.aspectLvl[j];
+							statBonus += item.aspectLvl[j];
 						}
 					}
-					if(amnt > 0)
+					if(statBonus > 0)
 					{
-						itemStat[i].text = "+" + amnt;
+						itemStat[i].text = "+" + statBonus;
 					}
 					else
 					{
@@ -653,8 +653,8 @@ public partial class GameScript : MonoBehaviour
 	void HoverItem(int slot)
 	{
 		hoverDroid.SetActive(false);
-		Item itm = inventory[slot];
-		int itemm = inventory[slot].id;
+		Item item = inventory[slot];
+		int itemId = inventory[slot].id;
 		txtHoverStat[0].text = string.Empty;
 		txtHoverStat[1].text = txtHoverStat[0].text;
 		txtHoverStatInfo.text = string.Empty;
@@ -667,10 +667,10 @@ public partial class GameScript : MonoBehaviour
 			hoverItem.transform.localPosition = new Vector3(5f, -4f, -4.55f);
 		}
 		
-		if(itemm != 0)
+		if(itemId != 0)
 		{
-			itemName.text = GetItemName(itemm);
-			if(itemm < 300 || itemm >= 1200)
+			itemName.text = GetItemName(itemId);
+			if(itemId < 300 || itemId >= 1200)
 			{
 				itemexpbar.SetActive(false);
 				itemName.color = Color.white;
@@ -683,9 +683,9 @@ public partial class GameScript : MonoBehaviour
 				aspectObj[0].SetActive(false);
 				aspectObj[1].SetActive(false);
 				aspectObj[2].SetActive(false);
-				itemDesc.text = GetItemDesc(itemm);
+				itemDesc.text = GetItemDesc(itemId);
 			}
-			else if(itemm >= 1000 && itemm < 1200)
+			else if(itemId >= 1000 && itemId < 1200)
 			{
 				itemexpbar.SetActive(true);
 				itemName.color = Color.white;
@@ -712,24 +712,24 @@ public partial class GameScript : MonoBehaviour
 				aspectObj[0].SetActive(false);
 				aspectObj[1].SetActive(false);
 				aspectObj[2].SetActive(false);
-				itemDesc.text = GetItemDesc(itemm);
+				itemDesc.text = GetItemDesc(itemId);
 			}
 			else
 			{
 				itemexpbar.SetActive(true);
-				if(itm.tier == 0)
+				if(item.tier == 0)
 				{
 					itemName.color = Color.white;
 				}
-				else if(itm.tier == 1)
+				else if(item.tier == 1)
 				{
 					itemName.color = Color.cyan;
 				}
-				else if(itm.tier == 2)
+				else if(item.tier == 2)
 				{
 					itemName.color = Color.magenta;
 				}
-				else if(itm.tier == 3)
+				else if(item.tier == 3)
 				{
 					itemName.color = Color.yellow;
 				}
@@ -762,31 +762,31 @@ public partial class GameScript : MonoBehaviour
 					}
 					aspectObj[i].SetActive(true);
 				}
-				int[] statz = GetGearBaseStats(itemm);
+				int[] baseStats = GetGearBaseStats(itemId);
 				for(int i = 0; i < 6; i++)
 				{
-					int amnt = 0;
-					int aspectmod = 0;
+					int statBonus = 0;
+					int aspectBonus = 0;
 					for(int j = 0; j < 3; j++)
 					{
 						if(inventory[slot].aspect[j] - 200 == i + 1)
 						{
-							aspectmod += inventory[slot].aspectLvl[j];
+							aspectBonus += inventory[slot].aspectLvl[j];
 						}
 					}
-					if(statz[i] > 0)
+					if(baseStats[i] > 0)
 					{
 						// Worked example: base 2 at level 4, tier 1, plus an aspect level 3 gives
 						// 2*4 + 3 + 3 = 14.
-						amnt = (statz[i] * level + itm.tier * 3) + aspectmod;
+						statBonus = (baseStats[i] * level + item.tier * 3) + aspectBonus;
 					}
 					else
 					{
-						amnt = aspectmod;
+						statBonus = aspectBonus;
 					}
-					if(amnt > 0)
+					if(statBonus > 0)
 					{
-						itemStat[i].text = "+" + amnt;
+						itemStat[i].text = "+" + statBonus;
 					}
 					else
 					{
