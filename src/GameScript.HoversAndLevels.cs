@@ -621,9 +621,7 @@ public partial class GameScript : MonoBehaviour
 		// Worked example: exp 20 gives level 2 with pastCap 10 and levelCap 36, so (20 - 10) / 36
 		// * 1.75 is about 0.49. The divisor is the whole next cap, not the span between the two
 		// caps.
-		var logCalc = (float)(exp - pastCap) / levelCap * 1.75f;
-
-		return logCalc;
+		return (float)(exp - pastCap) / levelCap * 1.75f;
 	}
 	void HoverDifficulty()
 	{
@@ -811,7 +809,7 @@ public partial class GameScript : MonoBehaviour
 	int GetRandomTier()
 	{
 		int rand = Random.Range(0, 100);
-		int tir = 0;
+		int tier = 0;
 		// Applies only while item 325 sits in inventory slot 36.
 		if(inventory[36].id == 325)
 		{
@@ -825,30 +823,29 @@ public partial class GameScript : MonoBehaviour
 			if(lvl >= 20)
 			{
 				// Uniform 8 lowers rand by one per 20 player levels, so level 45 subtracts 2.
-				int more = lvl / 20;
-				rand -= more;
+				rand -= lvl / 20;
 			}
 		}
 		// Base odds with rand 0..99: tier 3 at 1%, tier 2 at 5%, tier 1 at 10%, tier 0 at 84%.
 		// With the -7 shift, tier 3 covers rand 0..7, which is 8%.
 		if(rand < 1)
 		{
-			tir = 3;
+			tier = 3;
 		}
 		else if(rand < 1 + 5)
 		{
-			tir = 2;
+			tier = 2;
 		}
 		else if(rand < 1 + 5 + 10)
 		{
-			tir = 1;
+			tier = 1;
 		}
 		else
 		{
-			tir = 0;
+			tier = 0;
 		}
 		
-		return tir;
+		return tier;
 	}
 	/// <summary>
 	/// Index order 0 to 5 matches playerBaseStat, bonus and raceStat. Anything else returns an
