@@ -851,36 +851,36 @@ public partial class GameScript : MonoBehaviour
 	/// Index order 0 to 5 matches playerBaseStat, bonus and raceStat. Anything else returns an
 	/// empty string.
 	/// </summary>
-	string GetStatN(int i)
+	string GetStatShortName(int i)
 	{
-		string str = string.Empty;
+		string shortName = string.Empty;
 		
 		if(i == 0)
 		{
-			str = "VIT";
+			shortName = "VIT";
 		}
 		else if(i == 1)
 		{
-			str = "STR";
+			shortName = "STR";
 		}
 		else if(i == 2)
 		{
-			str = "DEX";
+			shortName = "DEX";
 		}
 		else if(i == 3)
 		{
-			str = "TEC";
+			shortName = "TEC";
 		}
 		else if(i == 4)
 		{
-			str = "MAG";
+			shortName = "MAG";
 		}
 		else if(i == 5)
 		{
-			str = "FTH";
+			shortName = "FTH";
 		}
 		
-		return str;
+		return shortName;
 	}
 	void LevelUpAllegiance()
 	{
@@ -905,25 +905,24 @@ public partial class GameScript : MonoBehaviour
 		// energy and mana refresh still runs.
 		if(playerLevel > 100)
 		{
-			int aug = 49;
-			Item item = new Item(aug, 1, 0, 1, 0, new int[3] {2, 2, 2}, new int[3] {0, 0, 0});
+			Item item = new Item(49, 1, 0, 1, 0, new int[3] {2, 2, 2}, new int[3] {0, 0, 0});
 				
 			
 			// The receivers get these eleven values as a flat array, so Init and SpawnItem read
 			// them by position and the order must stay fixed.
-			int[] st = new int[11] {item.id, item.q, item.exp, item.tier, item.corrupted, item.aspect[0], item.aspect[1], item.aspect[2], 
+			int[] itemData = new int[11] {item.id, item.q, item.exp, item.tier, item.corrupted, item.aspect[0], item.aspect[1], item.aspect[2], 
 				item.aspectLvl[0], item.aspectLvl[1], item.aspectLvl[2]};
 
 			// Only the server can Network.Instantiate. A client asks the server to spawn the item
 			// instead. AllBuffered also replays Init to players who join later.
 			if(Network.isServer)
 			{
-				GameObject it = (GameObject)Network.Instantiate(Resources.Load("i"),MenuScript.player.transform.position,Quaternion.identity,0);
-				it.GetComponent<NetworkView>().RPC("Init",RPCMode.AllBuffered, st);
+				GameObject droppedItem = (GameObject)Network.Instantiate(Resources.Load("i"),MenuScript.player.transform.position,Quaternion.identity,0);
+				droppedItem.GetComponent<NetworkView>().RPC("Init",RPCMode.AllBuffered, itemData);
 			}
 			else
 			{
-				GetComponent<NetworkView>().RPC("SpawnItem",RPCMode.Server, st, MenuScript.player.transform.position);
+				GetComponent<NetworkView>().RPC("SpawnItem",RPCMode.Server, itemData, MenuScript.player.transform.position);
 			}
 		}
 		else
@@ -1052,12 +1051,12 @@ public partial class GameScript : MonoBehaviour
 			{
 				for(int i = 0; i < 6; i++)
 				{
-					int mm = Menuu.raceStat[i] - 2;
-					mm += bonus[i];
-					if(mm > 0)
+					int gain = Menuu.raceStat[i] - 2;
+					gain += bonus[i];
+					if(gain > 0)
 					{
-						playerBaseStat[i] += mm;
-						statUptxt[i].text = GetStatN(i) + "+" + mm;
+						playerBaseStat[i] += gain;
+						statUptxt[i].text = GetStatShortName(i) + "+" + gain;
 						// Entries i + 6 mirror the first six texts.
 						statUptxt[i + 6].text = statUptxt[i].text;
 						statUp[i].SendMessage("Play");
@@ -1068,26 +1067,26 @@ public partial class GameScript : MonoBehaviour
 			{
 				for (int i = 0; i < 6; i++)
 				{
-					int mm = 0;
+					int gain = 0;
 					if(bonus[i] > 0)
 					{
-						mm += bonus[i];
+						gain += bonus[i];
 					}
 
 					// Else-if means a stat that is both curTrait0 and curTrait1 still gets only
 					// +1.
 					if(Menuu.curTrait0 == i)
 					{
-						mm++;
+						gain++;
 					}
 					else if(Menuu.curTrait1 == i)
 					{
-						mm++;
+						gain++;
 					}
-					if(mm > 0)
+					if(gain > 0)
 					{
-						playerBaseStat[i] += mm;
-						statUptxt[i].text = GetStatN(i) + "+" + mm;
+						playerBaseStat[i] += gain;
+						statUptxt[i].text = GetStatShortName(i) + "+" + gain;
 						statUptxt[i + 6].text = statUptxt[i].text;
 						statUp[i].SendMessage("Play");
 					}
