@@ -1108,13 +1108,13 @@ public partial class GameScript : MonoBehaviour
 	public void AddExp(int exp)
 	{
 		GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/pickupEXP"), Menuu.soundLevel / 10f);
-		GameObject text = (GameObject)Instantiate(Resources.Load("txtGet2"), MenuScript.player.transform.position, Quaternion.identity);
-		text.SendMessage("InitExp", exp);
+		GameObject expText = (GameObject)Instantiate(Resources.Load("txtGet2"), MenuScript.player.transform.position, Quaternion.identity);
+		expText.SendMessage("InitExp", exp);
 		playerExp += exp;
-		int levelup = GetPlayerLevel();
+		int newLevel = GetPlayerLevel();
 		// A gain that skips several levels runs LevelUp once for each, so every level's stat
 		// gains and its every-third-level check apply.
-		while(levelup > playerLevel)
+		while(newLevel > playerLevel)
 		{
 			playerLevel++;
 			LevelUp();
@@ -1124,11 +1124,11 @@ public partial class GameScript : MonoBehaviour
 	void AddExpN(int exp)
 	{
 		GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/pickupEXP"), Menuu.soundLevel / 10f);
-		GameObject text = (GameObject)Instantiate(Resources.Load("txtGet2"), MenuScript.player.transform.position, Quaternion.identity);
-		text.SendMessage("InitExp", exp);
+		GameObject expText = (GameObject)Instantiate(Resources.Load("txtGet2"), MenuScript.player.transform.position, Quaternion.identity);
+		expText.SendMessage("InitExp", exp);
 		playerExp += exp;
-		int levelup = GetPlayerLevel();
-		while(levelup > playerLevel)
+		int newLevel = GetPlayerLevel();
+		while(newLevel > playerLevel)
 		{
 			playerLevel++;
 			LevelUp();
