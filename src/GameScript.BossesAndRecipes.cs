@@ -424,21 +424,21 @@ public partial class GameScript : MonoBehaviour
 				print ("m[i] " + m[i]);
 				// Each material is looked up in the 45 inventory slots first and then in the 3
 				// craft slots, so a material present in both is always taken from the inventory.
-				int invEx = ItemExistsSlot(m[i]);
-				int craftEx = ItemExistsCraft(m[i]);
+				int invSlot = ItemExistsSlot(m[i]);
+				int craftSlot = ItemExistsCraft(m[i]);
 				//actual hit found
-				if (invEx != -1 || craftEx != -1) {
-					if (invEx != -1) {
+				if (invSlot != -1 || craftSlot != -1) {
+					if (invSlot != -1) {
 						print (m[i] + " exists in slot " + i);
-						slot[i] = invEx;
-					} else if (craftEx != -1) {
+						slot[i] = invSlot;
+					} else if (craftSlot != -1) {
 						print (m[i] + " exists in craft slot " + i);
 						// Craft-slot hits are stored as index + 1000 so one int array can hold
 						// both sources. Inventory indices stay below 45, so any value of 1000 or
 						// more means a craft slot.
-						slot[i] = craftEx + 1000;
+						slot[i] = craftSlot + 1000;
 					} else {
-						print ("something is wrong.   d:" + invEx + "  g:" + craftEx);
+						print ("something is wrong.   d:" + invSlot + "  g:" + craftSlot);
 					}
 				} else {
 					// An id that matches no recipe leaves m all zero. ItemExistsSlot and
@@ -506,55 +506,55 @@ public partial class GameScript : MonoBehaviour
 	
 	int GetBaseRecipe (int n)
     {
-		int x = 0;
+		int baseId = 0;
 		switch (curRecipePage) 
 		{
 			case 0:
 				if (n > 5) {
 					//sword 2
-					x = 350;
+					baseId = 350;
 				} else {
 					//sword 1
-					x = 300;
+					baseId = 300;
 				}
 				break;
 			case 1:
 				if (n > 5) {
 					//lance 2
-					x = 450;
+					baseId = 450;
 				} else {
 					//lance 1
-					x = 400;
+					baseId = 400;
 				}
 				break;
 			case 2:
 				if (n > 5) {
 					//gunz 2
-					x = 550;
+					baseId = 550;
 				} else {
 					//gunz 1
-					x = 500;
+					baseId = 500;
 				}
 				break;
 			case 3:
 				if (n > 5) {
 					//cannon 2
-					x = 1000;
+					baseId = 1000;
 				} else {
 					//cannon 1
-					x = 600;
+					baseId = 600;
 				}
 				break;
 			case 4:
 				//gaunt	
-				x = 700;
+				baseId = 700;
 				break;
 			case 5:
 				//staff
-				x = 800;
+				baseId = 800;
 				break;
 		}
-		return x;
+		return baseId;
 	}
 	
 	Item GetRecipeItem (int p, int n)
