@@ -221,20 +221,20 @@ public partial class GameScript : MonoBehaviour
 	}
 	
 	[RPC]
-	void ChangePortal(int a, int challenge)
+	void ChangePortal(int biome, int challenge)
 	{
-		print ("portal changed. Next Biome: " + a);
+		print ("portal changed. Next Biome: " + biome);
 		challengeLevel = challenge;
-		nextBiome = a;
+		nextBiome = biome;
 		// PortalAudio plays on every peer including this one. ChangePortal2 then copies the biome
 		// and challenge level to the others.
 		GetComponent<NetworkView>().RPC("PortalAudio", RPCMode.All);
-		GetComponent<NetworkView>().RPC("ChangePortal2", RPCMode.Others, a, challenge);
+		GetComponent<NetworkView>().RPC("ChangePortal2", RPCMode.Others, biome, challenge);
 	}
 	
 	[RPC]
-	void ChangePortal2 (int a, int challenge) {
-		nextBiome = a;
+	void ChangePortal2 (int biome, int challenge) {
+		nextBiome = biome;
 		challengeLevel = challenge;
 		GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/portalChange"), Menuu.soundLevel / 10f);
 	}
@@ -809,24 +809,24 @@ public partial class GameScript : MonoBehaviour
 	}
 	
 	int GetRecipesUnlocked0(int a) {
-		int n = 0;
+		int count = 0;
 		for (int i = 0; i < 12; i++) {
 			// Counts the non-zero entries among the 12 recipes in row a.
 			if (recipeUnlocked0[a, i] != 0) {
-				n++;
+				count++;
 			}
 		}
-		return n;
+		return count;
 	}
 	
 	int GetRecipesUnlocked1(int a) {
-		int n = 0;
+		int count = 0;
 		for (int i = 0; i < 12; i++) {
 			if (recipeUnlocked1[a, i] != 0) {
-				n++;
+				count++;
 			}
 		}
-		return n;
+		return count;
 	}
 	
 	void RefreshRecipe ()
@@ -1018,29 +1018,29 @@ public partial class GameScript : MonoBehaviour
 	}
 	
 	[RPC]
-	void ChallengeUp3 (int a)
+	void ChallengeUp3 (int level)
 	{
-		challengeLevel = a;
+		challengeLevel = level;
 		RefreshChallengeButton ();
 	}
 	
 	int GetChallengeCost(int a)  
 	{
-		int b = 0;
+		int cost = 0;
 		// The cost to go from level a to a + 1. Any other value, including the maximum level 3,
 		// costs 0. Example: level 0 shows "Lv.1" and costs 5000.
 		switch(a) {
 			case 0:
-				b = 5000;
+				cost = 5000;
 				break;
 			case 1:
-				b = 10000;
+				cost = 10000;
 				break;
 			case 2: 
-				b = 15000;
+				cost = 15000;
 				break;
 		}
-		return b;
+		return cost;
 	}
 	
 	
