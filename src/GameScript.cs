@@ -923,8 +923,8 @@ public partial class GameScript : MonoBehaviour {
 	
 	
 	
-	public void Frosted(int a){
-		frost += a;
+	public void Frosted(int amount){
+		frost += amount;
 		// The label's active state marks a running countdown. Later hits only add to frost, so
 		// only one Frosted2 runs at a time. The label is switched on before the coroutine starts,
 		// which keeps a second call in the same frame from starting another.
@@ -960,9 +960,9 @@ public partial class GameScript : MonoBehaviour {
 	}
 	
 	
-	public void Burned(int a){
+	public void Burned(int amount){
 		
-		burn += a;
+		burn += amount;
 		if(!txtBurn[0].gameObject.activeSelf){
 			txtBurn[0].gameObject.SetActive(true);
 			
@@ -1008,8 +1008,8 @@ public partial class GameScript : MonoBehaviour {
 		
 	}
 	
-	public void Poisoned(int a){
-		poison += a;
+	public void Poisoned(int amount){
+		poison += amount;
 		if(!txtPoison[0].gameObject.activeSelf){
 			txtPoison[0].gameObject.SetActive(true);
 			
