@@ -221,20 +221,20 @@ public partial class GameScript : MonoBehaviour
 	}
 	
 	[RPC]
-	void ChangePortal(int a, int challenge)
+	void ChangePortal(int biome, int challenge)
 	{
-		print ("portal changed. Next Biome: " + a);
+		print ("portal changed. Next Biome: " + biome);
 		challengeLevel = challenge;
-		nextBiome = a;
+		nextBiome = biome;
 		// PortalAudio plays on every peer including this one. ChangePortal2 then copies the biome
 		// and challenge level to the others.
 		GetComponent<NetworkView>().RPC("PortalAudio", RPCMode.All);
-		GetComponent<NetworkView>().RPC("ChangePortal2", RPCMode.Others, a, challenge);
+		GetComponent<NetworkView>().RPC("ChangePortal2", RPCMode.Others, biome, challenge);
 	}
 	
 	[RPC]
-	void ChangePortal2 (int a, int challenge) {
-		nextBiome = a;
+	void ChangePortal2 (int biome, int challenge) {
+		nextBiome = biome;
 		challengeLevel = challenge;
 		GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/portalChange"), Menuu.soundLevel / 10f);
 	}
@@ -424,21 +424,21 @@ public partial class GameScript : MonoBehaviour
 				print ("m[i] " + m[i]);
 				// Each material is looked up in the 45 inventory slots first and then in the 3
 				// craft slots, so a material present in both is always taken from the inventory.
-				int invEx = ItemExistsSlot(m[i]);
-				int craftEx = ItemExistsCraft(m[i]);
+				int invSlot = ItemExistsSlot(m[i]);
+				int craftSlot = ItemExistsCraft(m[i]);
 				//actual hit found
-				if (invEx != -1 || craftEx != -1) {
-					if (invEx != -1) {
+				if (invSlot != -1 || craftSlot != -1) {
+					if (invSlot != -1) {
 						print (m[i] + " exists in slot " + i);
-						slot[i] = invEx;
-					} else if (craftEx != -1) {
+						slot[i] = invSlot;
+					} else if (craftSlot != -1) {
 						print (m[i] + " exists in craft slot " + i);
 						// Craft-slot hits are stored as index + 1000 so one int array can hold
 						// both sources. Inventory indices stay below 45, so any value of 1000 or
 						// more means a craft slot.
-						slot[i] = craftEx + 1000;
+						slot[i] = craftSlot + 1000;
 					} else {
-						print ("something is wrong.   d:" + invEx + "  g:" + craftEx);
+						print ("something is wrong.   d:" + invSlot + "  g:" + craftSlot);
 					}
 				} else {
 					// An id that matches no recipe leaves m all zero. ItemExistsSlot and
@@ -506,55 +506,55 @@ public partial class GameScript : MonoBehaviour
 	
 	int GetBaseRecipe (int n)
     {
-		int x = 0;
+		int baseId = 0;
 		switch (curRecipePage) 
 		{
 			case 0:
 				if (n > 5) {
 					//sword 2
-					x = 350;
+					baseId = 350;
 				} else {
 					//sword 1
-					x = 300;
+					baseId = 300;
 				}
 				break;
 			case 1:
 				if (n > 5) {
 					//lance 2
-					x = 450;
+					baseId = 450;
 				} else {
 					//lance 1
-					x = 400;
+					baseId = 400;
 				}
 				break;
 			case 2:
 				if (n > 5) {
 					//gunz 2
-					x = 550;
+					baseId = 550;
 				} else {
 					//gunz 1
-					x = 500;
+					baseId = 500;
 				}
 				break;
 			case 3:
 				if (n > 5) {
 					//cannon 2
-					x = 1000;
+					baseId = 1000;
 				} else {
 					//cannon 1
-					x = 600;
+					baseId = 600;
 				}
 				break;
 			case 4:
 				//gaunt	
-				x = 700;
+				baseId = 700;
 				break;
 			case 5:
 				//staff
-				x = 800;
+				baseId = 800;
 				break;
 		}
-		return x;
+		return baseId;
 	}
 	
 	Item GetRecipeItem (int p, int n)
@@ -809,24 +809,24 @@ public partial class GameScript : MonoBehaviour
 	}
 	
 	int GetRecipesUnlocked0(int a) {
-		int n = 0;
+		int count = 0;
 		for (int i = 0; i < 12; i++) {
 			// Counts the non-zero entries among the 12 recipes in row a.
 			if (recipeUnlocked0[a, i] != 0) {
-				n++;
+				count++;
 			}
 		}
-		return n;
+		return count;
 	}
 	
 	int GetRecipesUnlocked1(int a) {
-		int n = 0;
+		int count = 0;
 		for (int i = 0; i < 12; i++) {
 			if (recipeUnlocked1[a, i] != 0) {
-				n++;
+				count++;
 			}
 		}
-		return n;
+		return count;
 	}
 	
 	void RefreshRecipe ()
@@ -1018,29 +1018,29 @@ public partial class GameScript : MonoBehaviour
 	}
 	
 	[RPC]
-	void ChallengeUp3 (int a)
+	void ChallengeUp3 (int level)
 	{
-		challengeLevel = a;
+		challengeLevel = level;
 		RefreshChallengeButton ();
 	}
 	
 	int GetChallengeCost(int a)  
 	{
-		int b = 0;
+		int cost = 0;
 		// The cost to go from level a to a + 1. Any other value, including the maximum level 3,
 		// costs 0. Example: level 0 shows "Lv.1" and costs 5000.
 		switch(a) {
 			case 0:
-				b = 5000;
+				cost = 5000;
 				break;
 			case 1:
-				b = 10000;
+				cost = 10000;
 				break;
 			case 2: 
-				b = 15000;
+				cost = 15000;
 				break;
 		}
-		return b;
+		return cost;
 	}
 	
 	
