@@ -11,13 +11,13 @@ public partial class GameScript : MonoBehaviour
     /// Levels below 6 cost 2500 per level and from 6 up cost 4500 per level, so level 5 costs
     /// 12500, level 6 costs 27000 and level 10 costs 45000. Level 0 costs nothing.
     /// </summary>
-    private int GetStorageUpgradeCost(int a)
+    private int GetStorageUpgradeCost(int level)
     {
         var cost = 0;
-        if (a < 6)
-            cost = a * 2500;
+        if (level < 6)
+            cost = level * 2500;
         else
-            cost = a * 4500;
+            cost = level * 4500;
         return cost;
     }
 
@@ -75,26 +75,26 @@ public partial class GameScript : MonoBehaviour
 
     private string GetAllegianceName(int i)
     {
-        var a = string.Empty;
+        var allegianceName = string.Empty;
         switch (i)
         {
             case 0:
-                a = "Galactic Cadet";
+                allegianceName = "Galactic Cadet";
                 break;
             case 1:
-                a = "Faust's Apostle";
+                allegianceName = "Faust's Apostle";
                 break;
             case 2:
-                a = "Starlight Rebel";
+                allegianceName = "Starlight Rebel";
                 break;
             case 3:
-                a = "Enigma Agent";
+                allegianceName = "Enigma Agent";
                 break;
             case 4:
-                a = "Junkbelt Mercenary";
+                allegianceName = "Junkbelt Mercenary";
                 break;
         }
-        return a;
+        return allegianceName;
     }
 
 
@@ -146,25 +146,25 @@ public partial class GameScript : MonoBehaviour
         }
     }
 
-    private void SelectChest(int a)
+    private void SelectChest(int chest)
     {
         // selectingChest blocks further clicks while a chest opens. For an unlock it is cleared
         // only at the end of UnlockedMenu, and for a score roll it is cleared right away.
         if (!selectingChest)
         {
             selectingChest = true;
-            chestHit[a] += 1;
+            chestHit[chest] += 1;
             // A chest opens on its third hit, after which its hit count starts again at 0.
-            if (chestHit[a] > 2)
+            if (chestHit[chest] > 2)
             {
                 GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load(
                     "Au/chesthit2"), Menuu.soundLevel / 10f);
-                chestHit[a] = 0;
+                chestHit[chest] = 0;
                 // 9999 marks a score prize instead of an unlock. Random.Range with ints excludes
                 // the upper bound, so the roll is 100 to 999.
-                if (CHESTLOOT[a, depth[a]] != 9999)
+                if (CHESTLOOT[chest, depth[chest]] != 9999)
                 {
-                    StartCoroutine(UnlockedMenu(CHESTLOOT[a, depth[a]]));
+                    StartCoroutine(UnlockedMenu(CHESTLOOT[chest, depth[chest]]));
                 }
                 else
                 {
@@ -182,8 +182,8 @@ public partial class GameScript : MonoBehaviour
 
                 // The slot is read before it is zeroed and depth advances afterward. That way,
                 // each depth position is used once and the next hit reads the next entry.
-                CHESTLOOT[a, depth[a]] = 0;
-                depth[a] += 1;
+                CHESTLOOT[chest, depth[chest]] = 0;
+                depth[chest] += 1;
                 RefreshChests();
             }
             else
@@ -368,22 +368,22 @@ public partial class GameScript : MonoBehaviour
         Flush();
     }
 
-    private void SaveCharacter(int a)
+    private void SaveCharacter(int charSlot)
     {
         print("SaveCharacter()");
-        PlayerPrefs.SetString(a + "name", Menuu.curName);
-        PlayerPrefs.SetInt(a + "exp", 0);
-        PlayerPrefs.SetInt(a + "isChar", 1);
+        PlayerPrefs.SetString(charSlot + "name", Menuu.curName);
+        PlayerPrefs.SetInt(charSlot + "exp", 0);
+        PlayerPrefs.SetInt(charSlot + "isChar", 1);
         for (var b = 0; b < 45; b++)
         {
-            PlayerPrefs.SetInt(a + string.Empty + b + "id", 0);
-            PlayerPrefs.SetInt(a + string.Empty + b + "q", 0);
-            PlayerPrefs.SetInt(a + string.Empty + b + "exp", 0);
-            PlayerPrefs.SetInt(a + string.Empty + b + "tier", 0);
-            PlayerPrefs.SetInt(a + string.Empty + b + "corrupted", 0);
-            PlayerPrefs.SetInt(a + string.Empty + b + "a0", 0);
-            PlayerPrefs.SetInt(a + string.Empty + b + "a1", 0);
-            PlayerPrefs.SetInt(a + string.Empty + b + "a2", 0);
+            PlayerPrefs.SetInt(charSlot + string.Empty + b + "id", 0);
+            PlayerPrefs.SetInt(charSlot + string.Empty + b + "q", 0);
+            PlayerPrefs.SetInt(charSlot + string.Empty + b + "exp", 0);
+            PlayerPrefs.SetInt(charSlot + string.Empty + b + "tier", 0);
+            PlayerPrefs.SetInt(charSlot + string.Empty + b + "corrupted", 0);
+            PlayerPrefs.SetInt(charSlot + string.Empty + b + "a0", 0);
+            PlayerPrefs.SetInt(charSlot + string.Empty + b + "a1", 0);
+            PlayerPrefs.SetInt(charSlot + string.Empty + b + "a2", 0);
         }
         // Slots 4 to 7 of equippedIDs hold the appearance choices: race, variant, uniform and
         // augment.
@@ -440,19 +440,19 @@ public partial class GameScript : MonoBehaviour
 
     private int GetScore()
     {
-        var num = 0;
+        var total = 0;
         for (var b = 0; b < 11; b++)
         {
             // Stat 1 (credits collected) does not count toward the score. Each other stat is worth
             // 5 and each level is worth 25. For example, ten stats of 10 each at level 3 give 500
             // + 75 = 575.
             if (b != 1)
-                num += tempCharacterStat[b] * 5;
+                total += tempCharacterStat[b] * 5;
         }
         var pLevel = GetPlayerLevel();
-        num += pLevel * 25;
+        total += pLevel * 25;
 
-        return num;
+        return total;
     }
 
     [RPC]
@@ -525,51 +525,51 @@ public partial class GameScript : MonoBehaviour
         }
     }
 
-    private string GetCharacterStatName(int a)
+    private string GetCharacterStatName(int id)
     {
-        var b = string.Empty;
-        switch (a)
+        var statName = string.Empty;
+        switch (id)
         {
             case 0:
-                b = "Enemies Defeated";
+                statName = "Enemies Defeated";
                 break;
             case 1:
-                b = "Credits Collected";
+                statName = "Credits Collected";
                 break;
             case 2:
-                b = "EXP Acquired";
+                statName = "EXP Acquired";
                 break;
             case 3:
-                b = "Objectives Complete";
+                statName = "Objectives Complete";
                 break;
             case 4:
-                b = "Trees Chopped";
+                statName = "Trees Chopped";
                 break;
             case 5:
-                b = "Ores Mined";
+                statName = "Ores Mined";
                 break;
             case 6:
-                b = "Bugspots Harvested";
+                statName = "Bugspots Harvested";
                 break;
             case 7:
-                b = "Damage Taken";
+                statName = "Damage Taken";
                 break;
             case 8:
-                b = "Chests Opened";
+                statName = "Chests Opened";
                 break;
             case 9:
-                b = "Bosses Defeated";
+                statName = "Bosses Defeated";
                 break;
             case 10:
-                b = "Items Bought";
+                statName = "Items Bought";
                 break;
         }
-        return b;
+        return statName;
     }
 
-    private void EraseCharacter(int a)
+    private void EraseCharacter(int charSlot)
     {
-        print("EraseCharacter(" + a + ")");
+        print("EraseCharacter(" + charSlot + ")");
         playerLevel = 0;
         playerExp = 0;
         // age is taken in minutes from lifetime before lifetime is zeroed a few lines below.
@@ -578,21 +578,21 @@ public partial class GameScript : MonoBehaviour
         age = MenuScript.lifetime;
         age /= 60f;
         allegianceQuest = 1;
-        PlayerPrefs.SetInt(a + "aq", 1);
-        PlayerPrefs.SetString(a + "name", string.Empty);
-        PlayerPrefs.SetInt(a + "nodmg", 0);
-        PlayerPrefs.SetInt(a + "urugorak", 0);
-        PlayerPrefs.SetInt(a + "mechcity", 0);
-        PlayerPrefs.SetInt(a + "tyrannog", 0);
-        PlayerPrefs.SetInt(a + "molochP", 0);
-        PlayerPrefs.SetInt(a + "caiusP", 0);
-        PlayerPrefs.SetInt(a + "plague", 0);
-        PlayerPrefs.SetInt(a + "exp", 0);
-        PlayerPrefs.SetInt(a + "isChar", 0);
-        PlayerPrefs.SetInt(a + "starting", 0);
+        PlayerPrefs.SetInt(charSlot + "aq", 1);
+        PlayerPrefs.SetString(charSlot + "name", string.Empty);
+        PlayerPrefs.SetInt(charSlot + "nodmg", 0);
+        PlayerPrefs.SetInt(charSlot + "urugorak", 0);
+        PlayerPrefs.SetInt(charSlot + "mechcity", 0);
+        PlayerPrefs.SetInt(charSlot + "tyrannog", 0);
+        PlayerPrefs.SetInt(charSlot + "molochP", 0);
+        PlayerPrefs.SetInt(charSlot + "caiusP", 0);
+        PlayerPrefs.SetInt(charSlot + "plague", 0);
+        PlayerPrefs.SetInt(charSlot + "exp", 0);
+        PlayerPrefs.SetInt(charSlot + "isChar", 0);
+        PlayerPrefs.SetInt(charSlot + "starting", 0);
         startingGear = 0;
-        PlayerPrefs.SetInt(a + "hp", 0);
-        // Some keys here use the parameter a and others use Menuu.curChar. Retry passes curChar,
+        PlayerPrefs.SetInt(charSlot + "hp", 0);
+        // Some keys here use the parameter charSlot and others use Menuu.curChar. Retry passes curChar,
         // so both end up pointing at the same character.
         PlayerPrefs.SetInt(Menuu.curChar + "lifetime", 0);
         MenuScript.lifetime = 0;
@@ -613,14 +613,14 @@ public partial class GameScript : MonoBehaviour
         while (i < 45)
         {
             inventory[i].id = 0;
-            PlayerPrefs.SetInt(a + string.Empty + i + "id", 0);
-            PlayerPrefs.SetInt(a + string.Empty + i + "q", 0);
-            PlayerPrefs.SetInt(a + string.Empty + i + "exp", 0);
-            PlayerPrefs.SetInt(a + string.Empty + i + "tier", 0);
-            PlayerPrefs.SetInt(a + string.Empty + i + "corrupted", 0);
-            PlayerPrefs.SetInt(a + string.Empty + i + "a0", 0);
-            PlayerPrefs.SetInt(a + string.Empty + i + "a1", 0);
-            PlayerPrefs.SetInt(a + string.Empty + i + "a2", 0);
+            PlayerPrefs.SetInt(charSlot + string.Empty + i + "id", 0);
+            PlayerPrefs.SetInt(charSlot + string.Empty + i + "q", 0);
+            PlayerPrefs.SetInt(charSlot + string.Empty + i + "exp", 0);
+            PlayerPrefs.SetInt(charSlot + string.Empty + i + "tier", 0);
+            PlayerPrefs.SetInt(charSlot + string.Empty + i + "corrupted", 0);
+            PlayerPrefs.SetInt(charSlot + string.Empty + i + "a0", 0);
+            PlayerPrefs.SetInt(charSlot + string.Empty + i + "a1", 0);
+            PlayerPrefs.SetInt(charSlot + string.Empty + i + "a2", 0);
             i++;
         }
         i = 0;
@@ -635,16 +635,16 @@ public partial class GameScript : MonoBehaviour
         print("Finished Erasing Character");
     }
 
-    private bool CanPlaceCraft(int a)
+    private bool CanPlaceCraft(int id)
     {
-        var flag = true;
+        var canPlace = true;
         for (var i = 0; i < 3; i++)
         {
             // Placing the same id twice is rejected. Only slots 0 to 2 are checked, and slot 3 is
             // the output.
-            if (craft[i].id == a)
+            if (craft[i].id == id)
             {
-                flag = false;
+                canPlace = false;
                 Error(4);
                 break;
             }
@@ -652,20 +652,20 @@ public partial class GameScript : MonoBehaviour
             {
                 // The last digit of an id is its tier, so every material must share the tier of
                 // the ones already placed. For example, 23 and 33 match but 23 and 34 do not.
-                var recipeTier = craft[i].id % 10;
-                var materialTier = a % 10;
-                if (recipeTier != materialTier)
+                var placedTier = craft[i].id % 10;
+                var materialTier = id % 10;
+                if (placedTier != materialTier)
                 {
-                    flag = false;
+                    canPlace = false;
                     Error(5);
                     break;
                 }
             }
         }
-        return flag;
+        return canPlace;
     }
 
-    public void Error(int a)
+    public void Error(int code)
     {
         var txt = string.Empty;
         var offsetWide = MenuScript.player.transform.position;
@@ -674,7 +674,7 @@ public partial class GameScript : MonoBehaviour
         var offsetUI = new Vector3(Camera.main.ScreenToWorldPoint(
             Input.mousePosition).x, Camera.main.ScreenToWorldPoint(
             Input.mousePosition).y, 0f);
-        switch (a)
+        switch (code)
         {
             case 0:
                 txt = "Cannot place that there!";
