@@ -449,8 +449,7 @@ public partial class GameScript : MonoBehaviour
             if (b != 1)
                 total += tempCharacterStat[b] * 5;
         }
-        var pLevel = GetPlayerLevel();
-        total += pLevel * 25;
+        total += GetPlayerLevel() * 25;
 
         return total;
     }
@@ -461,8 +460,7 @@ public partial class GameScript : MonoBehaviour
         // menuDeathing makes the death screen run once, even though this RPC goes to every peer.
         if (!menuDeathing)
         {
-            var a = GetScore();
-            txtScore[0].text = "Score: " + a;
+            txtScore[0].text = "Score: " + GetScore();
             txtScore[1].text = txtScore[0].text;
             StartCoroutine(CalculateChests());
             menuDeathing = true;
@@ -486,8 +484,7 @@ public partial class GameScript : MonoBehaviour
         yield return new WaitForSeconds(2f);
         txtDeathName[0].text = Menuu.curName + " has died.";
         txtDeathName[1].text = txtDeathName[0].text;
-        var ddd = (int)age;
-        txtAge[0].text = "Age: " + ddd + " Minutes.";
+        txtAge[0].text = "Age: " + (int)age + " Minutes.";
         txtAge[1].text = txtAge[0].text;
         menuDeath.SetActive(true);
         var i = 0;
