@@ -795,15 +795,15 @@ public partial class GameScript : MonoBehaviour {
 		if(craftType==0){
 			print("Item Crafting: "+id);
 			
-			// temp becomes id's offset within its block of 50. The loop finds the highest hundred
+			// offset becomes id's position within its block of 50. The loop finds the highest hundred
 			// not above id, capped at 1000, then 50 is removed from the upper half. For 362 that
 			// is 362 - 300 = 62, then 12; for 1015 it is 15.
-			int temp=1000;
-			while(temp>id){
-				temp-=100;
-			}temp = id-temp;
-			if(temp>=50){
-				temp=temp-50;
+			int offset=1000;
+			while(offset>id){
+				offset-=100;
+			}offset = id-offset;
+			if(offset>=50){
+				offset=offset-50;
 			}
 			
 
@@ -820,7 +820,7 @@ public partial class GameScript : MonoBehaviour {
 				id=id-50;  page=page+1;
 			}
 			
-			location=temp;
+			location=offset;
 			
 			print("RecipeUnlocked["+page+","+location+"]");
 			// Only a 0 flag counts as a new discovery, so crafting a known recipe again sets
@@ -837,9 +837,9 @@ public partial class GameScript : MonoBehaviour {
 		else if(craftType==1){
 			// q matters here, because potions with both batch sizes store the small and large
 			// batch in separate slots.
-			int[] ints = GetAlchemyIndex(id, q);
-			page=ints[0];
-			location = ints[1];
+			int[] pageAndLocation = GetAlchemyIndex(id, q);
+			page=pageAndLocation[0];
+			location = pageAndLocation[1];
 			if(recipeUnlocked1[page,location]==0){
 				print("Unlocked Recipe "+location+" on Page "+page);
 				recipeUnlocked1[page,location]=1;
@@ -849,23 +849,23 @@ public partial class GameScript : MonoBehaviour {
 		}
 		//Ult
 		else if(craftType==2){
-			// imp marks the upper half of the 300 to 599 hundreds (350-399, 450-499, 550-599),
+			// upperHalf marks the upper half of the 300 to 599 hundreds (350-399, 450-499, 550-599),
 			// which shares a page with the lower half of the same hundred.
-			bool imp=false;
+			bool upperHalf=false;
 			if(id<350){
 				page=0;
 			}else if(id<400){
-				imp=true;
+				upperHalf=true;
 				page=0;
 			}else if(id<450){
 				page=1;
 			}else if(id<500){
-				imp=true;
+				upperHalf=true;
 				page=1;
 			}else if(id<550){
 				page=2;
 			}else if(id<600){
-				imp=true;
+				upperHalf=true;
 				page=2;
 			}else if(id<700){
 				page=3;
@@ -878,7 +878,7 @@ public partial class GameScript : MonoBehaviour {
 			}
 
 			// Blocks 700 and 800 use id % 100 - 50, so 750 is slot 0 and 785 slot 35. Elsewhere
-			// slots start at 12: 312 is slot 0 and 329 slot 17. imp ids land after them, so 362 is
+			// slots start at 12: 312 is slot 0 and 329 slot 17. Upper-half ids land after them, so 362 is
 			// 62 - 12 - 32 = 18. Ids from 1000 add 6 instead, so 1012 is slot 18 on page 3, after
 			// 612 to 629 in slots 0 to 17.
 			if(id>=700 && id<=900){
@@ -891,7 +891,7 @@ public partial class GameScript : MonoBehaviour {
 				}else if(id>=1000){
 					location +=6;
 				}
-				if(imp){
+				if(upperHalf){
 					location -= 50;
 					location += 18;
 				}
@@ -917,12 +917,12 @@ public partial class GameScript : MonoBehaviour {
 		if(craftType==0){
 			print("Item Crafting: "+id);
 			
-			int temp=1000;
-			while(temp>id){
-				temp-=100;
-			}temp = id-temp;
-			if(temp>=50){
-				temp=temp-50;
+			int offset=1000;
+			while(offset>id){
+				offset-=100;
+			}offset = id-offset;
+			if(offset>=50){
+				offset=offset-50;
 			}
 			
 			
@@ -936,7 +936,7 @@ public partial class GameScript : MonoBehaviour {
 				id=id-50;  page=page+1;
 			}
 			
-			location=temp;
+			location=offset;
 			print("RecipeUnlocked["+page+","+location+"]");
 			if(recipeUnlocked0[page,location]==0){
 				print("not crafted");
@@ -946,30 +946,30 @@ public partial class GameScript : MonoBehaviour {
 		}
 		//Alchemy
 		else if(craftType==1){
-			int[] ints = GetAlchemyIndex(id, q);
-			page=ints[0];
-			location = ints[1];
+			int[] pageAndLocation = GetAlchemyIndex(id, q);
+			page=pageAndLocation[0];
+			location = pageAndLocation[1];
 			if(recipeUnlocked1[page,location]==0){
 				return false;
 			}return true;
 		}
 		//Ult
 		else if(craftType==2){
-			bool imp=false;
+			bool upperHalf=false;
 			if(id<350){
 				page=0;
 			}else if(id<400){
-				imp=true;
+				upperHalf=true;
 				page=0;
 			}else if(id<450){
 				page=1;
 			}else if(id<500){
-				imp=true;
+				upperHalf=true;
 				page=1;
 			}else if(id<550){
 				page=2;
 			}else if(id<600){
-				imp=true;
+				upperHalf=true;
 				page=2;
 			}else if(id<700){
 				page=3;
@@ -991,7 +991,7 @@ public partial class GameScript : MonoBehaviour {
 				}else if(id>=1000){
 					location +=6;
 				}
-				if(imp){
+				if(upperHalf){
 					location -= 50;
 					location += 18;
 				}
@@ -1007,29 +1007,29 @@ public partial class GameScript : MonoBehaviour {
 	//Helper, get page and location for alchemy crafting
 	private int[] GetAlchemyIndex(int id, int q){
 		int page=0;
-		int number=0;
-		int[] nums = new int[2];
+		int location=0;
+		int[] pageAndLocation = new int[2];
 		switch(id){
 		// Potions with two batch sizes take two neighbouring slots, small (q up to 3) then large.
-		// Ids with no case return page 0, number 0.
-		case 60: if(q<=3){page=0; number=0;}else{page=0; number=1;} break;
-		case 61: if(q<=3){page=0; number=6;}else{page=0; number=7;} break;
-		case 62: if(q<=3){page=1; number=0;}else{page=1; number=1;} break;
-		case 63: page=1; number=6; break;
-		case 64: page=1; number=7; break;
-		case 65: if(q<=3){page=0; number=2;}else{page=0; number=3;} break;
-		case 66: if(q<=3){page=0; number=8;}else{page=0; number=9;} break;
-		case 67: if(q<=3){page=1; number=2;}else{page=1; number=3;} break;
-		case 68: page=1; number=8; break;
-		case 69: page=1; number=9; break;
-		case 70: if(q<=3){page=0; number=4;}else{page=0; number=5;} break;
-		case 71: if(q<=3){page=0; number=10;}else{page=0; number=11;} break;
-		case 72: if(q<=3){page=1; number=4;}else{page=1; number=5;} break;
-		case 73: page=1; number=10; break;
-		case 74: page=1; number=11; break;
+		// Ids with no case return page 0, location 0.
+		case 60: if(q<=3){page=0; location=0;}else{page=0; location=1;} break;
+		case 61: if(q<=3){page=0; location=6;}else{page=0; location=7;} break;
+		case 62: if(q<=3){page=1; location=0;}else{page=1; location=1;} break;
+		case 63: page=1; location=6; break;
+		case 64: page=1; location=7; break;
+		case 65: if(q<=3){page=0; location=2;}else{page=0; location=3;} break;
+		case 66: if(q<=3){page=0; location=8;}else{page=0; location=9;} break;
+		case 67: if(q<=3){page=1; location=2;}else{page=1; location=3;} break;
+		case 68: page=1; location=8; break;
+		case 69: page=1; location=9; break;
+		case 70: if(q<=3){page=0; location=4;}else{page=0; location=5;} break;
+		case 71: if(q<=3){page=0; location=10;}else{page=0; location=11;} break;
+		case 72: if(q<=3){page=1; location=4;}else{page=1; location=5;} break;
+		case 73: page=1; location=10; break;
+		case 74: page=1; location=11; break;
 		}
-		nums[0]=page;	nums[1]=number;
-		return nums;
+		pageAndLocation[0]=page;	pageAndLocation[1]=location;
+		return pageAndLocation;
 	}
 
 
