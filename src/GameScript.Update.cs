@@ -92,13 +92,13 @@ public partial class GameScript : MonoBehaviour {
 						HoverCombatChip(int.Parse(hit.transform.gameObject.name));
 					}else if(hit.transform.gameObject.tag=="recipe"){
 						HoverRecipeSelect(int.Parse(hit.transform.gameObject.name));}else if(hit.transform.gameObject.tag=="planet"){
-						int slotID=int.Parse(hit.transform.gameObject.name);
+						int planetSlot=int.Parse(hit.transform.gameObject.name);
 
 						// A use count of -1 means infinite uses. A count of 0 means none are left,
 						// so the slot neither hovers nor selects.
-						if(portalUses[slotID] > 0 || portalUses[slotID] == -1){
+						if(portalUses[planetSlot] > 0 || portalUses[planetSlot] == -1){
 
-							HoverPlanet(slotID);
+							HoverPlanet(planetSlot);
 						}
 							
 					}else{
@@ -224,9 +224,9 @@ public partial class GameScript : MonoBehaviour {
 			// The debug drop also requires capped below 1.
 			if (Input.GetKeyDown (KeyCode.I) && capped < 1 && debugMode) {
 				if(Network.isServer) {
-					GameObject itm=(GameObject)Network.Instantiate((Object)Resources.Load("i"), MenuScript.player.transform.position, Quaternion.identity, 0);
+					GameObject chipDrop=(GameObject)Network.Instantiate((Object)Resources.Load("i"), MenuScript.player.transform.position, Quaternion.identity, 0);
 					// Random.Range(int, int) excludes the maximum, so the chip value is 1–27.
-					itm.GetComponent<NetworkView>().RPC("Chip",RPCMode.AllBuffered, Random.Range(1,28));
+					chipDrop.GetComponent<NetworkView>().RPC("Chip",RPCMode.AllBuffered, Random.Range(1,28));
 
 				}
 
@@ -381,11 +381,11 @@ public partial class GameScript : MonoBehaviour {
 							// Storage is paged at 30 slots per page, so slot 5 on page 2 is
 							// storage[65]. The checks here read the absolute index, but the
 							// handlers are passed the page-local slotID.
-							int sid=slotID+curStoragePage*30;
+							int storageIndex=slotID+curStoragePage*30;
 							
 							if(holdingItem.id != 0){
 
-								if(storage[sid].id == holdingItem.id){
+								if(storage[storageIndex].id == holdingItem.id){
 									//Stackable
 									if(holdingItem.id<300 || holdingItem.id >=2000){
 										CombineItemStorage(slotID);
@@ -394,7 +394,7 @@ public partial class GameScript : MonoBehaviour {
 										SwapItemStorage(slotID);
 									}
 									
-								}else if(storage[sid].id == 0){
+								}else if(storage[storageIndex].id == 0){
 									// Place in empty space
 									print("placing item in storage");
 									PlaceItemStorage(slotID);
@@ -403,7 +403,7 @@ public partial class GameScript : MonoBehaviour {
 									// Swap hand with storage
 									SwapItemStorage(slotID);
 								}
-							}else if(storage[sid].id != 0){
+							}else if(storage[storageIndex].id != 0){
 
 								if(!shifting){
 										SelectItemStorage(slotID);
@@ -481,12 +481,12 @@ public partial class GameScript : MonoBehaviour {
 								if(GetRecipeUnlocked0(curRecipePage, slotID) == 1){
 									print("recipeunlcoked good");
 									
-									Item ri=GetRecipeItem(curRecipePage, slotID);
+									Item recipeItem=GetRecipeItem(curRecipePage, slotID);
 									
 									// Quick craft needs an empty hand, or the same id below 300
 									// already in hand.
-									if(holdingItem.id == 0 || (holdingItem.id == ri.id && holdingItem.id < 300)){
-										StartCoroutine(QuickCraft(ri.id, ri.q));
+									if(holdingItem.id == 0 || (holdingItem.id == recipeItem.id && holdingItem.id < 300)){
+										StartCoroutine(QuickCraft(recipeItem.id, recipeItem.q));
 									}
 								}
 							}
@@ -494,9 +494,9 @@ public partial class GameScript : MonoBehaviour {
 							else if(craftType== 1 && recipeUnlocked1[curRecipePage,slotID]==1){
 								print("recipeunlcoked good");
 								
-								Item ri=GetRecipeItem(curRecipePage, slotID);
-								if(holdingItem.id == 0 || (holdingItem.id == ri.id && holdingItem.id < 300)){
-									StartCoroutine(QuickCraft(ri.id, ri.q));
+								Item recipeItem=GetRecipeItem(curRecipePage, slotID);
+								if(holdingItem.id == 0 || (holdingItem.id == recipeItem.id && holdingItem.id < 300)){
+									StartCoroutine(QuickCraft(recipeItem.id, recipeItem.q));
 								}
 							}
 						//Craft slots=======================================================
@@ -1127,18 +1127,18 @@ public partial class GameScript : MonoBehaviour {
 							// per cell, offset by 62. For example, xpos -62 gives 0, xpos 2 gives
 							// 16 and xpos 190 gives 63. Any position that maps outside 0–63 on
 							// either axis is ignored.
-							int chx=(xpos+62)/4;
-							int chy=(ypos+62)/4;
-							if(chx<64 && chx >=0 && chy<64 && chy >=0){
+							int cellX=(xpos+62)/4;
+							int cellY=(ypos+62)/4;
+							if(cellX<64 && cellX >=0 && cellY<64 && cellY >=0){
 								
 								// Ids 2200–2299 are walls. They use the separate wall grid and go
 								// through WallManager.
 								if(curBlockID>=2200 && curBlockID < 2300){
-									if(chunkWorldWall.grid[chx,chy]==0){
+									if(chunkWorldWall.grid[cellX,cellY]==0){
 										
-										int[] im =new int[]{ xpos, ypos,  curBlockID};
+										int[] tileArgs =new int[]{ xpos, ypos,  curBlockID};
 										
-										WallManager.SendMessage("PlaceTile", im);
+										WallManager.SendMessage("PlaceTile", tileArgs);
 										
 										hoverBuild.SendMessage("Refresh");
 										
@@ -1165,15 +1165,15 @@ public partial class GameScript : MonoBehaviour {
 								}
 								else if(curBlockID >= 2100 || curBlockID>=2400){
 									
-									if(chunkWorld.gridSpecial[chx,chy]==0 && chunkWorld.grid[chx,chy]==0){
+									if(chunkWorld.gridSpecial[cellX,cellY]==0 && chunkWorld.grid[cellX,cellY]==0){
 										// Id 2107 cannot be placed while gatherer is set;
 										// Error(11) is shown instead.
 										if(curBlockID == 2107 && gatherer){
 											Error(11);
 										}else{
-										int[] im =new int[]{ xpos, ypos, curBlockID};
+										int[] tileArgs =new int[]{ xpos, ypos, curBlockID};
 										
-										TileManager.SendMessage("PlaceTileSpecial", im);
+										TileManager.SendMessage("PlaceTileSpecial", tileArgs);
 										
 										hoverBuild.SendMessage("Refresh");
 										
@@ -1199,10 +1199,10 @@ public partial class GameScript : MonoBehaviour {
 									
 									// Ground tiles need the cell empty on both the tile grid and
 									// the special grid.
-									if(chunkWorld.grid[chx,chy]==0 && chunkWorld.gridSpecial[chx,chy]==0){
-										int[] im =new int[]{ xpos, ypos, curBlockID};
+									if(chunkWorld.grid[cellX,cellY]==0 && chunkWorld.gridSpecial[cellX,cellY]==0){
+										int[] tileArgs =new int[]{ xpos, ypos, curBlockID};
 										
-										TileManager.SendMessage("PlaceTile", im);
+										TileManager.SendMessage("PlaceTile", tileArgs);
 										
 										hoverBuild.SendMessage("Refresh");
 										
@@ -1355,35 +1355,35 @@ public partial class GameScript : MonoBehaviour {
 						
 						// Uses the same cell mapping as placement, (pos+62)/4, and acts only when
 						// both axes fall in 0–63.
-						int chx=(xpos+62)/4;
-						int chy=(ypos+62)/4;
-						if(chx<64 && chx >=0 && chy<64 && chy >=0){
+						int cellX=(xpos+62)/4;
+						int cellY=(ypos+62)/4;
+						if(cellX<64 && cellX >=0 && cellY<64 && cellY >=0){
 							// Removes one tile per click, checking in this order: ground tile,
 							// then special tile, then wall.
-							if(chunkWorld.grid[chx,chy]!=0){
+							if(chunkWorld.grid[cellX,cellY]!=0){
 								
-								int[] im =new int[]{ xpos,ypos};
-								TileManager.SendMessage("DestroyTile", im); 
-								
-								
-								hoverBuild.SendMessage("Refresh");
-								
-								GetComponent<AudioSource> ().PlayOneShot ((AudioClip)Resources.Load("Au/emblem"), Menuu.soundLevel/10);
-								
-							}else if(chunkWorld.gridSpecial[chx,chy]!=0){
-								int[] im =new int[]{ xpos,ypos};
-								
-								TileManager.SendMessage("DestroyTileSpecial", im); 
+								int[] tileArgs =new int[]{ xpos,ypos};
+								TileManager.SendMessage("DestroyTile", tileArgs); 
 								
 								
 								hoverBuild.SendMessage("Refresh");
 								
 								GetComponent<AudioSource> ().PlayOneShot ((AudioClip)Resources.Load("Au/emblem"), Menuu.soundLevel/10);
 								
-							}else if(chunkWorldWall.grid[chx,chy]!=0){
-								int[] im =new int[]{ xpos,ypos};
+							}else if(chunkWorld.gridSpecial[cellX,cellY]!=0){
+								int[] tileArgs =new int[]{ xpos,ypos};
 								
-								WallManager.SendMessage("DestroyTile", im); 
+								TileManager.SendMessage("DestroyTileSpecial", tileArgs); 
+								
+								
+								hoverBuild.SendMessage("Refresh");
+								
+								GetComponent<AudioSource> ().PlayOneShot ((AudioClip)Resources.Load("Au/emblem"), Menuu.soundLevel/10);
+								
+							}else if(chunkWorldWall.grid[cellX,cellY]!=0){
+								int[] tileArgs =new int[]{ xpos,ypos};
+								
+								WallManager.SendMessage("DestroyTile", tileArgs); 
 								
 								
 								hoverBuild.SendMessage("Refresh");
@@ -1422,12 +1422,12 @@ public partial class GameScript : MonoBehaviour {
 								
 								// Absolute storage index at 30 slots per page, as in the
 								// left-click branch.
-								int sid=slotID+curStoragePage*30;
+								int storageIndex=slotID+curStoragePage*30;
 								if(holdingItem.id != 0){
 									// Picked up an item
 									
 									if(holdingItem.id<300 || holdingItem.id >=2000){
-										if(storage[sid].id == 0 || (storage[sid].id == holdingItem.id && storage[sid].q < 9999)){
+										if(storage[storageIndex].id == 0 || (storage[storageIndex].id == holdingItem.id && storage[storageIndex].q < 9999)){
 											//Stackable
 											PlaceOneItemStorage(slotID);
 											
@@ -1436,13 +1436,13 @@ public partial class GameScript : MonoBehaviour {
 											SwapItemStorage(slotID);
 										}
 									}else{
-										if(storage[sid].id == 0){
+										if(storage[storageIndex].id == 0){
 											PlaceItemStorage(slotID);
 										}else SwapItemStorage(slotID);
 									
 									}
 									
-								}else if(storage[sid].id<300 || storage[sid].id >=2000)
+								}else if(storage[storageIndex].id<300 || storage[storageIndex].id >=2000)
 								{
 									SplitItemStorage(slotID);
 									
