@@ -53,8 +53,7 @@ public partial class GameScript : MonoBehaviour {
 			if(activateWaiting){
 				// The bar's x scale follows immobile directly, reaching 1.0 at immobile 1. Updates
 				// stop once immobile reaches 2.
-				float bl=immobile/1f;
-				halfBarImmobile.transform.localScale = new Vector3(bl, halfBarImmobile.transform.localScale.y, halfBarImmobile.transform.localScale.z);
+				halfBarImmobile.transform.localScale = new Vector3(immobile, halfBarImmobile.transform.localScale.y, halfBarImmobile.transform.localScale.z);
 				if(immobile>=2)
 					activateWaiting=false;
 			}
@@ -224,7 +223,7 @@ public partial class GameScript : MonoBehaviour {
 			// The debug drop also requires capped below 1.
 			if (Input.GetKeyDown (KeyCode.I) && capped < 1 && debugMode) {
 				if(Network.isServer) {
-					GameObject chipDrop=(GameObject)Network.Instantiate((Object)Resources.Load("i"), MenuScript.player.transform.position, Quaternion.identity, 0);
+					GameObject chipDrop=(GameObject)Network.Instantiate(Resources.Load("i"), MenuScript.player.transform.position, Quaternion.identity, 0);
 					// Random.Range(int, int) excludes the maximum, so the chip value is 1–27.
 					chipDrop.GetComponent<NetworkView>().RPC("Chip",RPCMode.AllBuffered, Random.Range(1,28));
 
@@ -248,7 +247,7 @@ public partial class GameScript : MonoBehaviour {
 					// so clients that join later also get its data. A client instead asks the
 					// server through SpawnItem.
 					if(Network.isServer){
-						GameObject dropped=(GameObject)Network.Instantiate((Object)Resources.Load("i"), MenuScript.player.transform.position, Quaternion.identity, 0);
+						GameObject dropped=(GameObject)Network.Instantiate(Resources.Load("i"), MenuScript.player.transform.position, Quaternion.identity, 0);
 						dropped.GetComponent<NetworkView>().RPC("Init",RPCMode.AllBuffered, itemData);
 					}else GetComponent<NetworkView>().RPC("SpawnItem",RPCMode.Server, itemData, MenuScript.player.transform.position);
 				}
