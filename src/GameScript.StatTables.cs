@@ -7,8 +7,7 @@ public partial class GameScript : MonoBehaviour
 	/// through and return string.Empty, never null, so callers can concatenate the result without a
 	/// null check.
 	/// </summary>
-	private string
-	GetStatName(int id) {
+	private string GetStatName(int id) {
 		string stat = string.Empty;
 		switch (id) {
 		case 1:
@@ -40,8 +39,7 @@ public partial class GameScript : MonoBehaviour
 	/// in GetStatName, so index 0 is VIT and index 5 is FTH; for example 735 gives {7, 2, 0, 2, 0,
 	/// 0}, which is VIT +7, STR +2 and TEC +2.
 	/// </summary>
-	private int[]
-	GetGearBaseStats(int id) {
+	private int[] GetGearBaseStats(int id) {
 		// This first allocation is always replaced, since every case and the default assign a
 		// fresh array, so nothing depends on it.
 		int[] baseStat = new int[6];
@@ -1039,8 +1037,7 @@ public partial class GameScript : MonoBehaviour
 	/// Maps a class id from 0 to 14 to its display name. Unlike the stat table this starts at 0, so
 	/// id 0 is a real class, Enforcer, and is not an "unknown" value.
 	/// </summary>
-	private string
-	GetClassName(int id) {
+	private string GetClassName(int id) {
 		string className = string.Empty;
 		// There is no default branch; an id outside 0..14 leaves className as string.Empty, and
 		// that is what gets returned.
@@ -1101,8 +1098,7 @@ public partial class GameScript : MonoBehaviour
 	/// and item 730 gives emblem 830. No range check is done, so any int maps, and an id near
 	/// int.MaxValue wraps to a negative number in the default unchecked context.
 	/// </summary>
-	private int
-	GetEmblemID(int id) {
+	private int GetEmblemID(int id) {
 		// Because of the fixed offset, the emblem for one gear id can itself be another gear id in
 		// GetGearBaseStats (300 maps to 400); the two numbers must not be confused when passed
 		// around.
