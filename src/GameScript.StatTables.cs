@@ -1102,7 +1102,6 @@ public partial class GameScript : MonoBehaviour
 		// Because of the fixed offset, the emblem for one gear id can itself be another gear id in
 		// GetGearBaseStats (300 maps to 400); the two numbers must not be confused when passed
 		// around.
-		int emblemID = id + 100;
-		return emblemID;
+		return id + 100;
 	}
 }
