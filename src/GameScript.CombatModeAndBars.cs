@@ -153,24 +153,24 @@ public partial class GameScript : MonoBehaviour {
 	[RPC] void dVict(){ print(Menuu.curAllegiance + " dVict " + allegianceQuest); if(Menuu.curAllegiance == 0 && allegianceQuest == 9){ if(choice == 1){ allegianceQuest = 10; LevelUpAllegiance(); PreviewLabs.PlayerPrefs.SetInt(Menuu.curChar + "storyline", 1);
 				GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/glitter"), Menuu.soundLevel / 10);
 				int[] fakeItemCode = new int[11]{2600,1,0,0,0,0,0,0,0,0,0}; 
-				GameObject ggItem = (GameObject)MonoBehaviour.Instantiate(Resources.Load("i3"), MenuScript.player.transform.position, 
+				GameObject rewardItem = (GameObject)MonoBehaviour.Instantiate(Resources.Load("i3"), MenuScript.player.transform.position, 
 					Quaternion.identity); 
-				ggItem.SendMessage("InitL", fakeItemCode); return; 
+				rewardItem.SendMessage("InitL", fakeItemCode); return; 
 			} else {
 				allegianceQuest = 10; LevelUpAllegiance(); PreviewLabs.PlayerPrefs.SetInt(Menuu.curChar + "storyline", 1);
 				GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/glitter"), Menuu.soundLevel / 10);
 				int[] fakeItemCode = new int[11]{2601,1,0,0,0,0,0,0,0,0,0}; 
-				GameObject ggItem = (GameObject)MonoBehaviour.Instantiate(Resources.Load("i3"), MenuScript.player.transform.position, 
+				GameObject rewardItem = (GameObject)MonoBehaviour.Instantiate(Resources.Load("i3"), MenuScript.player.transform.position, 
 					Quaternion.identity); 
-				ggItem.SendMessage("InitL", fakeItemCode); return; 
+				rewardItem.SendMessage("InitL", fakeItemCode); return; 
 			}
 		} }
 	[RPC] void dVict1(){ print(Menuu.curAllegiance + " dVict " + allegianceQuest); if(Menuu.curAllegiance == 0 && allegianceQuest == 9){ 
 				GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/glitter"), Menuu.soundLevel / 10);
 				int[] fakeItemCode = new int[11]{2602,1,0,0,0,0,0,0,0,0,0}; 
-				GameObject ggItem = (GameObject)MonoBehaviour.Instantiate(Resources.Load("i3"), MenuScript.player.transform.position, 
+				GameObject rewardItem = (GameObject)MonoBehaviour.Instantiate(Resources.Load("i3"), MenuScript.player.transform.position, 
 					Quaternion.identity); 
-				ggItem.SendMessage("InitL", fakeItemCode);
+				rewardItem.SendMessage("InitL", fakeItemCode);
 				allegianceQuest = 10; LevelUpAllegiance(); PreviewLabs.PlayerPrefs.SetInt(Menuu.curChar + "storyline", 1); 
 				// Arena 0 is unlocked once and the flag is persisted, so the text and sound do not
 				// repeat.
@@ -216,10 +216,10 @@ public partial class GameScript : MonoBehaviour {
 	/// before Quit3 saves.
 	/// </summary>
 	IEnumerator Quit2(){ Camera.main.cullingMask = 0; yield return new WaitForEndOfFrame(); yield return new WaitForEndOfFrame(); yield return new WaitForEndOfFrame(); Quit3(); }
-	void Quit3(){ print("Quit3()"); int musjic = (int)Menuu.musicLevel;
-		int soond = (int)Menuu.soundLevel; PreviewLabs.PlayerPrefs.SetInt("musicLevel", musjic);
+	void Quit3(){ print("Quit3()"); int musicLevel = (int)Menuu.musicLevel;
+		int soundLevel = (int)Menuu.soundLevel; PreviewLabs.PlayerPrefs.SetInt("musicLevel", musicLevel);
 		// Restores time in case the pause menu had stopped it.
-		PreviewLabs.PlayerPrefs.SetInt("soundLevel", soond); Time.timeScale = 1;
+		PreviewLabs.PlayerPrefs.SetInt("soundLevel", soundLevel); Time.timeScale = 1;
 		// A dead character is saved and then erased. A living one has its gear stats zeroed before
 		// saving.
 		if(dead){ SaveGame(1); EraseCharacter(Menuu.curChar); } else { //so the gear doesn't carry beyond the current game
@@ -285,10 +285,10 @@ public partial class GameScript : MonoBehaviour {
 		// One-time save: a hit that would kill from above 1 HP leaves 1 HP instead. Example: 5 HP
 		// and 8 damage leaves 1 HP. The save is locked out for 5 s by CantDying, and none applies
 		// at 1 HP.
-		bool xyz = false; if(hp > 1 && hp - dmg <= 0 && cantdying == false){ cantdying = true; xyz = true; StartCoroutine(CantDying()); } else { xyz = false; }
+		bool spared = false; if(hp > 1 && hp - dmg <= 0 && cantdying == false){ cantdying = true; spared = true; StartCoroutine(CantDying()); } else { spared = false; }
 			hp -= dmg; moloching = false;
 			// The full damage is tallied, including overkill.
-			Menuu.characterStat[7] += dmg;  if(hp <= 0){ if(xyz){ hp = 1;
+			Menuu.characterStat[7] += dmg;  if(hp <= 0){ if(spared){ hp = 1;
 				// Random.Range(0, 5) excludes 5, so uniform 20 has a 1 in 5 chance of a full heal.
 				if(Menuu.curUniform == 20 && Random.Range(0, 5) == 0){ GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/phe"), Menuu.soundLevel / 10); hp = maxhp; }
 			} else {
