@@ -306,5 +306,5 @@ public partial class GameScript : MonoBehaviour {
 	/// <summary>
 	/// AddChest(9999) runs with a 1 in 5 chance.
 	/// </summary>
-	void AddBonusChest(){ int ch = Random.Range(0,5); if(ch == 0){ AddChest(9999); }}
+	void AddBonusChest(){ if(Random.Range(0,5) == 0){ AddChest(9999); }}
 }
