@@ -13,15 +13,15 @@ public partial class GameScript : MonoBehaviour {
 		}
 		int pLevel = GetPlayerLevel();
 		
-		int n = 0;
+		int roll = 0;
 		
 		
 		AddBonusChest();
 		if (Menuu.unlockedRace[0]<3) {
 			// Random.Range with ints excludes the upper bound. (0,2) is a 50% roll, (0,4) is 25%,
 			// (0,10) is 10% and (0,20) is 5%.
-			n = Random.Range(0,2);
-			if (n==0) {
+			roll = Random.Range(0,2);
+			if (roll==0) {
 				// Race chest ids encode race index plus 100 per tier already unlocked. With the <3
 				// guard that gives 0–223, so race 5 at tier 2 yields 205.
 				AddChest(0+(Menuu.unlockedRace[0]*100));
@@ -29,67 +29,67 @@ public partial class GameScript : MonoBehaviour {
 		}
 		AddBonusChest();
 		if (Menuu.unlockedRace[1]<3 && pLevel>=5) {
-			n = Random.Range(0,2);
-			if (n==0) {
+			roll = Random.Range(0,2);
+			if (roll==0) {
 				AddChest(1+(Menuu.unlockedRace[1]*100));
 			}
 		}
 		AddBonusChest();
 		if (Menuu.unlockedRace[2]<3 && pLevel>=10) {
-			n = Random.Range(0,2);
-			if (n==0) {
+			roll = Random.Range(0,2);
+			if (roll==0) {
 				AddChest(2+(Menuu.unlockedRace[2]*100));
 			}
 		}
 		AddBonusChest();
 		if (Menuu.unlockedRace[3]<3 && tempCharacterStat[5]>=10) {
-			n = Random.Range(0,4);
-			if (n==0) {
+			roll = Random.Range(0,4);
+			if (roll==0) {
 				AddChest(3+(Menuu.unlockedRace[3]*100));
 			}
 		}
 		
 		AddBonusChest();
 		if (Menuu.unlockedRace[4]<3 && tempCharacterStat[10]>=10) {
-			n = Random.Range(0,2);
-			if (n==0) {
+			roll = Random.Range(0,2);
+			if (roll==0) {
 				AddChest(4+(Menuu.unlockedRace[4]*100));
 			}
 		}
 		if (Menuu.unlockedRace[5]<3 && tempCharacterStat[3]>=5) {
-			n = Random.Range(0,4);
-			if (n==0) {
+			roll = Random.Range(0,4);
+			if (roll==0) {
 				AddChest(5+(Menuu.unlockedRace[5]*100));
 			}
 		}
 		if (Menuu.unlockedRace[6]<3 && tempCharacterStat[4]>=20) {
-			n = Random.Range(0,2);
-			if (n==0) {
+			roll = Random.Range(0,2);
+			if (roll==0) {
 				AddChest(6+(Menuu.unlockedRace[6]*100));
 			}
 		}
 		if (Menuu.unlockedRace[7]<3 && tempCharacterStat[8]>=10) {
-			n = Random.Range(0,4);
-			if (n==0) {
+			roll = Random.Range(0,4);
+			if (roll==0) {
 				AddChest(7+(Menuu.unlockedRace[7]*100));
 			}
 		}
 		if (Menuu.unlockedRace[8]<3 && tempCharacterStat[0]>=100) {
-			n = Random.Range(0,4);
-			if (n==0) {
+			roll = Random.Range(0,4);
+			if (roll==0) {
 				AddChest(8+(Menuu.unlockedRace[8]*100));
 			}
 		}
 		if (Menuu.unlockedRace[9]<3 && tempCharacterStat[6]>=10) {
-			n = Random.Range(0,2);
-			if (n==0) {
+			roll = Random.Range(0,2);
+			if (roll==0) {
 				AddChest(9+(Menuu.unlockedRace[9]*100));
 			}
 		}
 		
 		if (Menuu.unlockedRace[10]<3) {
-			n = Random.Range(0,10);
-			if (n==0) {
+			roll = Random.Range(0,10);
+			if (roll==0) {
 				AddChest(10+(Menuu.unlockedRace[10]*100));
 			}
 		}		
@@ -120,14 +120,14 @@ public partial class GameScript : MonoBehaviour {
 		}
 		
 		if (Menuu.unlockedRace[15]<3 && tempCharacterStat[4]>=100) {
-			n = Random.Range(0,4);
-			if (n==0) {
+			roll = Random.Range(0,4);
+			if (roll==0) {
 				AddChest(15+(Menuu.unlockedRace[15]*100));
 			}
 		}
 		if (Menuu.unlockedRace[16]<3 && tempCharacterStat[5]>=100) {
-			n = Random.Range(0,4);
-			if (n==0) {
+			roll = Random.Range(0,4);
+			if (roll==0) {
 				AddChest(16+(Menuu.unlockedRace[16]*100));
 			}
 		}
@@ -137,20 +137,20 @@ public partial class GameScript : MonoBehaviour {
 		}
 		
 		if (Menuu.unlockedRace[18]<3 && tempCharacterStat[0]>=200) {
-			n = Random.Range(0,4);
-			if (n==0) {
+			roll = Random.Range(0,4);
+			if (roll==0) {
 				AddChest(18+(Menuu.unlockedRace[18]*100));
 			}
 		}
 		if (Menuu.unlockedRace[19]<3 && tempCharacterStat[6]>=100) {
-			n = Random.Range(0,4);
-			if (n==0) {
+			roll = Random.Range(0,4);
+			if (roll==0) {
 				AddChest(19+(Menuu.unlockedRace[19]*100));
 			}
 		}
 		if (Menuu.unlockedRace[20]<3) {
-			n = Random.Range(0,10);
-			if (n==0) {
+			roll = Random.Range(0,10);
+			if (roll==0) {
 				AddChest(20+(Menuu.unlockedRace[20]*100));
 			}
 		}
@@ -165,16 +165,16 @@ public partial class GameScript : MonoBehaviour {
 		}
 		
 		if (Menuu.unlockedRace[23]<3 && pLevel>=100) {
-			n = Random.Range(0,4);
-			if (n==0) {
+			roll = Random.Range(0,4);
+			if (roll==0) {
 				AddChest(23+(Menuu.unlockedRace[23]*100));
 			}
 		}
 		
 		// Uniforms
 		if (Menuu.unlockedUniform[1]==0) {
-			n = Random.Range(0,4);
-			if (n==0) {
+			roll = Random.Range(0,4);
+			if (roll==0) {
 				AddChest(301);
 			}
 		}
@@ -351,13 +351,13 @@ public partial class GameScript : MonoBehaviour {
 		// Granted only when all six ship droids are at the cap of 5, which InitializeGatherStorage
 		// clamps to.
 		if (Menuu.unlockedAugment[19]==0){
-			bool dod = true;
+			bool allDroidsMaxed = true;
 			for (int a = 0; a < 6; a++) {
 				if (shipDroid[a]<5) {
-					dod = false;
+					allDroidsMaxed = false;
 				}
 			}
-			if (dod) {
+			if (allDroidsMaxed) {
 				AddChest(419);
 			}
 		}
@@ -538,20 +538,20 @@ public partial class GameScript : MonoBehaviour {
 	}
 	
 	
-	void OnPlayerConnected(NetworkPlayer pl) {
+	void OnPlayerConnected(NetworkPlayer player) {
 		// Sent only to the joining player so it matches the host's current portal biome and
 		// challenge level.
-		GetComponent<NetworkView>().RPC("ChangePortal2", pl, nextBiome, challengeLevel);
+		GetComponent<NetworkView>().RPC("ChangePortal2", player, nextBiome, challengeLevel);
 	}
 	
 	
 	
-	void OnPlayerDisconnected( NetworkPlayer pl )
+	void OnPlayerDisconnected( NetworkPlayer player )
 	{ 
  		// Clears the departed player's buffered RPCs and network objects so late joiners do not
  		// receive them.
- 		Network.RemoveRPCs(pl);
-   		Network.DestroyPlayerObjects(pl);
+ 		Network.RemoveRPCs(player);
+   		Network.DestroyPlayerObjects(player);
 		if (Network.isServer) {
 			// The tally is rebuilt from scratch: every peer that is dead reports again through
 			// DeathRequest.
@@ -637,16 +637,16 @@ public partial class GameScript : MonoBehaviour {
 	public void GatherLoot() {
 		// 999 in 1000 rolls give item 51. Otherwise one of four groups is picked evenly, each
 		// giving one of three ids, for example 101–103.
-		int n = Random.Range(0,1000);
-		if (n<999) {
+		int roll = Random.Range(0,1000);
+		if (roll<999) {
 			AddItemGather(51);
 		} else {
-			n = Random.Range(0,4);
-			if (n==0) {
+			roll = Random.Range(0,4);
+			if (roll==0) {
 				AddItemGather(Random.Range(101,104));
-			} else if (n==1) {
+			} else if (roll==1) {
 				AddItemGather(Random.Range(111,114));
-			} else if (n==2) {
+			} else if (roll==2) {
 				AddItemGather(Random.Range(121,124));
 			} else {
 				AddItemGather(Random.Range(131,134));
