@@ -148,27 +148,27 @@ public partial class GameScript : MonoBehaviour
             txtStorageCost[1].text = "" + cost;
         }
     }
-    private IEnumerator RefreshStoragePage(int p)
+    private IEnumerator RefreshStoragePage(int page)
     {
 
-        storageSelect.transform.position = new Vector3(storageButton[p].transform.position.x, storageButton[p].transform.position.y, storageSelect.transform.position.z);
+        storageSelect.transform.position = new Vector3(storageButton[page].transform.position.x, storageButton[page].transform.position.y, storageSelect.transform.position.z);
 
         for (int i = 0; i < 30; i++)
         {
 
-            int trueI = i + p * 30;
-            storageIcon[i].GetComponent<Renderer>().material = (Material)Resources.Load("i/i" + storage[trueI].id);
+            int storageIndex = i + page * 30;
+            storageIcon[i].GetComponent<Renderer>().material = (Material)Resources.Load("i/i" + storage[storageIndex].id);
             AnimIcon aIcon = (AnimIcon)storageIconBack[i].GetComponent("AnimIcon");
-            if (storage[trueI].id < 300 || storage[trueI].id >= 2000)
+            if (storage[storageIndex].id < 300 || storage[storageIndex].id >= 2000)
             {
                 storageIconBack[i].SetActive(false);
                 aIcon.anim = 0;
             }
             else
             {
-                storageIconBack[i].GetComponent<Renderer>().material = (Material)Resources.Load("iBack" + storage[trueI].tier);
+                storageIconBack[i].GetComponent<Renderer>().material = (Material)Resources.Load("iBack" + storage[storageIndex].tier);
 
-                if (storage[trueI].tier == 3)
+                if (storage[storageIndex].tier == 3)
                 {
                     aIcon.anim = 1;
                 }
@@ -179,9 +179,9 @@ public partial class GameScript : MonoBehaviour
 
                 storageIconBack[i].SetActive(true);
             }
-            if (storage[trueI].q > 1 && storage[trueI].id > 0)
+            if (storage[storageIndex].q > 1 && storage[storageIndex].id > 0)
             {
-                txtQStorage[i].text = "" + storage[trueI].q;
+                txtQStorage[i].text = "" + storage[storageIndex].q;
             }
             else
             {
@@ -193,21 +193,21 @@ public partial class GameScript : MonoBehaviour
 
     }
 
-    public void TeleportPlayer(int a)
+    public void TeleportPlayer(int destination)
     {
 
-        if (a == 99)
+        if (destination == 99)
         {
             inInstance = false;
             MenuScript.player.SendMessage("Initialize");
-            StartCoroutine(Teleport(a));
+            StartCoroutine(Teleport(destination));
         }
         else
         {
             CheckObjectives();
             inInstance = true;
             MenuScript.player.SendMessage("Initialize");
-            StartCoroutine(Teleport(a));
+            StartCoroutine(Teleport(destination));
         }
         ParticleEffects();
 
@@ -229,7 +229,7 @@ public partial class GameScript : MonoBehaviour
 
     }
 
-    private IEnumerator Teleport(int a)
+    private IEnumerator Teleport(int destination)
     {
 
         print("Teleport()");
@@ -239,7 +239,7 @@ public partial class GameScript : MonoBehaviour
             UpdateEnergy();
             DeactivateDroids();
 
-            if (a == 99)
+            if (destination == 99)
             {
                 inShip = true;
                 MenuScript.player.transform.position = new Vector3(spawnPos.x + Random.Range(-4, 5) * 0.1f, spawnPos.y, 0);
@@ -416,10 +416,10 @@ public partial class GameScript : MonoBehaviour
     private void RefreshSlotStorage(int i)
     {
 
-        int trueI = i + curStoragePage * 30;
-        storageIcon[i].GetComponent<Renderer>().material = (Material)Resources.Load("i/i" + storage[trueI].id);
+        int storageIndex = i + curStoragePage * 30;
+        storageIcon[i].GetComponent<Renderer>().material = (Material)Resources.Load("i/i" + storage[storageIndex].id);
         AnimIcon aIcon = (AnimIcon)storageIconBack[i].GetComponent("AnimIcon");
-        if (storage[trueI].id < 300 || storage[trueI].id >= 2000)
+        if (storage[storageIndex].id < 300 || storage[storageIndex].id >= 2000)
         {
             storageIconBack[i].SetActive(false);
             aIcon.anim = 0;
@@ -427,8 +427,8 @@ public partial class GameScript : MonoBehaviour
         else
         {
             print("inviconback tier " + inventory[i].tier);
-            storageIconBack[i].GetComponent<Renderer>().material = (Material)Resources.Load("iBack" + storage[trueI].tier);
-            if (storage[trueI].tier == 3)
+            storageIconBack[i].GetComponent<Renderer>().material = (Material)Resources.Load("iBack" + storage[storageIndex].tier);
+            if (storage[storageIndex].tier == 3)
             {
                 aIcon.anim = 1;
             }
@@ -438,9 +438,9 @@ public partial class GameScript : MonoBehaviour
             }
             storageIconBack[i].SetActive(true);
         }
-        if (storage[trueI].q > 1)
+        if (storage[storageIndex].q > 1)
         {
-            txtQStorage[i].text = "" + storage[trueI].q;
+            txtQStorage[i].text = "" + storage[storageIndex].q;
         }
         else
         {
