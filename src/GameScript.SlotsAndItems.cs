@@ -748,7 +748,7 @@ public partial class GameScript : MonoBehaviour
 
         int i = 0;
         bool complete = false;
-        bool cont = false;
+        bool pickedUp = false;
         bool locally = package.localItem;
         if (package.item.q == 0)
         {
@@ -763,16 +763,16 @@ public partial class GameScript : MonoBehaviour
                     inventory[i].q += package.item.q;
                     if (inventory[i].q > 9999)
                     {
-                        int ovr = inventory[i].q - 9999;
-                        Item nItem = new Item(package.item.id, ovr, 0, 0, 0, new int[3], new int[3]);
+                        int overflow = inventory[i].q - 9999;
+                        Item overflowItem = new Item(package.item.id, overflow, 0, 0, 0, new int[3], new int[3]);
                         inventory[i].q = 9999;
-                        Package newPackage = new Package(nItem, package.obj, locally);
-                        AddItem(newPackage);
+                        Package overflowPackage = new Package(overflowItem, package.obj, locally);
+                        AddItem(overflowPackage);
 
 
                     }
                     RefreshSlot(i);
-                    cont = true;
+                    pickedUp = true;
                     complete = true;
                     break;
                 }
@@ -793,13 +793,13 @@ public partial class GameScript : MonoBehaviour
                 {
                     inventory[i] = package.item;
                     RefreshSlot(i);
-                    cont = true;
+                    pickedUp = true;
                     break;
                 }
 
             }
         }
-        if (cont)
+        if (pickedUp)
         {
             GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/pickup"), Menuu.soundLevel / 10.0f);
             // get item
@@ -810,17 +810,17 @@ public partial class GameScript : MonoBehaviour
         }
         if (locally)
         {
-            package.obj.SendMessage("FinalReply", cont);
+            package.obj.SendMessage("FinalReply", pickedUp);
         }
         else
         {
             if (Network.isServer)
             {
-                package.obj.SendMessage("FinalReply", cont);
+                package.obj.SendMessage("FinalReply", pickedUp);
             }
             else
             {
-                package.obj.GetComponent<NetworkView>().RPC("FinalReply", RPCMode.Server, cont);
+                package.obj.GetComponent<NetworkView>().RPC("FinalReply", RPCMode.Server, pickedUp);
             }
         }
 
@@ -832,25 +832,25 @@ public partial class GameScript : MonoBehaviour
     {
 
         Item item = new Item(id, 1, 0, 0, 0, new int[3], new int[3]);
-        int[] a = new int[] { item.id, item.q, item.exp, item.tier, item.corrupted, item.aspect[0], item.aspect[1], item.aspect[2], item.aspectLvl[0], item.aspectLvl[1], item.aspectLvl[2] };
+        int[] itemCode = new int[] { item.id, item.q, item.exp, item.tier, item.corrupted, item.aspect[0], item.aspect[1], item.aspect[2], item.aspectLvl[0], item.aspectLvl[1], item.aspectLvl[2] };
         if (Network.isServer)
         {
             GameObject gObj = (GameObject)Network.Instantiate(Resources.Load("i"), pos, Quaternion.identity, 0);
-            gObj.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, a);
+            gObj.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, itemCode);
         }
         else
         {
-            GetComponent<NetworkView>().RPC("SpawnItem", RPCMode.Server, a, pos);
+            GetComponent<NetworkView>().RPC("SpawnItem", RPCMode.Server, itemCode, pos);
         }
 
     }
     [RPC]
-    private void SpawnItem(int[] st, Vector3 pos)
+    private void SpawnItem(int[] itemCode, Vector3 pos)
     {
 
 
         GameObject gObj = (GameObject)Network.Instantiate(Resources.Load("i"), pos, Quaternion.identity, 0);
-        gObj.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, st);
+        gObj.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, itemCode);
 
 
 
