@@ -876,51 +876,51 @@ public partial class GameScript : MonoBehaviour
     private void EXPGEAR(int[] a)
     {
 
-        int counter = a[0];
-        int value = a[1];
+        int slot = a[0];
+        int expGain = a[1];
 
-        counter += 36;
+        slot += 36;
 
-        int prev_lvl = GetItemLevel(inventory[counter].exp);
-        print("EXPGEAR() COUNTER:" + counter + " value:" + value);
-        int prev_lvl2 = 0;
-        if (counter == 40 && inventory[counter + 1].id != 0)
+        int prevLevel = GetItemLevel(inventory[slot].exp);
+        print("EXPGEAR() COUNTER:" + slot + " value:" + expGain);
+        int prevRingLevel = 0;
+        if (slot == 40 && inventory[slot + 1].id != 0)
         {
-            prev_lvl2 = GetItemLevel(inventory[counter + 1].exp);
+            prevRingLevel = GetItemLevel(inventory[slot + 1].exp);
         }
-        if (inventory[counter].id != 0)
+        if (inventory[slot].id != 0)
         {
-            inventory[counter].exp += value;
-            int lvl = GetItemLevel(inventory[counter].exp);
-            int dif = lvl - prev_lvl;
-            if (dif > 0)
+            inventory[slot].exp += expGain;
+            int lvl = GetItemLevel(inventory[slot].exp);
+            int levelsGained = lvl - prevLevel;
+            if (levelsGained > 0)
             {
                 GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/invOpen"), Menuu.soundLevel / 10.0f);
 
-                int[] stats = GetGearBaseStats(inventory[counter].id);
+                int[] stats = GetGearBaseStats(inventory[slot].id);
                 for (int i = 0; i < 6; i++)
                 {
                     if (stats[i] > 0)
                     {
-                        GEARSTAT[i] += dif * stats[i];
+                        GEARSTAT[i] += levelsGained * stats[i];
                     }
                 }
             }
         }
-        if (counter == 40 && inventory[counter + 1].id != 0)
+        if (slot == 40 && inventory[slot + 1].id != 0)
         {
             print("second ring!");
-            inventory[counter + 1].exp += value;
-            int lvl = GetItemLevel(inventory[counter + 1].exp);
-            int dif = lvl - prev_lvl2;
-            if (dif > 0)
+            inventory[slot + 1].exp += expGain;
+            int lvl = GetItemLevel(inventory[slot + 1].exp);
+            int levelsGained = lvl - prevRingLevel;
+            if (levelsGained > 0)
             {
-                int[] stats = GetGearBaseStats(inventory[counter + 1].id);
+                int[] stats = GetGearBaseStats(inventory[slot + 1].id);
                 for (int i = 0; i < 6; i++)
                 {
                     if (stats[i] > 0)
                     {
-                        GEARSTAT[i] += dif * stats[i];
+                        GEARSTAT[i] += levelsGained * stats[i];
                     }
                 }
             }
@@ -930,11 +930,11 @@ public partial class GameScript : MonoBehaviour
         // droidsystem
         if (inventory[42].id != 0)
         {
-            prev_lvl = GetItemLevel(inventory[42].exp);
-            inventory[42].exp += value;
+            prevLevel = GetItemLevel(inventory[42].exp);
+            inventory[42].exp += expGain;
             int lvl = GetItemLevel(inventory[42].exp);
-            int dif = lvl - prev_lvl;
-            if (dif > 0)
+            int levelsGained = lvl - prevLevel;
+            if (levelsGained > 0)
             {
                 GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/invOpen"), Menuu.soundLevel / 10.0f);
 
@@ -943,7 +943,7 @@ public partial class GameScript : MonoBehaviour
                 {
                     if (stats[i] > 0)
                     {
-                        GEARSTAT[i] += dif * stats[i];
+                        GEARSTAT[i] += levelsGained * stats[i];
                     }
                 }
             }
@@ -952,11 +952,11 @@ public partial class GameScript : MonoBehaviour
 
         if (inventory[43].id != 0)
         {
-            prev_lvl = GetItemLevel(inventory[43].exp);
-            inventory[43].exp += value;
+            prevLevel = GetItemLevel(inventory[43].exp);
+            inventory[43].exp += expGain;
             int lvl = GetItemLevel(inventory[43].exp);
-            int dif = lvl - prev_lvl;
-            if (dif > 0)
+            int levelsGained = lvl - prevLevel;
+            if (levelsGained > 0)
             {
                 GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/invOpen"), Menuu.soundLevel / 10.0f);
 
@@ -965,7 +965,7 @@ public partial class GameScript : MonoBehaviour
                 {
                     if (stats[i] > 0)
                     {
-                        GEARSTAT[i] += dif * stats[i];
+                        GEARSTAT[i] += levelsGained * stats[i];
                     }
                 }
             }
@@ -974,11 +974,11 @@ public partial class GameScript : MonoBehaviour
 
         if (inventory[44].id != 0)
         {
-            prev_lvl = GetItemLevel(inventory[44].exp);
-            inventory[44].exp += value;
+            prevLevel = GetItemLevel(inventory[44].exp);
+            inventory[44].exp += expGain;
             int lvl = GetItemLevel(inventory[44].exp);
-            int dif = lvl - prev_lvl;
-            if (dif > 0)
+            int levelsGained = lvl - prevLevel;
+            if (levelsGained > 0)
             {
                 GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/invOpen"), Menuu.soundLevel / 10.0f);
 
@@ -987,7 +987,7 @@ public partial class GameScript : MonoBehaviour
                 {
                     if (stats[i] > 0)
                     {
-                        GEARSTAT[i] += dif * stats[i];
+                        GEARSTAT[i] += levelsGained * stats[i];
                     }
                 }
             }
