@@ -1037,7 +1037,7 @@ public partial class GameScript : MonoBehaviour
 
 
         float remainder = exp;
-        float up;
+        float barWidth;
         int i = 0;
         while (remainder > cap)
         {
@@ -1057,15 +1057,14 @@ public partial class GameScript : MonoBehaviour
         }
         if (level == 10)
         {
-            up = 1.75f;
+            barWidth = 1.75f;
         }
         else
         {
-            up = ((float)remainder / (float)cap) * 1.75f;
+            barWidth = (remainder / cap) * 1.75f;
         }
 
-        float[] e = new float[2] { level, up };
-        return e;
+        return new float[2] { level, barWidth };
 
     }
 
