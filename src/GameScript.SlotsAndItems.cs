@@ -148,27 +148,27 @@ public partial class GameScript : MonoBehaviour
             txtStorageCost[1].text = "" + cost;
         }
     }
-    private IEnumerator RefreshStoragePage(int p)
+    private IEnumerator RefreshStoragePage(int page)
     {
 
-        storageSelect.transform.position = new Vector3(storageButton[p].transform.position.x, storageButton[p].transform.position.y, storageSelect.transform.position.z);
+        storageSelect.transform.position = new Vector3(storageButton[page].transform.position.x, storageButton[page].transform.position.y, storageSelect.transform.position.z);
 
         for (int i = 0; i < 30; i++)
         {
 
-            int trueI = i + p * 30;
-            storageIcon[i].GetComponent<Renderer>().material = (Material)Resources.Load("i/i" + storage[trueI].id);
+            int storageIndex = i + page * 30;
+            storageIcon[i].GetComponent<Renderer>().material = (Material)Resources.Load("i/i" + storage[storageIndex].id);
             AnimIcon aIcon = (AnimIcon)storageIconBack[i].GetComponent("AnimIcon");
-            if (storage[trueI].id < 300 || storage[trueI].id >= 2000)
+            if (storage[storageIndex].id < 300 || storage[storageIndex].id >= 2000)
             {
                 storageIconBack[i].SetActive(false);
                 aIcon.anim = 0;
             }
             else
             {
-                storageIconBack[i].GetComponent<Renderer>().material = (Material)Resources.Load("iBack" + storage[trueI].tier);
+                storageIconBack[i].GetComponent<Renderer>().material = (Material)Resources.Load("iBack" + storage[storageIndex].tier);
 
-                if (storage[trueI].tier == 3)
+                if (storage[storageIndex].tier == 3)
                 {
                     aIcon.anim = 1;
                 }
@@ -179,9 +179,9 @@ public partial class GameScript : MonoBehaviour
 
                 storageIconBack[i].SetActive(true);
             }
-            if (storage[trueI].q > 1 && storage[trueI].id > 0)
+            if (storage[storageIndex].q > 1 && storage[storageIndex].id > 0)
             {
-                txtQStorage[i].text = "" + storage[trueI].q;
+                txtQStorage[i].text = "" + storage[storageIndex].q;
             }
             else
             {
@@ -193,21 +193,21 @@ public partial class GameScript : MonoBehaviour
 
     }
 
-    public void TeleportPlayer(int a)
+    public void TeleportPlayer(int destination)
     {
 
-        if (a == 99)
+        if (destination == 99)
         {
             inInstance = false;
             MenuScript.player.SendMessage("Initialize");
-            StartCoroutine(Teleport(a));
+            StartCoroutine(Teleport(destination));
         }
         else
         {
             CheckObjectives();
             inInstance = true;
             MenuScript.player.SendMessage("Initialize");
-            StartCoroutine(Teleport(a));
+            StartCoroutine(Teleport(destination));
         }
         ParticleEffects();
 
@@ -229,7 +229,7 @@ public partial class GameScript : MonoBehaviour
 
     }
 
-    private IEnumerator Teleport(int a)
+    private IEnumerator Teleport(int destination)
     {
 
         print("Teleport()");
@@ -239,7 +239,7 @@ public partial class GameScript : MonoBehaviour
             UpdateEnergy();
             DeactivateDroids();
 
-            if (a == 99)
+            if (destination == 99)
             {
                 inShip = true;
                 MenuScript.player.transform.position = new Vector3(spawnPos.x + Random.Range(-4, 5) * 0.1f, spawnPos.y, 0);
@@ -416,10 +416,10 @@ public partial class GameScript : MonoBehaviour
     private void RefreshSlotStorage(int i)
     {
 
-        int trueI = i + curStoragePage * 30;
-        storageIcon[i].GetComponent<Renderer>().material = (Material)Resources.Load("i/i" + storage[trueI].id);
+        int storageIndex = i + curStoragePage * 30;
+        storageIcon[i].GetComponent<Renderer>().material = (Material)Resources.Load("i/i" + storage[storageIndex].id);
         AnimIcon aIcon = (AnimIcon)storageIconBack[i].GetComponent("AnimIcon");
-        if (storage[trueI].id < 300 || storage[trueI].id >= 2000)
+        if (storage[storageIndex].id < 300 || storage[storageIndex].id >= 2000)
         {
             storageIconBack[i].SetActive(false);
             aIcon.anim = 0;
@@ -427,8 +427,8 @@ public partial class GameScript : MonoBehaviour
         else
         {
             print("inviconback tier " + inventory[i].tier);
-            storageIconBack[i].GetComponent<Renderer>().material = (Material)Resources.Load("iBack" + storage[trueI].tier);
-            if (storage[trueI].tier == 3)
+            storageIconBack[i].GetComponent<Renderer>().material = (Material)Resources.Load("iBack" + storage[storageIndex].tier);
+            if (storage[storageIndex].tier == 3)
             {
                 aIcon.anim = 1;
             }
@@ -438,9 +438,9 @@ public partial class GameScript : MonoBehaviour
             }
             storageIconBack[i].SetActive(true);
         }
-        if (storage[trueI].q > 1)
+        if (storage[storageIndex].q > 1)
         {
-            txtQStorage[i].text = "" + storage[trueI].q;
+            txtQStorage[i].text = "" + storage[storageIndex].q;
         }
         else
         {
@@ -748,7 +748,7 @@ public partial class GameScript : MonoBehaviour
 
         int i = 0;
         bool complete = false;
-        bool cont = false;
+        bool pickedUp = false;
         bool locally = package.localItem;
         if (package.item.q == 0)
         {
@@ -763,16 +763,16 @@ public partial class GameScript : MonoBehaviour
                     inventory[i].q += package.item.q;
                     if (inventory[i].q > 9999)
                     {
-                        int ovr = inventory[i].q - 9999;
-                        Item nItem = new Item(package.item.id, ovr, 0, 0, 0, new int[3], new int[3]);
+                        int overflow = inventory[i].q - 9999;
+                        Item overflowItem = new Item(package.item.id, overflow, 0, 0, 0, new int[3], new int[3]);
                         inventory[i].q = 9999;
-                        Package newPackage = new Package(nItem, package.obj, locally);
-                        AddItem(newPackage);
+                        Package overflowPackage = new Package(overflowItem, package.obj, locally);
+                        AddItem(overflowPackage);
 
 
                     }
                     RefreshSlot(i);
-                    cont = true;
+                    pickedUp = true;
                     complete = true;
                     break;
                 }
@@ -793,13 +793,13 @@ public partial class GameScript : MonoBehaviour
                 {
                     inventory[i] = package.item;
                     RefreshSlot(i);
-                    cont = true;
+                    pickedUp = true;
                     break;
                 }
 
             }
         }
-        if (cont)
+        if (pickedUp)
         {
             GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/pickup"), Menuu.soundLevel / 10.0f);
             // get item
@@ -810,17 +810,17 @@ public partial class GameScript : MonoBehaviour
         }
         if (locally)
         {
-            package.obj.SendMessage("FinalReply", cont);
+            package.obj.SendMessage("FinalReply", pickedUp);
         }
         else
         {
             if (Network.isServer)
             {
-                package.obj.SendMessage("FinalReply", cont);
+                package.obj.SendMessage("FinalReply", pickedUp);
             }
             else
             {
-                package.obj.GetComponent<NetworkView>().RPC("FinalReply", RPCMode.Server, cont);
+                package.obj.GetComponent<NetworkView>().RPC("FinalReply", RPCMode.Server, pickedUp);
             }
         }
 
@@ -832,25 +832,25 @@ public partial class GameScript : MonoBehaviour
     {
 
         Item item = new Item(id, 1, 0, 0, 0, new int[3], new int[3]);
-        int[] a = new int[] { item.id, item.q, item.exp, item.tier, item.corrupted, item.aspect[0], item.aspect[1], item.aspect[2], item.aspectLvl[0], item.aspectLvl[1], item.aspectLvl[2] };
+        int[] itemCode = new int[] { item.id, item.q, item.exp, item.tier, item.corrupted, item.aspect[0], item.aspect[1], item.aspect[2], item.aspectLvl[0], item.aspectLvl[1], item.aspectLvl[2] };
         if (Network.isServer)
         {
             GameObject gObj = (GameObject)Network.Instantiate(Resources.Load("i"), pos, Quaternion.identity, 0);
-            gObj.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, a);
+            gObj.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, itemCode);
         }
         else
         {
-            GetComponent<NetworkView>().RPC("SpawnItem", RPCMode.Server, a, pos);
+            GetComponent<NetworkView>().RPC("SpawnItem", RPCMode.Server, itemCode, pos);
         }
 
     }
     [RPC]
-    private void SpawnItem(int[] st, Vector3 pos)
+    private void SpawnItem(int[] itemCode, Vector3 pos)
     {
 
 
         GameObject gObj = (GameObject)Network.Instantiate(Resources.Load("i"), pos, Quaternion.identity, 0);
-        gObj.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, st);
+        gObj.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, itemCode);
 
 
 
@@ -876,51 +876,51 @@ public partial class GameScript : MonoBehaviour
     private void EXPGEAR(int[] a)
     {
 
-        int counter = a[0];
-        int value = a[1];
+        int slot = a[0];
+        int expGain = a[1];
 
-        counter += 36;
+        slot += 36;
 
-        int prev_lvl = GetItemLevel(inventory[counter].exp);
-        print("EXPGEAR() COUNTER:" + counter + " value:" + value);
-        int prev_lvl2 = 0;
-        if (counter == 40 && inventory[counter + 1].id != 0)
+        int prevLevel = GetItemLevel(inventory[slot].exp);
+        print("EXPGEAR() COUNTER:" + slot + " value:" + expGain);
+        int prevRingLevel = 0;
+        if (slot == 40 && inventory[slot + 1].id != 0)
         {
-            prev_lvl2 = GetItemLevel(inventory[counter + 1].exp);
+            prevRingLevel = GetItemLevel(inventory[slot + 1].exp);
         }
-        if (inventory[counter].id != 0)
+        if (inventory[slot].id != 0)
         {
-            inventory[counter].exp += value;
-            int lvl = GetItemLevel(inventory[counter].exp);
-            int dif = lvl - prev_lvl;
-            if (dif > 0)
+            inventory[slot].exp += expGain;
+            int lvl = GetItemLevel(inventory[slot].exp);
+            int levelsGained = lvl - prevLevel;
+            if (levelsGained > 0)
             {
                 GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/invOpen"), Menuu.soundLevel / 10.0f);
 
-                int[] stats = GetGearBaseStats(inventory[counter].id);
+                int[] stats = GetGearBaseStats(inventory[slot].id);
                 for (int i = 0; i < 6; i++)
                 {
                     if (stats[i] > 0)
                     {
-                        GEARSTAT[i] += dif * stats[i];
+                        GEARSTAT[i] += levelsGained * stats[i];
                     }
                 }
             }
         }
-        if (counter == 40 && inventory[counter + 1].id != 0)
+        if (slot == 40 && inventory[slot + 1].id != 0)
         {
             print("second ring!");
-            inventory[counter + 1].exp += value;
-            int lvl = GetItemLevel(inventory[counter + 1].exp);
-            int dif = lvl - prev_lvl2;
-            if (dif > 0)
+            inventory[slot + 1].exp += expGain;
+            int lvl = GetItemLevel(inventory[slot + 1].exp);
+            int levelsGained = lvl - prevRingLevel;
+            if (levelsGained > 0)
             {
-                int[] stats = GetGearBaseStats(inventory[counter + 1].id);
+                int[] stats = GetGearBaseStats(inventory[slot + 1].id);
                 for (int i = 0; i < 6; i++)
                 {
                     if (stats[i] > 0)
                     {
-                        GEARSTAT[i] += dif * stats[i];
+                        GEARSTAT[i] += levelsGained * stats[i];
                     }
                 }
             }
@@ -930,11 +930,11 @@ public partial class GameScript : MonoBehaviour
         // droidsystem
         if (inventory[42].id != 0)
         {
-            prev_lvl = GetItemLevel(inventory[42].exp);
-            inventory[42].exp += value;
+            prevLevel = GetItemLevel(inventory[42].exp);
+            inventory[42].exp += expGain;
             int lvl = GetItemLevel(inventory[42].exp);
-            int dif = lvl - prev_lvl;
-            if (dif > 0)
+            int levelsGained = lvl - prevLevel;
+            if (levelsGained > 0)
             {
                 GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/invOpen"), Menuu.soundLevel / 10.0f);
 
@@ -943,7 +943,7 @@ public partial class GameScript : MonoBehaviour
                 {
                     if (stats[i] > 0)
                     {
-                        GEARSTAT[i] += dif * stats[i];
+                        GEARSTAT[i] += levelsGained * stats[i];
                     }
                 }
             }
@@ -952,11 +952,11 @@ public partial class GameScript : MonoBehaviour
 
         if (inventory[43].id != 0)
         {
-            prev_lvl = GetItemLevel(inventory[43].exp);
-            inventory[43].exp += value;
+            prevLevel = GetItemLevel(inventory[43].exp);
+            inventory[43].exp += expGain;
             int lvl = GetItemLevel(inventory[43].exp);
-            int dif = lvl - prev_lvl;
-            if (dif > 0)
+            int levelsGained = lvl - prevLevel;
+            if (levelsGained > 0)
             {
                 GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/invOpen"), Menuu.soundLevel / 10.0f);
 
@@ -965,7 +965,7 @@ public partial class GameScript : MonoBehaviour
                 {
                     if (stats[i] > 0)
                     {
-                        GEARSTAT[i] += dif * stats[i];
+                        GEARSTAT[i] += levelsGained * stats[i];
                     }
                 }
             }
@@ -974,11 +974,11 @@ public partial class GameScript : MonoBehaviour
 
         if (inventory[44].id != 0)
         {
-            prev_lvl = GetItemLevel(inventory[44].exp);
-            inventory[44].exp += value;
+            prevLevel = GetItemLevel(inventory[44].exp);
+            inventory[44].exp += expGain;
             int lvl = GetItemLevel(inventory[44].exp);
-            int dif = lvl - prev_lvl;
-            if (dif > 0)
+            int levelsGained = lvl - prevLevel;
+            if (levelsGained > 0)
             {
                 GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/invOpen"), Menuu.soundLevel / 10.0f);
 
@@ -987,7 +987,7 @@ public partial class GameScript : MonoBehaviour
                 {
                     if (stats[i] > 0)
                     {
-                        GEARSTAT[i] += dif * stats[i];
+                        GEARSTAT[i] += levelsGained * stats[i];
                     }
                 }
             }
@@ -1037,7 +1037,7 @@ public partial class GameScript : MonoBehaviour
 
 
         float remainder = exp;
-        float up;
+        float barWidth;
         int i = 0;
         while (remainder > cap)
         {
@@ -1057,15 +1057,14 @@ public partial class GameScript : MonoBehaviour
         }
         if (level == 10)
         {
-            up = 1.75f;
+            barWidth = 1.75f;
         }
         else
         {
-            up = ((float)remainder / (float)cap) * 1.75f;
+            barWidth = (remainder / cap) * 1.75f;
         }
 
-        float[] e = new float[2] { level, up };
-        return e;
+        return new float[2] { level, barWidth };
 
     }
 
