@@ -181,7 +181,7 @@ public class MenuScript : MonoBehaviour
 		// saving, so it cannot just close the server list.
 		if (Input.GetButtonDown("Cancel") && this.menu.activeSelf)
 		{
-			base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), (float)Menuu.soundLevel / 10f);
+			base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), Menuu.soundLevel / 10f);
 			this.enteringPort = false;
 			this.enteringIP = false;
 			this.enteringHostPort = false;
@@ -200,12 +200,12 @@ public class MenuScript : MonoBehaviour
 				case "bSingleplayer":
 					MenuScript.selectedMultiplayer = false;
 					base.StartCoroutine(this.Play());
-					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), (float)Menuu.soundLevel / 10f);
+					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), Menuu.soundLevel / 10f);
 					this.enteringHostPort = false;
 					break;
 				case "bMultiplayer":
 					MenuScript.selectedMultiplayer = true;
-					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), (float)Menuu.soundLevel / 10f);
+					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), Menuu.soundLevel / 10f);
 					this.Multiplayer();
 					break;
 				// Host and Connect are ignored unless Menuu.curProfession is 0.
@@ -213,7 +213,7 @@ public class MenuScript : MonoBehaviour
 					if (Menuu.curProfession == 0)
 					{
 						MenuScript.selectedMultiplayer = true;
-						base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), (float)Menuu.soundLevel / 10f);
+						base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), Menuu.soundLevel / 10f);
 						base.StartCoroutine(this.HostGameDood());
 						this.enteringHostPort = false;
 					}
@@ -221,21 +221,21 @@ public class MenuScript : MonoBehaviour
 				case "bConnect":
 					if (Menuu.curProfession == 0)
 					{
-						base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), (float)Menuu.soundLevel / 10f);
+						base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), Menuu.soundLevel / 10f);
 						this.ServerMenu();
 						MenuScript.selectedMultiplayer = true;
 						this.enteringHostPort = false;
 					}
 					break;
 				case "bBack":
-					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), (float)Menuu.soundLevel / 10f);
+					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), Menuu.soundLevel / 10f);
 					this.enteringPort = false;
 					this.enteringIP = false;
 					this.enteringHostPort = false;
 					this.Back();
 					break;
 				case "bBackMulti":
-					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), (float)Menuu.soundLevel / 10f);
+					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), Menuu.soundLevel / 10f);
 					this.enteringPort = false;
 					this.enteringIP = false;
 					this.enteringHostPort = false;
@@ -243,16 +243,16 @@ public class MenuScript : MonoBehaviour
 					this.menuServer.SetActive(false);
 					break;
 				case "bQuit":
-					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), (float)Menuu.soundLevel / 10f);
+					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), Menuu.soundLevel / 10f);
 					Application.Quit();
 					break;
 				case "bQuit2":
-					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), (float)Menuu.soundLevel / 10f);
+					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), Menuu.soundLevel / 10f);
 					Application.Quit();
 					break;
 				case "bName":
 					this.SetName();
-					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), (float)Menuu.soundLevel / 10f);
+					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), Menuu.soundLevel / 10f);
 					break;
 				case "enterIP":
 					// Only one entry field is active at a time; each field-entry click clears the
@@ -262,7 +262,7 @@ public class MenuScript : MonoBehaviour
 					this.txtIP[0].text = string.Empty;
 					this.txtIP[1].text = this.txtIP[0].text;
 					base.StartCoroutine(this.EnteringIP());
-					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), (float)Menuu.soundLevel / 10f);
+					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), Menuu.soundLevel / 10f);
 					break;
 				case "enterPort":
 					this.enteringPort = true;
@@ -270,50 +270,50 @@ public class MenuScript : MonoBehaviour
 					this.txtPort[0].text = string.Empty;
 					this.txtPort[1].text = this.txtPort[0].text;
 					base.StartCoroutine(this.EnteringPort());
-					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), (float)Menuu.soundLevel / 10f);
+					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), Menuu.soundLevel / 10f);
 					break;
 				case "bAddServer":
 					this.AddServer();
-					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), (float)Menuu.soundLevel / 10f);
+					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), Menuu.soundLevel / 10f);
 					break;
 				case "ipdel0":
 					this.RemoveServer(0);
-					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), (float)Menuu.soundLevel / 10f);
+					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), Menuu.soundLevel / 10f);
 					break;
 				case "ipdel1":
 					this.RemoveServer(1);
-					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), (float)Menuu.soundLevel / 10f);
+					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), Menuu.soundLevel / 10f);
 					break;
 				case "ipdel2":
 					this.RemoveServer(2);
-					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), (float)Menuu.soundLevel / 10f);
+					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), Menuu.soundLevel / 10f);
 					break;
 				case "ipdel3":
 					this.RemoveServer(3);
-					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), (float)Menuu.soundLevel / 10f);
+					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), Menuu.soundLevel / 10f);
 					break;
 				case "bServer0":
 					this.Connect(0);
-					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), (float)Menuu.soundLevel / 10f);
+					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), Menuu.soundLevel / 10f);
 					break;
 				case "bServer1":
 					this.Connect(1);
-					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), (float)Menuu.soundLevel / 10f);
+					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), Menuu.soundLevel / 10f);
 					break;
 				case "bServer2":
 					this.Connect(2);
-					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), (float)Menuu.soundLevel / 10f);
+					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), Menuu.soundLevel / 10f);
 					break;
 				case "bServer3":
 					this.Connect(3);
-					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), (float)Menuu.soundLevel / 10f);
+					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), Menuu.soundLevel / 10f);
 					break;
 				case "hostPort":
 					this.enteringHostPort = true;
 					this.txtHostPort[0].text = string.Empty;
 					this.txtHostPort[1].text = string.Empty;
 					base.StartCoroutine(this.EnteringHostPort());
-					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), (float)Menuu.soundLevel / 10f);
+					base.GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/confirm"), Menuu.soundLevel / 10f);
 					break;
 				default:
 					// Clicking any other collider, or clicking empty space, ends all text entry
