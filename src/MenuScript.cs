@@ -76,8 +76,7 @@ public class MenuScript : MonoBehaviour
 	{
 		for (int i = 0; i < 4; i++)
 		{
-			int @int = PreviewLabs.PlayerPrefs.GetInt("oServers" + i);
-			if (@int == 1)
+			if (PreviewLabs.PlayerPrefs.GetInt("oServers" + i) == 1)
 			{
 				this.txtServer[i].text = string.Concat(new object[]
 				{
@@ -97,9 +96,9 @@ public class MenuScript : MonoBehaviour
 	/// Only clears the used flag; the stale ip and port stay stored and get overwritten by the next
 	/// AddServer that picks this slot.
 	/// </summary>
-	private void RemoveServer(int a)
+	private void RemoveServer(int slot)
 	{
-		PreviewLabs.PlayerPrefs.SetInt("oServers" + a, 0);
+		PreviewLabs.PlayerPrefs.SetInt("oServers" + slot, 0);
 		this.RefreshServers();
 	}
 	/// <summary>
@@ -110,8 +109,7 @@ public class MenuScript : MonoBehaviour
 	{
 		for (int i = 0; i < 4; i++)
 		{
-			int @int = PreviewLabs.PlayerPrefs.GetInt("oServers" + i);
-			if (@int == 0)
+			if (PreviewLabs.PlayerPrefs.GetInt("oServers" + i) == 0)
 			{
 				PreviewLabs.PlayerPrefs.SetString("ip" + i, this.curIP);
 				PreviewLabs.PlayerPrefs.SetInt("port" + i, this.curPort);
@@ -194,8 +192,7 @@ public class MenuScript : MonoBehaviour
 			this.ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			if (Physics.Raycast(this.ray, out this.hit, 10f))
 			{
-				string name = this.hit.transform.gameObject.name;
-				switch (name)
+				switch (this.hit.transform.gameObject.name)
 				{
 				case "bSingleplayer":
 					MenuScript.selectedMultiplayer = false;
@@ -368,18 +365,18 @@ public class MenuScript : MonoBehaviour
 		}
 		else if (this.enteringPort)
 		{
-			string inputString2 = Input.inputString;
-			for (int j = 0; j < inputString2.Length; j++)
+			string inputString = Input.inputString;
+			for (int j = 0; j < inputString.Length; j++)
 			{
-				char c2 = inputString2[j];
-				if (c2 == "\b"[0])
+				char c = inputString[j];
+				if (c == "\b"[0])
 				{
 					if (this.txtPort[0].text.Length != 0)
 					{
 						this.txtPort[0].text = this.txtPort[0].text.Substring(0, this.txtPort[0].text.Length - 1);
 					}
 				}
-				else if (c2 == "\n"[0] || c2 == "\r"[0])
+				else if (c == "\n"[0] || c == "\r"[0])
 				{
 					this.enteringPort = false;
 					try
@@ -394,7 +391,7 @@ public class MenuScript : MonoBehaviour
 				}
 				else if (this.txtPort[0].text.Length < 5)
 				{
-					this.txtPort[0].text += c2;
+					this.txtPort[0].text += c;
 				}
 				this.txtPort[1].text = this.txtPort[0].text;
 				// A port is re-parsed after every character. Text that does not parse, such as a
@@ -414,18 +411,18 @@ public class MenuScript : MonoBehaviour
 		}
 		else if (this.enteringHostPort)
 		{
-			string inputString3 = Input.inputString;
-			for (int k = 0; k < inputString3.Length; k++)
+			string inputString = Input.inputString;
+			for (int k = 0; k < inputString.Length; k++)
 			{
-				char c3 = inputString3[k];
-				if (c3 == "\b"[0])
+				char c = inputString[k];
+				if (c == "\b"[0])
 				{
 					if (this.txtHostPort[0].text.Length != 0)
 					{
 						this.txtHostPort[0].text = this.txtHostPort[0].text.Substring(0, this.txtHostPort[0].text.Length - 1);
 					}
 				}
-				else if (c3 == "\n"[0] || c3 == "\r"[0])
+				else if (c == "\n"[0] || c == "\r"[0])
 				{
 					this.enteringHostPort = false;
 					try
@@ -440,7 +437,7 @@ public class MenuScript : MonoBehaviour
 				}
 				else if (this.txtHostPort[0].text.Length < 5)
 				{
-					this.txtHostPort[0].text += c3;
+					this.txtHostPort[0].text += c;
 				}
 				this.txtHostPort[1].text = this.txtHostPort[0].text;
 				try
@@ -455,10 +452,10 @@ public class MenuScript : MonoBehaviour
 			}
 		}
 	}
-	private string GetAllianceName(int a)
+	private string GetAllianceName(int alliance)
 	{
 		string result = string.Empty;
-		switch (a)
+		switch (alliance)
 		{
 		case 0:
 			result = "Rebellion";
@@ -538,14 +535,14 @@ public class MenuScript : MonoBehaviour
 		Network.InitializeServer(4, this.curHostPort, !Network.HavePublicAddress());
 		this.playing = false;
 	}
-	private void Connect(int a)
+	private void Connect(int slot)
 	{
-		if (PreviewLabs.PlayerPrefs.GetInt("oServers" + a) == 1)
+		if (PreviewLabs.PlayerPrefs.GetInt("oServers" + slot) == 1)
 		{
 			print("trying to connect");
 			try
 			{
-				Network.Connect(PreviewLabs.PlayerPrefs.GetString("ip" + a), PreviewLabs.PlayerPrefs.GetInt("port" + a));
+				Network.Connect(PreviewLabs.PlayerPrefs.GetString("ip" + slot), PreviewLabs.PlayerPrefs.GetInt("port" + slot));
 			}
 			catch (Exception)
 			{
