@@ -82,38 +82,38 @@ public partial class GameScript : MonoBehaviour {
 	{
 		// The 0 written here is always replaced, because every path through the switch, including
 		// default, assigns a value.
-		int chip = 0;
+		int cost = 0;
 		switch(id)
 		{
 			// Only ids 1 and 8-27 have a cost here, so ids that have a name, such as 2-7, 28-37,
 			// 51-57 and 101-107, all fall through to -1.
-			case 1: chip = 5; break;
+			case 1: cost = 5; break;
 			
-			case 8: chip = 10; break;
-			case 9: chip = 2; break;
-			case 10: chip = 10; break;
-			case 11: chip = 10; break;
-			case 12: chip = 5; break;
-			case 13: chip = 10; break;
-			case 14: chip = 5; break;
-			case 15: chip = 5; break;
-			case 16: chip = 15; break;
-			case 17: chip = 10; break;
+			case 8: cost = 10; break;
+			case 9: cost = 2; break;
+			case 10: cost = 10; break;
+			case 11: cost = 10; break;
+			case 12: cost = 5; break;
+			case 13: cost = 10; break;
+			case 14: cost = 5; break;
+			case 15: cost = 5; break;
+			case 16: cost = 15; break;
+			case 17: cost = 10; break;
 			
-			case 18: chip = 25; break;
-			case 19: chip = 25; break;
-			case 20: chip = 25; break;
-			case 21: chip = 10; break;
-			case 22: chip = 75; break;
-			case 23: chip = 40; break;
-			case 24: chip = 25; break;
-			case 25: chip = 25; break;
-			case 26: chip = 25; break;
-			case 27: chip = 25; break;
+			case 18: cost = 25; break;
+			case 19: cost = 25; break;
+			case 20: cost = 25; break;
+			case 21: cost = 10; break;
+			case 22: cost = 75; break;
+			case 23: cost = 40; break;
+			case 24: cost = 25; break;
+			case 25: cost = 25; break;
+			case 26: cost = 25; break;
+			case 27: cost = 25; break;
 			
-			default: chip = -1; break;
+			default: cost = -1; break;
 		}
-		return chip;
+		return cost;
 	}
 	
 	/// <summary>
@@ -121,59 +121,59 @@ public partial class GameScript : MonoBehaviour {
 	/// </summary>
 	string GetChipDesc(int id)
 	{
-		string chip = string.Empty;
+		string desc = string.Empty;
 		switch(id)
 		{
 			// The embedded "\n" breaks are part of the text, so each description shows on several
 			// lines wherever it is displayed.
-			case 1: chip = "+7 Movement speed for 20 seconds."; break;
-			case 2: chip = "+3 Vitality"; break;
-			case 3: chip = "+3 Strength"; break;
-			case 4: chip = "+3 Dexterity"; break;
-			case 5: chip = "+3 Tech"; break;
-			case 6: chip = "+3 Intelligence"; break;
-			case 7: chip = "+3 Faith"; break;
+			case 1: desc = "+7 Movement speed for 20 seconds."; break;
+			case 2: desc = "+3 Vitality"; break;
+			case 3: desc = "+3 Strength"; break;
+			case 4: desc = "+3 Dexterity"; break;
+			case 5: desc = "+3 Tech"; break;
+			case 6: desc = "+3 Intelligence"; break;
+			case 7: desc = "+3 Faith"; break;
 			
-			case 8: chip = "Summon massive blades of energy that rotate around you\nfor 20 seconds. Damage scales with Strength."; break;
-			case 9: chip = "Dash towards the mouse cursor, shooting a ball of\nenergy in the opposite direciton. Damage scales with\nStrength."; break;
-			case 10: chip = "Next attack with a Gun or Cannon will fire 3\nprojectiles."; break;
-			case 11: chip = "Summon Atalanta's Eye at the mouse cursor. All\nGun or Cannon projectiles that pass through will deal\nbonus damage. Scales with Dexterity."; break;
-			case 12: chip = "Throw a Plasma Gadget towards mouse cursor.\nIt explodes after a short duration. Scales with Tech."; break;
-			case 13: chip = "Summon a small turret that fires towards your\ncursor. Scales with Tech."; break;
-			case 14: chip = "Conjure a ball of fire that hurls towards the\nmouse cursor. Scales with Magic."; break;
-			case 15: chip = "A bolt of lightning deals damage in a vertical\npillar. Scales with Magic."; break;
-			case 16: chip = "Summon a Healing Ward at your location, healing allies\n1HP per second. Duration is equal to your Faith\nstat."; break;
-			case 17: chip = "All nearby allies gain a bubble shield for 20 seconds,\nReducing the next hit by 1/4th of your Faith stat.\nDamage reduction caps at 25."; break;
+			case 8: desc = "Summon massive blades of energy that rotate around you\nfor 20 seconds. Damage scales with Strength."; break;
+			case 9: desc = "Dash towards the mouse cursor, shooting a ball of\nenergy in the opposite direciton. Damage scales with\nStrength."; break;
+			case 10: desc = "Next attack with a Gun or Cannon will fire 3\nprojectiles."; break;
+			case 11: desc = "Summon Atalanta's Eye at the mouse cursor. All\nGun or Cannon projectiles that pass through will deal\nbonus damage. Scales with Dexterity."; break;
+			case 12: desc = "Throw a Plasma Gadget towards mouse cursor.\nIt explodes after a short duration. Scales with Tech."; break;
+			case 13: desc = "Summon a small turret that fires towards your\ncursor. Scales with Tech."; break;
+			case 14: desc = "Conjure a ball of fire that hurls towards the\nmouse cursor. Scales with Magic."; break;
+			case 15: desc = "A bolt of lightning deals damage in a vertical\npillar. Scales with Magic."; break;
+			case 16: desc = "Summon a Healing Ward at your location, healing allies\n1HP per second. Duration is equal to your Faith\nstat."; break;
+			case 17: desc = "All nearby allies gain a bubble shield for 20 seconds,\nReducing the next hit by 1/4th of your Faith stat.\nDamage reduction caps at 25."; break;
 			
-			case 18: chip = "Double your STR for 15 seconds."; break;
-			case 19: chip = "Summon massive blades of energy that rotate around you\nfor 20 seconds. Damage scales with 2x Strength."; break;
-			case 20: chip = "Fire a huge beam that scales with 5x DEX."; break;
-			case 21: chip = "When equipped with a gun or cannon, gain 15 Movement\nspeed, 15 dash speed, and 25% chance to nullify damage\nfor 20 seconds."; break;
-			case 22: chip = "Summon a Quadracopter that shoots 15 projectiles. Scales with 3x TEC."; break;
-			case 23: chip = "Summon 20 Plasma Grenades over 10 seconds."; break;
-			case 24: chip = "Shoot a fast fireball that ricochets around your mouse\ncursor for 15 seconds. Scales with MAG."; break;
-			case 25: chip = "Recover 70 Mana over 35 seconds."; break;
-			case 26: chip = "Summon a Healing Augur at your location, healing allies\n2HP per second. Duration is equal to your Faith\nstat."; break;
-			case 27: chip = "All nearby allies gain a prism shield that nullifies all\nincoming status effects. Duration is equal to FTH/6."; break;
+			case 18: desc = "Double your STR for 15 seconds."; break;
+			case 19: desc = "Summon massive blades of energy that rotate around you\nfor 20 seconds. Damage scales with 2x Strength."; break;
+			case 20: desc = "Fire a huge beam that scales with 5x DEX."; break;
+			case 21: desc = "When equipped with a gun or cannon, gain 15 Movement\nspeed, 15 dash speed, and 25% chance to nullify damage\nfor 20 seconds."; break;
+			case 22: desc = "Summon a Quadracopter that shoots 15 projectiles. Scales with 3x TEC."; break;
+			case 23: desc = "Summon 20 Plasma Grenades over 10 seconds."; break;
+			case 24: desc = "Shoot a fast fireball that ricochets around your mouse\ncursor for 15 seconds. Scales with MAG."; break;
+			case 25: desc = "Recover 70 Mana over 35 seconds."; break;
+			case 26: desc = "Summon a Healing Augur at your location, healing allies\n2HP per second. Duration is equal to your Faith\nstat."; break;
+			case 27: desc = "All nearby allies gain a prism shield that nullifies all\nincoming status effects. Duration is equal to FTH/6."; break;
 		
 			// There is no case for 51 or 101, so "Alacrity" chips show an empty description even
 			// though they have a name.
-			case 52: chip = "+7 Vitality"; break;
-			case 53: chip = "+7 Strength"; break;
-			case 54: chip = "+7 Dexterity"; break;
-			case 55: chip = "+7 Tech"; break;
-			case 56: chip = "+7 Intelligence"; break;
-			case 57: chip = "+7 Faith"; break;
+			case 52: desc = "+7 Vitality"; break;
+			case 53: desc = "+7 Strength"; break;
+			case 54: desc = "+7 Dexterity"; break;
+			case 55: desc = "+7 Tech"; break;
+			case 56: desc = "+7 Intelligence"; break;
+			case 57: desc = "+7 Faith"; break;
 			
-			case 102: chip = "+15 Vitality"; break;
-			case 103: chip = "+15 Strength"; break;
-			case 104: chip = "+15 Dexterity"; break;
-			case 105: chip = "+15 Tech"; break;
-			case 106: chip = "+15 Intelligence"; break;
-			case 107: chip = "+15 Faith"; break;
+			case 102: desc = "+15 Vitality"; break;
+			case 103: desc = "+15 Strength"; break;
+			case 104: desc = "+15 Dexterity"; break;
+			case 105: desc = "+15 Tech"; break;
+			case 106: desc = "+15 Intelligence"; break;
+			case 107: desc = "+15 Faith"; break;
 		}
 		
-		return chip;
+		return desc;
 	}
 	
 	/// <summary>
