@@ -16,10 +16,10 @@ public partial class GameScript : MonoBehaviour {
 
 		// SelectItem undoes the old item's gear stats and droid state, PlaceItem applies the new
 		// item's.
-		Item h = holdingItem;
+		Item held = holdingItem;
 		SelectItem(slot);
 		Item old = holdingItem;
-		holdingItem = h;
+		holdingItem = held;
 		PlaceItem(slot);
 		holdingItem = old;
 		RefreshHoldingSlot();
@@ -76,12 +76,12 @@ public partial class GameScript : MonoBehaviour {
 		HoverItemLent(modSlot[slot]);
 	}
 
-	void HoverItemLent(Item itm){
+	void HoverItemLent(Item item){
 		// HoverItem reads only inventory[slot], so the item is lent to slot 0 for the call.
-		Item k = inventory[0];
-		inventory[0] = itm;
+		Item slot0Item = inventory[0];
+		inventory[0] = item;
 		HoverItem(0);
-		inventory[0] = k;
+		inventory[0] = slot0Item;
 	}
 
 	int GetActiveDroidCount(){
@@ -113,9 +113,9 @@ public partial class GameScript : MonoBehaviour {
 	private void RemoveId(int id, int n){
 		for(int i = 0; i < 36 && n > 0; i++){
 			if(inventory[i].id == id){
-				int t = Mathf.Min(n, inventory[i].q);
-				inventory[i].q -= t;
-				n -= t;
+				int taken = Mathf.Min(n, inventory[i].q);
+				inventory[i].q -= taken;
+				n -= taken;
 				// RefreshSlot empties a stack that reached 0.
 				RefreshSlot(i);
 			}
@@ -207,22 +207,22 @@ public partial class GameScript : MonoBehaviour {
 			int a = mats[r, 0];
 			int b = mats[r, 1];
 			int c = mats[r, 2];
-			int o = -1;
+			int order = -1;
 			if(mat1 == a && mat2 == b && mat3 == c){
-				o = 0;
+				order = 0;
 			}else if(mat1 == a && mat2 == c && mat3 == b){
-				o = 1;
+				order = 1;
 			}else if(mat1 == b && mat2 == a && mat3 == c){
-				o = 2;
+				order = 2;
 			}else if(mat1 == b && mat2 == c && mat3 == a){
-				o = 3;
+				order = 3;
 			}else if(mat1 == c && mat2 == a && mat3 == b){
-				o = 4;
+				order = 4;
 			}else if(mat1 == c && mat2 == b && mat3 == a){
-				o = 5;
+				order = 5;
 			}
-			if(o != -1){
-				item.id = ids[r, o];
+			if(order != -1){
+				item.id = ids[r, order];
 				item.q = 1;
 				item.tier = GetRandomTier();
 				break;
