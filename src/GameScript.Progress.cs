@@ -35,8 +35,8 @@ public partial class GameScript : MonoBehaviour {
 		yield return null;
 	}
 
-	void SelectArenaBoss(int a){
-		if(arenaUnlocked[a] == 0 || arenaSummoned){
+	void SelectArenaBoss(int boss){
+		if(arenaUnlocked[boss] == 0 || arenaSummoned){
 			return;
 		}
 		arenaSummoned = true;
@@ -100,25 +100,25 @@ public partial class GameScript : MonoBehaviour {
 		return q;
 	}
 
-	void RefreshQuestSlot(int a){
-		inventoryQuestIcon[a].GetComponent<Renderer>().material = (Material)Resources.Load("i/i" + inventoryQuest[a].id);
-		AnimIcon aIcon = (AnimIcon)invQuestIconBack[a].GetComponent("AnimIcon");
-		if(inventoryQuest[a].id < 300 || inventoryQuest[a].id >= 2000){
-			invQuestIconBack[a].SetActive(false);
+	void RefreshQuestSlot(int slot){
+		inventoryQuestIcon[slot].GetComponent<Renderer>().material = (Material)Resources.Load("i/i" + inventoryQuest[slot].id);
+		AnimIcon aIcon = (AnimIcon)invQuestIconBack[slot].GetComponent("AnimIcon");
+		if(inventoryQuest[slot].id < 300 || inventoryQuest[slot].id >= 2000){
+			invQuestIconBack[slot].SetActive(false);
 			aIcon.anim = 0;
 		}else{
-			invQuestIconBack[a].GetComponent<Renderer>().material = (Material)Resources.Load("iBack" + inventoryQuest[a].tier);
-			if(inventoryQuest[a].tier == 3){
+			invQuestIconBack[slot].GetComponent<Renderer>().material = (Material)Resources.Load("iBack" + inventoryQuest[slot].tier);
+			if(inventoryQuest[slot].tier == 3){
 				aIcon.anim = 1;
 			}else{
 				aIcon.anim = 0;
 			}
-			invQuestIconBack[a].SetActive(true);
+			invQuestIconBack[slot].SetActive(true);
 		}
-		if(inventoryQuest[a].q > 1){
-			txtQQuest[a].text = string.Empty + inventoryQuest[a].q;
+		if(inventoryQuest[slot].q > 1){
+			txtQQuest[slot].text = string.Empty + inventoryQuest[slot].q;
 		}else{
-			txtQQuest[a].text = string.Empty;
+			txtQQuest[slot].text = string.Empty;
 		}
 	}
 
@@ -186,19 +186,19 @@ public partial class GameScript : MonoBehaviour {
 		}
 	}
 
-	string GetPlanetName(int a){
-		if(a == 8){
+	string GetPlanetName(int planet){
+		if(planet == 8){
 			return "Mech City";
-		}else if(a == 11){
+		}else if(planet == 11){
 			return "Old Earth";
-		}else if(a == 12){
+		}else if(planet == 12){
 			return "Forbidden Arena";
 		}
-		return "Planet " + a;
+		return "Planet " + planet;
 	}
 
-	int GetPlanetHostile(int a){
-		return a;
+	int GetPlanetHostile(int planet){
+		return planet;
 	}
 
 	/// <summary>
@@ -213,11 +213,11 @@ public partial class GameScript : MonoBehaviour {
 		}
 		// Same sums as PlaceItem adds and SelectItem takes off for slots 36 to 44.
 		for(int slot = 36; slot < 45; slot++){
-			int[] bs = GetGearBaseStats(inventory[slot].id);
+			int[] baseStats = GetGearBaseStats(inventory[slot].id);
 			int lvl = GetItemLevel(inventory[slot].exp);
 			for(int i = 0; i < 6; i++){
-				if(bs[i] > 0){
-					GEARSTAT[i] += (inventory[slot].tier * 3) + (bs[i] * lvl);
+				if(baseStats[i] > 0){
+					GEARSTAT[i] += (inventory[slot].tier * 3) + (baseStats[i] * lvl);
 				}
 				for(int v = 0; v < 3; v++){
 					if((inventory[slot].aspect[v] - 200) == i + 1){
