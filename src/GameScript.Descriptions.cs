@@ -647,9 +647,9 @@ public partial class GameScript : MonoBehaviour {
 	/// and any other value, including a negative one, gives "???". This lets a caller tell an
 	/// unnamed slot from an index that is out of range.
 	/// </summary>
-	string GetRaceName(int a) {
+	string GetRaceName(int race) {
 		string n = string.Empty;
-		switch (a) {
+		switch (race) {
 		case 0:
 			n = "Wanderer";
 			break;
@@ -808,9 +808,9 @@ public partial class GameScript : MonoBehaviour {
 	/// Maps a headgear index to its name; 0 is "Nothing", meaning no headgear is worn. There is no
 	/// default case, so an index outside 0-48 also returns the empty string the method starts with.
 	/// </summary>
-	string GetAugmentName(int a) {
+	string GetAugmentName(int augment) {
 		string n = string.Empty;
-		switch (a) {
+		switch (augment) {
 		case 0:
 			n = "Nothing";
 			break;
@@ -965,9 +965,9 @@ public partial class GameScript : MonoBehaviour {
 	/// Maps an outfit index to its name, 0-23 named and 24-48 empty. With no default case, any
 	/// other index returns an empty string, unlike GetRaceName, which gives "???".
 	/// </summary>
-	string GetUniformName(int a) {
+	string GetUniformName(int uniform) {
 		string n = string.Empty;
-		switch (a) {
+		switch (uniform) {
 		case 0:
 			n = "Fleet Cadet";
 			break;
