@@ -55,7 +55,7 @@ public class MenuTalking : MonoBehaviour
 				// s, so a 50-character line takes about 1 s and plays 25 sounds.
 				if (i % 2 == 0)
 				{
-					base.GetComponent<AudioSource>().PlayOneShot(this.talk, (float)Menuu.soundLevel / 10f);
+					base.GetComponent<AudioSource>().PlayOneShot(this.talk, Menuu.soundLevel / 10f);
 				}
 				this.txtTalkingText[0].text += s[i];
 				this.txtTalkingText[1].text = this.txtTalkingText[0].text;
