@@ -36,8 +36,7 @@ public class GatherNPCScript : MonoBehaviour {
 				// The jitter 0.5 * Range(-3, 4) is one of -1.5 to +1.5 in steps of 0.5, since the
 				// int max is excluded. For a level 1 droid, whose base is 12 s, the wait is 10.5
 				// to 13.5 s.
-				float w = 0.5f * Random.Range(-3, 4) + GetWait(GameScript.shipDroid[i]);
-				yield return new WaitForSeconds(w);
+				yield return new WaitForSeconds(0.5f * Random.Range(-3, 4) + GetWait(GameScript.shipDroid[i]));
 			} else {
 				yield return new WaitForSeconds(10);
 			}
