@@ -35,14 +35,14 @@ public class Shroomwizard : EnemyScript {
 	IEnumerator Charge () {
 		while(true){
 			if(target){
-				int r = UnityEngine.Random.Range(0, 5);
-				if(r == 0){
+				int roll = UnityEngine.Random.Range(0, 5);
+				if(roll == 0){
 					gameObject.GetComponent<NetworkView>().RPC("Attack1", RPCMode.All);
 					yield return new WaitForSeconds(3f);
-				}else if(r == 1){
+				}else if(roll == 1){
 					gameObject.GetComponent<NetworkView>().RPC("Attack2", RPCMode.All);
 					yield return new WaitForSeconds(2.5f);
-				}else if(r == 2){
+				}else if(roll == 2){
 					gameObject.GetComponent<NetworkView>().RPC("Attack2", RPCMode.All);
 					yield return new WaitForSeconds(2.5f);
 				}
