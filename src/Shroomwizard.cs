@@ -86,8 +86,7 @@ public class Shroomwizard : EnemyScript {
 					GameObject p = (GameObject)Network.Instantiate((GameObject)Resources.Load("haz/meteorS"),new Vector3(t.position.x + UnityEngine.Random.Range(-20, 70), t.position.y + 40, UnityEngine.Random.Range(-10, 11) * 0.02f), Quaternion.identity, 0);
 					// Target position is resampled per meteor, so each of the five, 0.6s apart,
 					// tracks the player's latest spot.
-					Vector3 targetPos = target.transform.position;
-					p.SendMessage("EnemySet", targetPos,SendMessageOptions.DontRequireReceiver);
+					p.SendMessage("EnemySet", target.transform.position,SendMessageOptions.DontRequireReceiver);
 
 					yield return new WaitForSeconds(0.6f);
 				}
@@ -116,8 +115,7 @@ public class Shroomwizard : EnemyScript {
 			if(Vector3.Distance(target.transform.position, t.position) < 30){
 				for(int i = 0; i < 3; i++){
 					GameObject p = (GameObject)Network.Instantiate(meteor,projSpawn.position, Quaternion.identity, 0);
-					Vector3 targetPos = target.transform.position;
-					p.SendMessage("EnemySet", targetPos,SendMessageOptions.DontRequireReceiver);
+					p.SendMessage("EnemySet", target.transform.position,SendMessageOptions.DontRequireReceiver);
 
 					yield return new WaitForSeconds(0.1f);
 				}
