@@ -81,10 +81,10 @@ public class BossBase : EnemyScript
                 }
                     
                     
-                // This local int hides the field r, which Update uses for velocity.
-                int r = Random.Range(0,12);
+                // The roll picks this pass's action.
+                int roll = Random.Range(0,12);
                 
-                if (r < 3)
+                if (roll < 3)
                 {
                     yield return new WaitForSeconds(.5f);
                     // A target destroyed during the wait starts no move, and the loop goes on.
@@ -111,13 +111,13 @@ public class BossBase : EnemyScript
                     moving = true;
                 }
                 
-                else if (r < 7)
+                else if (roll < 7)
                 {
                     yield return new WaitForSeconds(2);
                     
                 }
                 
-                else if (r < 10)
+                else if (roll < 10)
                 {
                     yield return new WaitForSeconds(2);
                     
