@@ -151,23 +151,23 @@ public class BossBase : EnemyScript
         yield return new WaitForSeconds(1);
         
         GetComponent<AudioSource>().PlayOneShot(demonswordd, Menuu.soundLevel / 10);
-        GameObject gg = (GameObject)Instantiate(Resources.Load("haz/demonsword"), new Vector3(t.position.x, t.position.y + 15, 0), Quaternion.identity);
-        gg.SendMessage("Sett", f);
+        GameObject sword = (GameObject)Instantiate(Resources.Load("haz/demonsword"), new Vector3(t.position.x, t.position.y + 15, 0), Quaternion.identity);
+        sword.SendMessage("Sett", f);
         yield return new WaitForSeconds(.5f);
         
         GetComponent<AudioSource>().PlayOneShot(demonswordd, Menuu.soundLevel / 10);
-        gg = (GameObject)Instantiate(Resources.Load("haz/demonsword"), new Vector3(t.position.x, t.position.y + 15, 0), Quaternion.identity);
-        gg.SendMessage("Sett", f);
+        sword = (GameObject)Instantiate(Resources.Load("haz/demonsword"), new Vector3(t.position.x, t.position.y + 15, 0), Quaternion.identity);
+        sword.SendMessage("Sett", f);
         yield return new WaitForSeconds(.5f);
         
         GetComponent<AudioSource>().PlayOneShot(demonswordd, Menuu.soundLevel / 10);
-        gg = (GameObject)Instantiate(Resources.Load("haz/demonsword"), new Vector3(t.position.x, t.position.y + 15, 0), Quaternion.identity);
-        gg.SendMessage("Sett", f);
+        sword = (GameObject)Instantiate(Resources.Load("haz/demonsword"), new Vector3(t.position.x, t.position.y + 15, 0), Quaternion.identity);
+        sword.SendMessage("Sett", f);
         yield return new WaitForSeconds(.5f);
         
         GetComponent<AudioSource>().PlayOneShot(demonswordd, Menuu.soundLevel / 10);
-        gg = (GameObject)Instantiate(Resources.Load("haz/demonsword"), new Vector3(t.position.x, t.position.y + 15, 0), Quaternion.identity);
-        gg.SendMessage("Sett", f);
+        sword = (GameObject)Instantiate(Resources.Load("haz/demonsword"), new Vector3(t.position.x, t.position.y + 15, 0), Quaternion.identity);
+        sword.SendMessage("Sett", f);
         
         
         yield return new WaitForSeconds(2);
@@ -191,10 +191,10 @@ public class BossBase : EnemyScript
         yield return new WaitForSeconds(.6f);
         
         GetComponent<AudioSource>().PlayOneShot(demonprojj, Menuu.soundLevel / 10);
-        GameObject gg = (GameObject)Instantiate(Resources.Load("proj/demonProj"), new Vector3(t.position.x, t.position.y, 0), Quaternion.identity);
+        GameObject bolt = (GameObject)Instantiate(Resources.Load("proj/demonProj"), new Vector3(t.position.x, t.position.y, 0), Quaternion.identity);
         // The aim point is 5 units per f to the side at the boss's height. For example, f = 1
         // gives x + 5 and f = -1 gives x - 5.
-        gg.SendMessage("SetDemon", new Vector3 (t.position.x + f*5, t.position.y, 0));
+        bolt.SendMessage("SetDemon", new Vector3 (t.position.x + f*5, t.position.y, 0));
         yield return new WaitForSeconds(2);
     }
     
