@@ -110,9 +110,7 @@ public class Bully : EnemyScript
             if (target)
             {
                 // Even chance of the spit volley or the speed-up.
-                int dood = Random.Range(0,2);
-                
-                if (dood == 0)
+                if (Random.Range(0,2) == 0)
                 {
                     // Sent to All so the face and sound also play on this server.
                     GetComponent<NetworkView>().RPC ("MakeFace", RPCMode.All);
