@@ -9,7 +9,7 @@ public class Bully : EnemyScript
 
     private bool firing;
 
-    private Renderer rr;
+    private Renderer faceRenderer;
     public Material s1;
     public Material s2;
     public Material s3;
@@ -24,8 +24,8 @@ public class Bully : EnemyScript
 
     void Awake ()
     {
-        // rr must be cached before any MakeFace RPC swaps its material.
-        rr = head.GetComponent<Renderer>();
+        // faceRenderer must be cached before any MakeFace RPC swaps its material.
+        faceRenderer = head.GetComponent<Renderer>();
         b.GetComponent<Animation>()["i"].speed = 2;
         // The alternate top material is used only when challengeLevel is above 0.
         if (GameScript.challengeLevel > 0)
@@ -61,15 +61,15 @@ public class Bully : EnemyScript
     {
 
         GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/bullyBreath"), Menuu.soundLevel / 10);
-        rr.material = s2;
+        faceRenderer.material = s2;
         yield return new WaitForSeconds(.5f);
         
         spd = 10;
-        rr.material = s3;
+        faceRenderer.material = s3;
         yield return new WaitForSeconds(2);
         
         spd = 7;
-        rr.material = s1;
+        faceRenderer.material = s1;
     }
 
     [RPC]
@@ -86,18 +86,18 @@ public class Bully : EnemyScript
     {
         knocking = true;
         GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/bullyBreath"), Menuu.soundLevel / 10);
-        rr.material = s2;
+        faceRenderer.material = s2;
         yield return new WaitForSeconds (1);
 
         GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/shroom"), Menuu.soundLevel / 10);
-        rr.material = s3;
+        faceRenderer.material = s3;
 
         yield return new WaitForSeconds(.25f);
 
         GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/shroom"), Menuu.soundLevel / 10);
 
         yield return new WaitForSeconds(.25f);
-        rr.material = s1;
+        faceRenderer.material = s1;
         knocking = false;
     }
 

@@ -14,14 +14,14 @@ public class Shroomy2 : EnemyScript {
 	public GameObject face;
 	public Material s2, s1;
 
-	private Renderer rr;
+	private Renderer faceRenderer;
 
 	private bool charging;
 	private int dir = 2;
 
 
 	void Awake () {
-		rr = face.GetComponent<Renderer>();
+		faceRenderer = face.GetComponent<Renderer>();
 
 		b.GetComponent<Animation>()["i"].speed = 1;
 
@@ -58,10 +58,10 @@ public class Shroomy2 : EnemyScript {
 	IEnumerator M(){
 		knocking = true;
 		GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/shroomBreath"), Menuu.soundLevel/10);
-		rr.material = s2;
+		faceRenderer.material = s2;
 		yield return new WaitForSeconds(1);
 		GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/shroom"), Menuu.soundLevel/10);
-		rr.material = s1;
+		faceRenderer.material = s1;
 		knocking = false;
 	}
 
