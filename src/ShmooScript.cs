@@ -44,8 +44,7 @@ public class ShmooScript : EnemyScript
             yield return new WaitForSeconds(0.5f);
             // One chance in five to yawn on each cycle. The yawn flag is held 0.5 s, so Update
             // shows mode 1 during that time.
-            int action = Random.Range(0, 5);
-            if (action == 0)
+            if (Random.Range(0, 5) == 0)
             {
                 GetComponent<NetworkView>().RPC("aud1", RPCMode.All);
                 yawning = true;
@@ -61,8 +60,7 @@ public class ShmooScript : EnemyScript
             else
                 e.transform.rotation = Quaternion.Euler(0, 180, 0);
             // Half of the cycles walk for 3 s in the new facing direction.
-            int action2 = Random.Range(0, 2);
-            if (action2 == 0)
+            if (Random.Range(0, 2) == 0)
             {
                 networkR2.mode = 5;
                 moving = true;
