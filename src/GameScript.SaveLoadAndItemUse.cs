@@ -7,14 +7,14 @@ public partial class GameScript : MonoBehaviour {
 	/// <summary>
 	/// Saves the character's progress. Keys with the Menuu.curChar prefix belong to one character;
 	/// unprefixed keys ("sd", "arena", quests, gather, storage, recipes, storageLevel) are shared
-	/// by every character on this device. dood == 1 also saves both ship chunk worlds.
+	/// by every character on this device. saveShip == 1 also saves both ship chunk worlds.
 	/// </summary>
-	public void SaveGame(int dood){
+	public void SaveGame(int saveShip){
 		// The savingGame guard is set and cleared within this one synchronous call, so it only
 		// blocks a SaveGame that starts while this one is still running.
 		if(!savingGame){
 			print("SaveGame()");
-			if(dood == 1){
+			if(saveShip == 1){
 				chunkWorld.SaveShip();
 				chunkWorldWall.SaveShip();
 			}
