@@ -6,226 +6,226 @@ public partial class GameScript : MonoBehaviour
 
 
     [RPC]
-    void EpicPrize(Vector3 pp)
+    void EpicPrize(Vector3 dropPos)
     {
 
-        // Random.Range with ints excludes the upper bound, so ran is 0-99. The tiers are 1% (0),
+        // Random.Range with ints excludes the upper bound, so roll is 0-99. The tiers are 1% (0),
         // 9% (1-9), 15% (10-24), 15% (25-39) and 60% (40-99).
-        int ran = Random.Range(0, 100);
-        int give = 0;
-        int am = 1;
+        int roll = Random.Range(0, 100);
+        int rewardID = 0;
+        int amount = 1;
         // z is forced to 0 so the spawned drop sits on the 2D play plane.
-        pp = new Vector3(pp.x, pp.y, 0);
-        if (ran == 0)
+        dropPos = new Vector3(dropPos.x, dropPos.y, 0);
+        if (roll == 0)
         {
             GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/glitter4"), Menuu.soundLevel / 10);
-            int ran2 = Random.Range(0, 3);
-            if (ran2 == 0)
+            int pick = Random.Range(0, 3);
+            if (pick == 0)
             {
-                give = 349;
+                rewardID = 349;
             }
-            else if (ran2 == 1)
+            else if (pick == 1)
             {
-                give = 399;
+                rewardID = 399;
             }
-            else if (ran2 == 2)
+            else if (pick == 2)
             {
-                give = 449;
+                rewardID = 449;
             }
         }
-        else if (ran < 10)
+        else if (roll < 10)
         {
             // Ids 1102-1107 are above 1000, so below they become chips 102-107 rather than items.
-            give = Random.Range(1102, 1108);
+            rewardID = Random.Range(1102, 1108);
         }
-        else if (ran < 25)
+        else if (roll < 25)
         {
-            int ran2 = Random.Range(0, 4);
-            if (ran2 == 0)
+            int pick = Random.Range(0, 4);
+            if (pick == 0)
             {
-                give = Random.Range(101, 106);
+                rewardID = Random.Range(101, 106);
             }
-            else if (ran2 == 1)
+            else if (pick == 1)
             {
-                give = Random.Range(111, 116);
+                rewardID = Random.Range(111, 116);
             }
-            else if (ran2 == 2)
+            else if (pick == 2)
             {
-                give = Random.Range(121, 126);
+                rewardID = Random.Range(121, 126);
             }
-            else if (ran2 == 3)
+            else if (pick == 3)
             {
-                give = Random.Range(131, 136);
+                rewardID = Random.Range(131, 136);
             }
-            am = Random.Range(5, 11);
+            amount = Random.Range(5, 11);
         }
 
-        else if (ran < 40)
+        else if (roll < 40)
         {
-            int ran2 = Random.Range(0, 3);
-            if (ran2 == 0)
+            int pick = Random.Range(0, 3);
+            if (pick == 0)
             {
-                give = 52;
-                am = Random.Range(2000, 9999);
+                rewardID = 52;
+                amount = Random.Range(2000, 9999);
             }
-            else if (ran2 == 1)
+            else if (pick == 1)
             {
-                give = 51;
-                am = Random.Range(2000, 9999);
+                rewardID = 51;
+                amount = Random.Range(2000, 9999);
             }
-            else if (ran2 == 2)
+            else if (pick == 2)
             {
-                give = 57;
-                am = Random.Range(1000, 5000);
+                rewardID = 57;
+                amount = Random.Range(1000, 5000);
             }
         }
 
         else
         {
-            int ran2 = Random.Range(0, 4);
-            if (ran2 == 0)
+            int pick = Random.Range(0, 4);
+            if (pick == 0)
             {
-                give = Random.Range(101, 106);
+                rewardID = Random.Range(101, 106);
             }
-            else if (ran2 == 1)
+            else if (pick == 1)
             {
-                give = Random.Range(111, 116);
+                rewardID = Random.Range(111, 116);
             }
-            else if (ran2 == 2)
+            else if (pick == 2)
             {
-                give = Random.Range(121, 126);
+                rewardID = Random.Range(121, 126);
             }
-            else if (ran2 == 3)
+            else if (pick == 3)
             {
-                give = Random.Range(131, 136);
+                rewardID = Random.Range(131, 136);
             }
-            am = Random.Range(3, 9);
+            amount = Random.Range(3, 9);
         }
         int tier = 0;
         // Values above 1000 mark a chip. Subtracting 1000 gives the chip id sent through "Chip"
         // instead of a full item record.
-        if (give > 1000)
+        if (rewardID > 1000)
         {
-            give -= 1000;
-            GameObject gg = (GameObject)Network.Instantiate(Resources.Load("i"), pp, Quaternion.identity, 0);
+            rewardID -= 1000;
+            GameObject drop = (GameObject)Network.Instantiate(Resources.Load("i"), dropPos, Quaternion.identity, 0);
             // AllBuffered makes the call replay for players who connect later, so they see the
             // drop too.
-            gg.GetComponent<NetworkView>().RPC("Chip", RPCMode.AllBuffered, new object[] { give });
+            drop.GetComponent<NetworkView>().RPC("Chip", RPCMode.AllBuffered, new object[] { rewardID });
         }
         else
         {
             // Only the 1% rewards (349, 399, 449) exceed 300, so only they get tier 3.
-            if (give > 300)
+            if (rewardID > 300)
             {
                 tier = 3;
             }
             // Init takes 11 ints in this order: id, quantity, exp, tier, corrupted, three aspects
             // and three aspect levels.
-            int[] g = { give, am, 0, tier, 0, 0, 0, 0, 0, 0, 0 };
-            GameObject gg = (GameObject)Network.Instantiate(Resources.Load("i"), pp, Quaternion.identity, 0);
-            gg.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, new object[] { g });
+            int[] itemData = { rewardID, amount, 0, tier, 0, 0, 0, 0, 0, 0, 0 };
+            GameObject drop = (GameObject)Network.Instantiate(Resources.Load("i"), dropPos, Quaternion.identity, 0);
+            drop.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, new object[] { itemData });
         }
     }
     [RPC]
-    void MysteryBox(Vector3 pp)
+    void MysteryBox(Vector3 dropPos)
     {
 
-        int ran = Random.Range(0, 100);
-        int give = 0;
-        int am = 1;
-        pp = new Vector3(pp.x, pp.y, 0);
-        if (ran == 0)
+        int roll = Random.Range(0, 100);
+        int rewardID = 0;
+        int amount = 1;
+        dropPos = new Vector3(dropPos.x, dropPos.y, 0);
+        if (roll == 0)
         {
             GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/glitter4"), Menuu.soundLevel / 10);
-            int ran2 = Random.Range(0, 4);
-            if (ran2 == 0)
+            int pick = Random.Range(0, 4);
+            if (pick == 0)
             {
-                give = 712;
+                rewardID = 712;
             }
-            else if (ran2 == 1)
+            else if (pick == 1)
             {
-                give = 713;
+                rewardID = 713;
             }
-            else if (ran2 == 2)
+            else if (pick == 2)
             {
-                give = 714;
+                rewardID = 714;
             }
-            else if (ran2 == 3)
+            else if (pick == 3)
             {
-                give = 812;
+                rewardID = 812;
             }
         }
-        else if (ran < 10)
+        else if (roll < 10)
         {
             // These values become chips 1-17 after the 1000 is subtracted below.
-            give = Random.Range(1001, 1018);
+            rewardID = Random.Range(1001, 1018);
         }
-        else if (ran < 25)
+        else if (roll < 25)
         {
-            // This tier leaves am at 1, so one item is given.
-            int ran2 = Random.Range(0, 4);
-            if (ran2 == 0)
+            // This tier leaves amount at 1, so one item is given.
+            int pick = Random.Range(0, 4);
+            if (pick == 0)
             {
-                give = Random.Range(101, 106);
+                rewardID = Random.Range(101, 106);
             }
-            else if (ran2 == 1)
+            else if (pick == 1)
             {
-                give = Random.Range(111, 116);
+                rewardID = Random.Range(111, 116);
             }
-            else if (ran2 == 2)
+            else if (pick == 2)
             {
-                give = Random.Range(121, 126);
+                rewardID = Random.Range(121, 126);
             }
-            else if (ran2 == 3)
+            else if (pick == 3)
             {
-                give = Random.Range(131, 136);
+                rewardID = Random.Range(131, 136);
             }
         }
 
-        else if (ran < 40)
+        else if (roll < 40)
         {
-            give = 52;
-            am = Random.Range(50, 701);
+            rewardID = 52;
+            amount = Random.Range(50, 701);
         }
 
         else
         {
-            int ran2 = Random.Range(0, 4);
-            if (ran2 == 0)
+            int pick = Random.Range(0, 4);
+            if (pick == 0)
             {
-                give = Random.Range(1, 6);
+                rewardID = Random.Range(1, 6);
             }
-            else if (ran2 == 1)
+            else if (pick == 1)
             {
-                give = Random.Range(11, 16);
+                rewardID = Random.Range(11, 16);
             }
-            else if (ran2 == 2)
+            else if (pick == 2)
             {
-                give = Random.Range(21, 26);
+                rewardID = Random.Range(21, 26);
             }
-            else if (ran2 == 3)
+            else if (pick == 3)
             {
-                give = Random.Range(31, 36);
+                rewardID = Random.Range(31, 36);
             }
-            am = Random.Range(3, 8);
+            amount = Random.Range(3, 8);
         }
         int tier = 0;
-        if (give > 1000)
+        if (rewardID > 1000)
         {
-            give -= 1000;
-            GameObject gg = (GameObject)Network.Instantiate(Resources.Load("i"), pp, Quaternion.identity, 0);
-            gg.GetComponent<NetworkView>().RPC("Chip", RPCMode.AllBuffered, new object[] { give });
+            rewardID -= 1000;
+            GameObject drop = (GameObject)Network.Instantiate(Resources.Load("i"), dropPos, Quaternion.identity, 0);
+            drop.GetComponent<NetworkView>().RPC("Chip", RPCMode.AllBuffered, new object[] { rewardID });
         }
         else
         {
             // Only the 1% rewards (712, 713, 714, 812) exceed 700, so only they get tier 3.
-            if (give > 700)
+            if (rewardID > 700)
             {
                 tier = 3;
             }
-            int[] g = { give, am, 0, tier, 0, 0, 0, 0, 0, 0, 0 };
-            GameObject gg = (GameObject)Network.Instantiate(Resources.Load("i"), pp, Quaternion.identity, 0);
-            gg.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, new object[] { g });
+            int[] itemData = { rewardID, amount, 0, tier, 0, 0, 0, 0, 0, 0, 0 };
+            GameObject drop = (GameObject)Network.Instantiate(Resources.Load("i"), dropPos, Quaternion.identity, 0);
+            drop.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, new object[] { itemData });
         }
     }
 
