@@ -245,20 +245,20 @@ public partial class GameScript : MonoBehaviour
         if (!activated[a])
         {
             activated[a] = true;
-            Vector3 pp;
+            Vector3 target;
             // With a controller the target is the virtual cursor; otherwise it is the mouse
             // position in world space.
             if (Menuu.usingController)
             {
-                pp = new Vector3(ControllerCursor.staticX, ControllerCursor.staticY, 0f);
+                target = new Vector3(ControllerCursor.staticX, ControllerCursor.staticY, 0f);
             }
             else
             {
-                pp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+                target = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             }
             // The target position is read once and used for both the droid and the marker.
-            droid[a].SendMessage("Activate", pp);
-            Instantiate(Resources.Load("target"), new Vector3(pp.x, pp.y, 0), Quaternion.identity);
+            droid[a].SendMessage("Activate", target);
+            Instantiate(Resources.Load("target"), new Vector3(target.x, target.y, 0), Quaternion.identity);
         }
     }
 
@@ -270,7 +270,7 @@ public partial class GameScript : MonoBehaviour
 
     void UseSkill(int slot)
     {
-        int num = combatChips[slot];
+        int chipID = combatChips[slot];
         if (!skilling && !skillUsin[slot])
         {
             skillUsin[slot] = true;
@@ -278,50 +278,50 @@ public partial class GameScript : MonoBehaviour
             // rapid repeat presses on one slot.
             StartCoroutine(SkillUsin(slot));
 
-            if (num > 0)
+            if (chipID > 0)
             {
                 // The sound and animation play before the mana check, so they also play when mana
                 // is too low or the cost is 0.
                 GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/error"), Menuu.soundLevel / 10);
-                int mCost = GetChipCost(num);
+                int manaCost = GetChipCost(chipID);
                 combatChipObj[slot].GetComponent<Animation>().Play();
 
-                if (mCost > 0)
+                if (manaCost > 0)
                 {
-                    if (mana >= mCost)
+                    if (mana >= manaCost)
                     {
                         // This check runs before mana is taken, so a second ward cast while one is
                         // active spends nothing and does nothing.
-                        if (num == 16 && warding)
+                        if (chipID == 16 && warding)
                         {
                             return;
                         }
-                        if (num == 16)
+                        if (chipID == 16)
                         {
                             warding = true;
                         }
 
                         // With augment 18 the cost is a flat 2, but the gate above still needs the
-                        // full mCost in mana.
+                        // full manaCost in mana.
                         if (Menuu.curAugment != 18)
                         {
-                            mana -= mCost;
+                            mana -= manaCost;
                         }
                         else
                         {
                             mana -= 2;
                         }
 
-                        GameObject sTxt = (GameObject)Instantiate(Resources.Load("txtSkill"), new Vector3(0, 0, 0), Quaternion.identity);
+                        GameObject skillText = (GameObject)Instantiate(Resources.Load("txtSkill"), new Vector3(0, 0, 0), Quaternion.identity);
 
-                        sTxt.transform.parent = Camera.main.transform;
-                        sTxt.transform.localPosition = new Vector3(-14, 7, 0.35f);
-                        sTxt.SendMessage("InitSkill", GetChipName(num));
+                        skillText.transform.parent = Camera.main.transform;
+                        skillText.transform.localPosition = new Vector3(-14, 7, 0.35f);
+                        skillText.SendMessage("InitSkill", GetChipName(chipID));
 
                         BARMANA.GetComponent<Animation>().Play();
                         UpdateMana();
 
-                        ActivateCombatChip(num);
+                        ActivateCombatChip(chipID);
                         StartCoroutine(WaitChip());
                     }
                 }
