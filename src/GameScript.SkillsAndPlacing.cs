@@ -232,8 +232,7 @@ public partial class GameScript : MonoBehaviour
     void GlobAether()
     {
         // Grants 0-49 exp, because the upper bound is exclusive.
-        int a = Random.Range(0, 50);
-        AddExp(a);
+        AddExp(Random.Range(0, 50));
     }
 
     /// <summary>
@@ -436,16 +435,14 @@ public partial class GameScript : MonoBehaviour
         warding = true;
         // The duration is the stat times 0.2 s, so a stat of 10 wards for 2 s. While this runs,
         // UseSkill refuses chip 16.
-        float w = a * 0.2f;
-        yield return new WaitForSeconds(w);
+        yield return new WaitForSeconds(a * 0.2f);
         warding = false;
     }
 
     private IEnumerator Auguring(int a)
     {
         auguring = true;
-        float w = a * 0.2f;
-        yield return new WaitForSeconds(w);
+        yield return new WaitForSeconds(a * 0.2f);
         auguring = false;
     }
 
@@ -457,8 +454,7 @@ public partial class GameScript : MonoBehaviour
     int[] GetDroidStats(int id)
     {
         // Returns five 1s for every call; id is not read.
-        int[] g = new int[] { 1, 1, 1, 1, 1 };
-        return g;
+        return new int[] { 1, 1, 1, 1, 1 };
     }
 
     void DropModItems()
