@@ -463,11 +463,11 @@ public partial class GameScript : MonoBehaviour
         {
             // The slot is copied into a plain array before it is emptied. The dropped pickup
             // carries these values.
-            int[] image = new int[] { modSlot[0].id, modSlot[0].q, modSlot[0].exp, modSlot[0].tier, modSlot[0].corrupted, modSlot[0].aspect[0], modSlot[0].aspect[1], modSlot[0].aspect[2], modSlot[0].aspectLvl[0], modSlot[0].aspectLvl[1], modSlot[0].aspectLvl[2] };
+            int[] itemData = new int[] { modSlot[0].id, modSlot[0].q, modSlot[0].exp, modSlot[0].tier, modSlot[0].corrupted, modSlot[0].aspect[0], modSlot[0].aspect[1], modSlot[0].aspect[2], modSlot[0].aspectLvl[0], modSlot[0].aspectLvl[1], modSlot[0].aspectLvl[2] };
             modSlot[0] = EmptyItem();
 
-            GameObject gg = (GameObject)Network.Instantiate(Resources.Load("i"), MenuScript.player.transform.position, Quaternion.identity, 0);
-            gg.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, new object[] { image });
+            GameObject pickup = (GameObject)Network.Instantiate(Resources.Load("i"), MenuScript.player.transform.position, Quaternion.identity, 0);
+            pickup.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, new object[] { itemData });
             RefreshSlotMod(0);
         }
     }
@@ -480,11 +480,11 @@ public partial class GameScript : MonoBehaviour
             {
                 // Each filled craft slot becomes its own pickup at the player's position. Empty
                 // slots are skipped.
-                int[] image = new int[] { craft[i].id, craft[i].q, craft[i].exp, craft[i].tier, craft[i].corrupted, craft[i].aspect[0], craft[i].aspect[1], craft[i].aspect[2], craft[i].aspectLvl[0], craft[i].aspectLvl[1], craft[i].aspectLvl[2] };
+                int[] itemData = new int[] { craft[i].id, craft[i].q, craft[i].exp, craft[i].tier, craft[i].corrupted, craft[i].aspect[0], craft[i].aspect[1], craft[i].aspect[2], craft[i].aspectLvl[0], craft[i].aspectLvl[1], craft[i].aspectLvl[2] };
                 craft[i] = EmptyItem();
 
-                GameObject gg = (GameObject)Network.Instantiate(Resources.Load("i"), MenuScript.player.transform.position, Quaternion.identity, 0);
-                gg.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, new object[] { image });
+                GameObject pickup = (GameObject)Network.Instantiate(Resources.Load("i"), MenuScript.player.transform.position, Quaternion.identity, 0);
+                pickup.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, new object[] { itemData });
                 RefreshSlotCraft(i);
             }
         }
@@ -499,19 +499,19 @@ public partial class GameScript : MonoBehaviour
         // only for normal items.
         if (holdingCombatChip)
         {
-            Vector3 pp = new Vector3(Camera.main.ScreenToWorldPoint(Input.mousePosition).x, Camera.main.ScreenToWorldPoint(Input.mousePosition).y, 0);
-            GameObject gg = (GameObject)Network.Instantiate(Resources.Load("i2"), pp, Quaternion.identity, 0);
-            gg.GetComponent<NetworkView>().RPC("Chip", RPCMode.AllBuffered, new object[] { item.id });
+            Vector3 dropPos = new Vector3(Camera.main.ScreenToWorldPoint(Input.mousePosition).x, Camera.main.ScreenToWorldPoint(Input.mousePosition).y, 0);
+            GameObject pickup = (GameObject)Network.Instantiate(Resources.Load("i2"), dropPos, Quaternion.identity, 0);
+            pickup.GetComponent<NetworkView>().RPC("Chip", RPCMode.AllBuffered, new object[] { item.id });
 
             droppingItem = false;
             holdingCombatChip = false;
         }
         else
         {
-            int[] image = new int[] { item.id, item.q, item.exp, item.tier, item.corrupted, item.aspect[0], item.aspect[1], item.aspect[2], item.aspectLvl[0], item.aspectLvl[1], item.aspectLvl[2] };
-            Vector3 pp = new Vector3(Camera.main.ScreenToWorldPoint(Input.mousePosition).x, Camera.main.ScreenToWorldPoint(Input.mousePosition).y, 0);
-            GameObject gg = (GameObject)Network.Instantiate(Resources.Load("i2"), pp, Quaternion.identity, 0);
-            gg.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, new object[] { image });
+            int[] itemData = new int[] { item.id, item.q, item.exp, item.tier, item.corrupted, item.aspect[0], item.aspect[1], item.aspect[2], item.aspectLvl[0], item.aspectLvl[1], item.aspectLvl[2] };
+            Vector3 dropPos = new Vector3(Camera.main.ScreenToWorldPoint(Input.mousePosition).x, Camera.main.ScreenToWorldPoint(Input.mousePosition).y, 0);
+            GameObject pickup = (GameObject)Network.Instantiate(Resources.Load("i2"), dropPos, Quaternion.identity, 0);
+            pickup.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, new object[] { itemData });
             droppingItem = false;
         }
         RefreshHoldingSlot();
@@ -557,8 +557,8 @@ public partial class GameScript : MonoBehaviour
     {
         GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/CLICK1"), Menuu.soundLevel / 10);
         // Storage is paged 30 slots at a time. Slot 5 on page 2 maps to storage[65].
-        int n = slot + curStoragePage * 30;
-        storage[n] = holdingItem;
+        int storageIndex = slot + curStoragePage * 30;
+        storage[storageIndex] = holdingItem;
         holdingItem = EmptyItem();
         RefreshSlotStorage(slot);
         RefreshHoldingSlot();
@@ -688,13 +688,13 @@ public partial class GameScript : MonoBehaviour
         // The old buffered call is cleared so late joiners get only the current three droid ids.
         Network.RemoveRPCs(droidManager.GetComponent<NetworkView>().viewID);
 
-        int[] n = new int[3];
+        int[] droidIDs = new int[3];
         for (int i = 0; i < 3; i++)
         {
             // Droid slots are inventory 42-44, in order.
-            n[i] = inventory[i + 42].id;
+            droidIDs[i] = inventory[i + 42].id;
         }
-        droidManager.GetComponent<NetworkView>().RPC("UA", RPCMode.AllBuffered, new object[] { n });
+        droidManager.GetComponent<NetworkView>().RPC("UA", RPCMode.AllBuffered, new object[] { droidIDs });
     }
 
     void PlaceOneItemCraft(int slot)
@@ -721,14 +721,14 @@ public partial class GameScript : MonoBehaviour
     {
         GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/CLICK2"), Menuu.soundLevel / 10);
         // Same paging as PlaceItemStorage: index = slot + 30 * page.
-        int i = slot + 30 * curStoragePage;
-        if (storage[i].id == holdingItem.id)
+        int storageIndex = slot + 30 * curStoragePage;
+        if (storage[storageIndex].id == holdingItem.id)
         {
-            storage[i].q++;
+            storage[storageIndex].q++;
         }
         else
         {
-            storage[i] = new Item(holdingItem.id, 1, holdingItem.exp, holdingItem.tier, holdingItem.corrupted, holdingItem.aspect, holdingItem.aspectLvl);
+            storage[storageIndex] = new Item(holdingItem.id, 1, holdingItem.exp, holdingItem.tier, holdingItem.corrupted, holdingItem.aspect, holdingItem.aspectLvl);
         }
         holdingItem.q--;
         RefreshSlotStorage(slot);
