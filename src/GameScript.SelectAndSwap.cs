@@ -55,13 +55,13 @@ yield return new WaitForSeconds(0.1f);
 /// can keep levelling there.
 /// </summary>
 private bool CanAddMod (int a) {
-bool yes = true;
+bool canAdd = true;
 for(int i=0;i<3;i++) {
 if(i != a && modSlot[0].aspect[i] == holdingItem.id) {
-yes = false;
+canAdd = false;
 }
 }
-return yes;
+return canAdd;
 }
 
 private void AddMod (int a) { // when clicked add holding item;
@@ -275,15 +275,15 @@ yield return null;
 private IEnumerator ShiftClickStorage (int slot) { // moving storage item
 if(!shiftclicking) {
 shiftclicking = true;
-int trueI = slot+curStoragePage*30;
+int trueSlot = slot+curStoragePage*30;
 bool foundStack = false;
 int foundSlot = 0;
-int id = storage[trueI].id;
+int id = storage[trueSlot].id;
 //normal gear or item storage
 if(id < 300 || id >= 2000) {
 // look for stack
 for(int i=0;i<36;i++) {
-if(inventory[i].id == id && inventory[i].q+storage[trueI].q<=9999) {
+if(inventory[i].id == id && inventory[i].q+storage[trueSlot].q<=9999) {
 foundStack = true;
 foundSlot = i;
 break;
@@ -292,8 +292,8 @@ break;
 // place
 if(foundStack == true) { // found a stack.
 GetComponent<AudioSource>().PlayOneShot(Resources.Load("Au/CLICK3") as AudioClip, Menuu.soundLevel/10);
-inventory[foundSlot].q += storage[trueI].q;
-storage[trueI] = EmptyItem();
+inventory[foundSlot].q += storage[trueSlot].q;
+storage[trueSlot] = EmptyItem();
 RefreshSlot (foundSlot);
 StartCoroutine(RefreshStoragePage(curStoragePage));
 }
@@ -301,8 +301,8 @@ else { // look for empty slot
 for(int i=0;i<36;i++) {
 if(inventory[i].id == 0) {
 GetComponent<AudioSource>().PlayOneShot(Resources.Load("Au/CLICK3") as AudioClip, Menuu.soundLevel/10);
-inventory[i] = storage[trueI];
-storage[trueI] = EmptyItem();
+inventory[i] = storage[trueSlot];
+storage[trueSlot] = EmptyItem();
 RefreshSlot(i);
 StartCoroutine(RefreshStoragePage(curStoragePage));
 break;
@@ -317,13 +317,13 @@ for(int i=0;i<36;i++) {
 if(inventory[i].id == 0) {
 // With three droids already counted, a droid cannot go into the first six backpack slots. The loop
 // still breaks, so no later empty slot is tried.
-if(storage[trueI].id >= 1000 && i < 6 && droidCount >=3) { // if we are going to take a droid from storage and there already is 3 in inventory do not allow...
+if(storage[trueSlot].id >= 1000 && i < 6 && droidCount >=3) { // if we are going to take a droid from storage and there already is 3 in inventory do not allow...
 Error(2); // Droid is full
 }
 else {
 GetComponent<AudioSource>().PlayOneShot(Resources.Load("Au/CLICK3") as AudioClip, Menuu.soundLevel/10);
-inventory[i] = storage[trueI];
-storage[trueI] = EmptyItem();
+inventory[i] = storage[trueSlot];
+storage[trueSlot] = EmptyItem();
 RefreshSlot(i);
 StartCoroutine(RefreshStoragePage(curStoragePage));
 }
@@ -588,11 +588,11 @@ GetComponent<AudioSource>().PlayOneShot(Resources.Load("Au/CLICK2") as AudioClip
 // The hand gets the larger half. 7 leaves 3 in the slot and 4 in the hand. A stack of 1 is not
 // split.
 if(craft[slot].q >1) {
-int og = craft[slot].q;
+int totalQ = craft[slot].q;
 craft[slot].q /= 2;
-int q1 = og-craft[slot].q;
-print(q1+ " minus " + craft[slot].q);
-holdingItem = new Item (craft[slot].id,q1,craft[slot].exp,craft[slot].tier, craft[slot].corrupted,craft[slot].aspect, craft[slot].aspectLvl);
+int heldQ = totalQ-craft[slot].q;
+print(heldQ+ " minus " + craft[slot].q);
+holdingItem = new Item (craft[slot].id,heldQ,craft[slot].exp,craft[slot].tier, craft[slot].corrupted,craft[slot].aspect, craft[slot].aspectLvl);
 RefreshSlotCraft(slot);
 RefreshHoldingSlot();
 CraftCheck();
@@ -601,13 +601,13 @@ CraftCheck();
 
 private void SplitItemStorage (int slot) {
 GetComponent<AudioSource>().PlayOneShot(Resources.Load("Au/CLICK2") as AudioClip, Menuu.soundLevel/10);
-int trueI = slot+(30*curStoragePage);
-if(storage[trueI].q >1) {
-int og = storage[trueI].q;
-storage[trueI].q /= 2;
-int q1 = og-storage[trueI].q;
-print(q1+ " minus " + storage[trueI].q);
-holdingItem = new Item (storage[trueI].id,q1,storage[trueI].exp,storage[trueI].tier, storage[trueI].corrupted,storage[trueI].aspect, storage[trueI].aspectLvl);
+int trueSlot = slot+(30*curStoragePage);
+if(storage[trueSlot].q >1) {
+int totalQ = storage[trueSlot].q;
+storage[trueSlot].q /= 2;
+int heldQ = totalQ-storage[trueSlot].q;
+print(heldQ+ " minus " + storage[trueSlot].q);
+holdingItem = new Item (storage[trueSlot].id,heldQ,storage[trueSlot].exp,storage[trueSlot].tier, storage[trueSlot].corrupted,storage[trueSlot].aspect, storage[trueSlot].aspectLvl);
 RefreshSlotStorage(slot);
 RefreshHoldingSlot();
 }
@@ -616,11 +616,11 @@ RefreshHoldingSlot();
 private void SplitItem (int slot) {
 GetComponent<AudioSource>().PlayOneShot(Resources.Load("Au/CLICK2") as AudioClip, Menuu.soundLevel/10);
 if(inventory[slot].q >1) {
-int og = inventory[slot].q;
+int totalQ = inventory[slot].q;
 inventory[slot].q /= 2;
-int q1 = og-inventory[slot].q;
-print(q1+ " minus " + inventory[slot].q);
-holdingItem = new Item (inventory[slot].id,q1,inventory[slot].exp,inventory[slot].tier, inventory[slot].corrupted,inventory[slot].aspect, inventory[slot].aspectLvl);
+int heldQ = totalQ-inventory[slot].q;
+print(heldQ+ " minus " + inventory[slot].q);
+holdingItem = new Item (inventory[slot].id,heldQ,inventory[slot].exp,inventory[slot].tier, inventory[slot].corrupted,inventory[slot].aspect, inventory[slot].aspectLvl);
 RefreshSlot(slot);
 RefreshHoldingSlot();
 }
@@ -644,12 +644,12 @@ CraftCheck();
 
 private void CombineItemStorage (int slot) {
 GetComponent<AudioSource>().PlayOneShot(Resources.Load("Au/CLICK1") as AudioClip, Menuu.soundLevel/10);
-int trueI = slot+curStoragePage*30;
-storage[trueI].q += holdingItem.q;
+int trueSlot = slot+curStoragePage*30;
+storage[trueSlot].q += holdingItem.q;
 holdingItem.q = 0;
-if(storage[trueI].q >9999) {
-int overflow = storage[trueI].q-9999;
-storage[trueI].q = 9999;
+if(storage[trueSlot].q >9999) {
+int overflow = storage[trueSlot].q-9999;
+storage[trueSlot].q = 9999;
 holdingItem.q= overflow;
 }
 RefreshSlotStorage(slot);
