@@ -342,12 +342,12 @@ int id = inventory[slot].id;
 bool foundStack = false;
 int foundSlot = 0;
 // Only the storage page on screen is searched. A full page leaves the item in the backpack.
-int dd = curStoragePage*30;
-int limit = dd+30;
+int pageStart = curStoragePage*30;
+int limit = pageStart+30;
 //normal gear or item storage
 if(id < 300 || id >= 2000) {
 // look for stack
-for(int i=dd;i<limit;i++) {
+for(int i=pageStart;i<limit;i++) {
 if(storage[i].id == id && storage[i].q+inventory[slot].q<=9999) {
 foundStack = true;
 foundSlot = i;
@@ -363,7 +363,7 @@ RefreshSlot (slot);
 StartCoroutine(RefreshStoragePage(curStoragePage));
 }
 else { // look for empty slot
-for(int i=dd;i<limit;i++) {
+for(int i=pageStart;i<limit;i++) {
 if(storage[i].id == 0) {
 GetComponent<AudioSource>().PlayOneShot(Resources.Load("Au/CLICK3") as AudioClip, Menuu.soundLevel/10);
 storage[i] = inventory[slot];
@@ -378,7 +378,7 @@ break;
 } // END IF NORMAL ITEM STORAGE
 // equipable
 else {
-for(int i=dd;i<limit;i++) {
+for(int i=pageStart;i<limit;i++) {
 if(storage[i].id == 0) {
 // Slots 36 to 41 are worn gear. Taking gear off removes its stat share, tier*3 + base*level for
 // each positive base stat, and its stat aspects (201 to 206), as SelectItem does.
@@ -396,11 +396,11 @@ else if (slot == 39) {
 equippedIDs[3] = 0;
 }
 //update gearstat:
-int[] bs = GetGearBaseStats(inventory[slot].id);
+int[] baseStats = GetGearBaseStats(inventory[slot].id);
 int iLevel = GetItemLevel(inventory[slot].exp);
 for(int xx=0;xx<6;xx++) {
-if(bs[xx]>0) {
-GEARSTAT[xx] -= inventory[slot].tier*3 + bs[xx]*iLevel;
+if(baseStats[xx]>0) {
+GEARSTAT[xx] -= inventory[slot].tier*3 + baseStats[xx]*iLevel;
 txtPlayerStat[xx].GetComponent<Animation>().Play();
 }
 for(int j=0;j<3;j++) {
@@ -554,11 +554,11 @@ equippedIDs[3] = inventory[slot].id;
 
 
 //update gearstat:
-int[] bs = GetGearBaseStats(holdingItem.id);
+int[] baseStats = GetGearBaseStats(holdingItem.id);
 int iLevel = GetItemLevel(holdingItem.exp);
 for(int i=0;i<6;i++) {
-if(bs[i]>0) {
-GEARSTAT[i] -= holdingItem.tier*3 + bs[i]*iLevel;
+if(baseStats[i]>0) {
+GEARSTAT[i] -= holdingItem.tier*3 + baseStats[i]*iLevel;
 txtPlayerStat[i].GetComponent<Animation>().Play();
 }
 for(int j=0;j<3;j++) {
@@ -656,9 +656,9 @@ RefreshSlotStorage(slot);
 RefreshHoldingSlot();
 }
 private void RefreshGearMods ( ) {
-int bag = modSlot[0].id;
+int gearID = modSlot[0].id;
 for(int i=0;i<3;i++) {
-if(bag>0) {
+if(gearID>0) {
 if(modSlot[0].aspect[i]>0 && modSlot[0].aspectLvl[i]>0) {
 
 modObj[i].GetComponent<Renderer>().material = Resources.Load("i/i"+modSlot[0].aspect[i]) as Material;
@@ -755,8 +755,7 @@ if(slot == 0) {
 // Gear counts half for stat 0, with integer division, so 7 gear points add 3.
 gearStat = gearStat/2;
 }
-int final = playerBaseStat[slot]+gearStat+Menuu.raceStat[slot]+CHIPSTAT[slot];
-return final;
+return playerBaseStat[slot]+gearStat+Menuu.raceStat[slot]+CHIPSTAT[slot];
 }
 
 private void CombineItem (int slot) {
@@ -790,9 +789,9 @@ CraftCheck();
 private void SwapCombatChip (int slot) {
 GetComponent<AudioSource>().PlayOneShot(Resources.Load("Au/CLICK1") as AudioClip, Menuu.soundLevel/10);
 // Only the id changes hands. Every other field of the held item stays as it was.
-int backItem = holdingItem.id;
+int heldID = holdingItem.id;
 holdingItem.id = combatChips[slot];
-combatChips[slot] = backItem;
+combatChips[slot] = heldID;
 RefreshCombatChipMenu();
 RefreshHoldingSlot();
 UpdateHP();
