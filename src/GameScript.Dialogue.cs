@@ -15,15 +15,15 @@ public partial class GameScript : MonoBehaviour {
             inventoryMain.SetActive(false);
             inventoryOpen = false;
         }
-		int port = a;
+		int portraitID = a;
 		// Speaker 16 is Lenny talking about someone else and reuses portrait 8, the regular Lenny
 		// portrait, so no portrait16 material is needed.
 		if(a == 16){
-            port = 8;
+            portraitID = 8;
         }
 		// The portrait path is built from the speaker id, e.g. a = 3 loads "mat/por/portrait3"; a
 		// missing resource gives a null material.
-		talkingPortrait.GetComponent<Renderer>().material = (Material)Resources.Load("mat/por/portrait"+port);
+		talkingPortrait.GetComponent<Renderer>().material = (Material)Resources.Load("mat/por/portrait"+portraitID);
         // The caller's arguments are stored before any branch changes them, so each branch only
         // bumps or overrides what it needs.
         curA = a;
@@ -230,11 +230,11 @@ public partial class GameScript : MonoBehaviour {
 				}else if(b == 6){
 					// The item check runs again on every line of this stage, not only at c = 0.
 					// ItemExistsSlot returning -1 means the item is not held.
-					int s = ItemExistsSlot(45);
-					if(s != -1){
+					int magiciteSlot = ItemExistsSlot(45);
+					if(magiciteSlot != -1){
 						// The whole stack is removed, whatever its quantity.
-						inventory[s] = EmptyItem();
-						RefreshSlot(s);
+						inventory[magiciteSlot] = EmptyItem();
+						RefreshSlot(magiciteSlot);
 						allegianceQuest = 7;
 						LevelUpAllegiance();
 						if(c == 0){
@@ -259,18 +259,18 @@ public partial class GameScript : MonoBehaviour {
 				}else if(b == 7){
 					// All three stacks must exist and each must hold its amount, e.g. 100, 50 and
 					// 20. Without this check a stack could go negative.
-					int s = ItemExistsSlot(1);
-					int s2 = ItemExistsSlot(2);
-					int s3 = ItemExistsSlot(5);
-					if(s != -1 && s2 != -1 && s3 != -1 && inventory[s].q >= 100 && inventory[s2].q >= 50 && inventory[s3].q >= 20){
+					int stoneSlot = ItemExistsSlot(1);
+					int orichalcumSlot = ItemExistsSlot(2);
+					int flamethystSlot = ItemExistsSlot(5);
+					if(stoneSlot != -1 && orichalcumSlot != -1 && flamethystSlot != -1 && inventory[stoneSlot].q >= 100 && inventory[orichalcumSlot].q >= 50 && inventory[flamethystSlot].q >= 20){
 						// Stacks are reduced rather than emptied, so 130 items leave 30. A stack
 						// can reach q = 0 but stay in its slot.
-						inventory[s].q -= 100;
-						RefreshSlot(s);
-						inventory[s2].q -= 50;
-						RefreshSlot(s2);
-						inventory[s3].q -= 20;
-						RefreshSlot(s3);
+						inventory[stoneSlot].q -= 100;
+						RefreshSlot(stoneSlot);
+						inventory[orichalcumSlot].q -= 50;
+						RefreshSlot(orichalcumSlot);
+						inventory[flamethystSlot].q -= 20;
+						RefreshSlot(flamethystSlot);
 						allegianceQuest = 8;
 						LevelUpAllegiance();
 						if(c == 0){
