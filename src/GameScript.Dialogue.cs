@@ -698,24 +698,24 @@ public partial class GameScript : MonoBehaviour {
 					SpawnerScript.ringabolt = 3;
                     GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/glitter"),Menuu.soundLevel/10f);
 					// Chances out of 30: 15 for item 60, 7 for 65, 7 for 70, and 1 for item 346.
-					int ra = Random.Range(0,30);
-					int applel;
-					if(ra < 15){
-						applel = 60;
-					} else if (ra < 22){
-						applel = 65;
-					}else if(ra < 29){
-						applel = 70;
+					int roll = Random.Range(0,30);
+					int rewardID;
+					if(roll < 15){
+						rewardID = 60;
+					} else if (roll < 22){
+						rewardID = 65;
+					}else if(roll < 29){
+						rewardID = 70;
 					}else{
-						applel = 346;
+						rewardID = 346;
 					}
-					int qq = 3;
+					int quantity = 3;
 					// Item ids above 300 are handed out one at a time; lower ids come in stacks of
-					// qq (3 here).
-					if(applel > 300){
-						qq = 1;
+					// quantity (3 here).
+					if(rewardID > 300){
+						quantity = 1;
 					}
-					int[] r = new int[]{applel,qq,0,GetRandomTier(),0,0,0,0,0,0,0};
+					int[] r = new int[]{rewardID,quantity,0,GetRandomTier(),0,0,0,0,0,0,0};
 					GameObject g = (GameObject)Instantiate(Resources.Load("i3"),new Vector3(transform.position.x,transform.position.y,0),Quaternion.identity);
 					g.SendMessage("InitL",r);
 				}
@@ -741,20 +741,20 @@ public partial class GameScript : MonoBehaviour {
 				if(SpawnerScript.winston == 2){
 					SpawnerScript.winston = 3;
                     GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/glitter"),Menuu.soundLevel/10f);
-					int raa = Random.Range(0,30);
-					int apple;
-					if(raa < 29){
-						apple = 57;
+					int roll = Random.Range(0,30);
+					int rewardID;
+					if(roll < 29){
+						rewardID = 57;
 					} else if (Random.Range(0,10) < 9){
-						apple = 832;
+						rewardID = 832;
 					}else {
-						apple = 732;
+						rewardID = 732;
 					}
-					int qq = 500;
-					if(apple > 300){
-						qq = 1;
+					int quantity = 500;
+					if(rewardID > 300){
+						quantity = 1;
 					}
-					int[] r = new int[]{apple,qq,0,GetRandomTier(),0,0,0,0,0,0,0};
+					int[] r = new int[]{rewardID,quantity,0,GetRandomTier(),0,0,0,0,0,0,0};
 					GameObject g = (GameObject)Instantiate(Resources.Load("i3"),new Vector3(transform.position.x,transform.position.y,0),Quaternion.identity);
 					g.SendMessage("InitL",r);
 				}
@@ -780,20 +780,20 @@ public partial class GameScript : MonoBehaviour {
 				if(SpawnerScript.seizer == 2){
 					SpawnerScript.seizer = 3;
                     GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/glitter"),Menuu.soundLevel/10f);
-					int ra = Random.Range(0,30);
-					int apple;
-					if(ra < 29){
-						apple = 50;
+					int roll = Random.Range(0,30);
+					int rewardID;
+					if(roll < 29){
+						rewardID = 50;
 					} else if (Random.Range(0,10) < 9){
-						apple = 831;
+						rewardID = 831;
 					}else {
-						apple = 731;
+						rewardID = 731;
 					}
-					int qq = 5;
-					if(apple > 300){
-						qq = 1;
+					int quantity = 5;
+					if(rewardID > 300){
+						quantity = 1;
 					}
-					int[] r = new int[]{apple,qq,0,GetRandomTier(),0,0,0,0,0,0,0};
+					int[] r = new int[]{rewardID,quantity,0,GetRandomTier(),0,0,0,0,0,0,0};
 					GameObject g = (GameObject)Instantiate(Resources.Load("i3"),new Vector3(transform.position.x,transform.position.y,0),Quaternion.identity);
 					g.SendMessage("InitL",r);
 				}
@@ -819,20 +819,20 @@ public partial class GameScript : MonoBehaviour {
 				if(SpawnerScript.bolgon == 2){
 					SpawnerScript.bolgon = 3;
                     GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/glitter"),Menuu.soundLevel/10f);
-					int ra = Random.Range(0,30);
-					int apple;
-					if(ra < 29){
-						apple = 52;
+					int roll = Random.Range(0,30);
+					int rewardID;
+					if(roll < 29){
+						rewardID = 52;
 					} else if (Random.Range(0,10) < 9){
-						apple = 830;
+						rewardID = 830;
 					}else {
-						apple = 730;
+						rewardID = 730;
 					}
-					int qq = 1000;
-					if(apple > 300){
-						qq = 1;
+					int quantity = 1000;
+					if(rewardID > 300){
+						quantity = 1;
 					}
-					int[] r = new int[]{apple,qq,0,GetRandomTier(),0,0,0,0,0,0,0};
+					int[] r = new int[]{rewardID,quantity,0,GetRandomTier(),0,0,0,0,0,0,0};
 					GameObject g = (GameObject)Instantiate(Resources.Load("i3"),new Vector3(transform.position.x,transform.position.y,0),Quaternion.identity);
 					g.SendMessage("InitL",r);
 				}
@@ -873,8 +873,8 @@ public partial class GameScript : MonoBehaviour {
 				GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/glitter"),Menuu.soundLevel/10f);
                 // Item 496 is spawned at tier 3 with exp 99999999 and empty aspect arrays, then
                 // flattened into the same 11-value order InitL uses.
-                Item ii = new Item(496, 1, 99999999, 3, 0, new int[3], new int[3]);
-                int[] r = new int[] {ii.id,ii.q,ii.exp,ii.tier,ii.corrupted,ii.aspect[0],ii.aspect[1],ii.aspect[2],ii.aspectLvl[0],ii.aspectLvl[1],ii.aspectLvl[2]};
+                Item reward = new Item(496, 1, 99999999, 3, 0, new int[3], new int[3]);
+                int[] r = new int[] {reward.id,reward.q,reward.exp,reward.tier,reward.corrupted,reward.aspect[0],reward.aspect[1],reward.aspect[2],reward.aspectLvl[0],reward.aspectLvl[1],reward.aspectLvl[2]};
                 // In multiplayer only the server may Network.Instantiate. A client asks the server
                 // through the SpawnItem RPC to spawn the item at the player's position.
                 // AllBuffered means players who join later also receive Init.
