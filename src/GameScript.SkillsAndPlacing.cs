@@ -6,234 +6,233 @@ public partial class GameScript : MonoBehaviour
 
 
     [RPC]
-    void EpicPrize(Vector3 pp)
+    void EpicPrize(Vector3 dropPos)
     {
 
-        // Random.Range with ints excludes the upper bound, so ran is 0-99. The tiers are 1% (0),
+        // Random.Range with ints excludes the upper bound, so roll is 0-99. The tiers are 1% (0),
         // 9% (1-9), 15% (10-24), 15% (25-39) and 60% (40-99).
-        int ran = Random.Range(0, 100);
-        int give = 0;
-        int am = 1;
+        int roll = Random.Range(0, 100);
+        int rewardID = 0;
+        int amount = 1;
         // z is forced to 0 so the spawned drop sits on the 2D play plane.
-        pp = new Vector3(pp.x, pp.y, 0);
-        if (ran == 0)
+        dropPos = new Vector3(dropPos.x, dropPos.y, 0);
+        if (roll == 0)
         {
             GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/glitter4"), Menuu.soundLevel / 10);
-            int ran2 = Random.Range(0, 3);
-            if (ran2 == 0)
+            int pick = Random.Range(0, 3);
+            if (pick == 0)
             {
-                give = 349;
+                rewardID = 349;
             }
-            else if (ran2 == 1)
+            else if (pick == 1)
             {
-                give = 399;
+                rewardID = 399;
             }
-            else if (ran2 == 2)
+            else if (pick == 2)
             {
-                give = 449;
+                rewardID = 449;
             }
         }
-        else if (ran < 10)
+        else if (roll < 10)
         {
             // Ids 1102-1107 are above 1000, so below they become chips 102-107 rather than items.
-            give = Random.Range(1102, 1108);
+            rewardID = Random.Range(1102, 1108);
         }
-        else if (ran < 25)
+        else if (roll < 25)
         {
-            int ran2 = Random.Range(0, 4);
-            if (ran2 == 0)
+            int pick = Random.Range(0, 4);
+            if (pick == 0)
             {
-                give = Random.Range(101, 106);
+                rewardID = Random.Range(101, 106);
             }
-            else if (ran2 == 1)
+            else if (pick == 1)
             {
-                give = Random.Range(111, 116);
+                rewardID = Random.Range(111, 116);
             }
-            else if (ran2 == 2)
+            else if (pick == 2)
             {
-                give = Random.Range(121, 126);
+                rewardID = Random.Range(121, 126);
             }
-            else if (ran2 == 3)
+            else if (pick == 3)
             {
-                give = Random.Range(131, 136);
+                rewardID = Random.Range(131, 136);
             }
-            am = Random.Range(5, 11);
+            amount = Random.Range(5, 11);
         }
 
-        else if (ran < 40)
+        else if (roll < 40)
         {
-            int ran2 = Random.Range(0, 3);
-            if (ran2 == 0)
+            int pick = Random.Range(0, 3);
+            if (pick == 0)
             {
-                give = 52;
-                am = Random.Range(2000, 9999);
+                rewardID = 52;
+                amount = Random.Range(2000, 9999);
             }
-            else if (ran2 == 1)
+            else if (pick == 1)
             {
-                give = 51;
-                am = Random.Range(2000, 9999);
+                rewardID = 51;
+                amount = Random.Range(2000, 9999);
             }
-            else if (ran2 == 2)
+            else if (pick == 2)
             {
-                give = 57;
-                am = Random.Range(1000, 5000);
+                rewardID = 57;
+                amount = Random.Range(1000, 5000);
             }
         }
 
         else
         {
-            int ran2 = Random.Range(0, 4);
-            if (ran2 == 0)
+            int pick = Random.Range(0, 4);
+            if (pick == 0)
             {
-                give = Random.Range(101, 106);
+                rewardID = Random.Range(101, 106);
             }
-            else if (ran2 == 1)
+            else if (pick == 1)
             {
-                give = Random.Range(111, 116);
+                rewardID = Random.Range(111, 116);
             }
-            else if (ran2 == 2)
+            else if (pick == 2)
             {
-                give = Random.Range(121, 126);
+                rewardID = Random.Range(121, 126);
             }
-            else if (ran2 == 3)
+            else if (pick == 3)
             {
-                give = Random.Range(131, 136);
+                rewardID = Random.Range(131, 136);
             }
-            am = Random.Range(3, 9);
+            amount = Random.Range(3, 9);
         }
         int tier = 0;
         // Values above 1000 mark a chip. Subtracting 1000 gives the chip id sent through "Chip"
         // instead of a full item record.
-        if (give > 1000)
+        if (rewardID > 1000)
         {
-            give -= 1000;
-            GameObject gg = (GameObject)Network.Instantiate(Resources.Load("i"), pp, Quaternion.identity, 0);
+            rewardID -= 1000;
+            GameObject drop = (GameObject)Network.Instantiate(Resources.Load("i"), dropPos, Quaternion.identity, 0);
             // AllBuffered makes the call replay for players who connect later, so they see the
             // drop too.
-            gg.GetComponent<NetworkView>().RPC("Chip", RPCMode.AllBuffered, new object[] { give });
+            drop.GetComponent<NetworkView>().RPC("Chip", RPCMode.AllBuffered, new object[] { rewardID });
         }
         else
         {
             // Only the 1% rewards (349, 399, 449) exceed 300, so only they get tier 3.
-            if (give > 300)
+            if (rewardID > 300)
             {
                 tier = 3;
             }
             // Init takes 11 ints in this order: id, quantity, exp, tier, corrupted, three aspects
             // and three aspect levels.
-            int[] g = { give, am, 0, tier, 0, 0, 0, 0, 0, 0, 0 };
-            GameObject gg = (GameObject)Network.Instantiate(Resources.Load("i"), pp, Quaternion.identity, 0);
-            gg.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, new object[] { g });
+            int[] itemData = { rewardID, amount, 0, tier, 0, 0, 0, 0, 0, 0, 0 };
+            GameObject drop = (GameObject)Network.Instantiate(Resources.Load("i"), dropPos, Quaternion.identity, 0);
+            drop.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, new object[] { itemData });
         }
     }
     [RPC]
-    void MysteryBox(Vector3 pp)
+    void MysteryBox(Vector3 dropPos)
     {
 
-        int ran = Random.Range(0, 100);
-        int give = 0;
-        int am = 1;
-        pp = new Vector3(pp.x, pp.y, 0);
-        if (ran == 0)
+        int roll = Random.Range(0, 100);
+        int rewardID = 0;
+        int amount = 1;
+        dropPos = new Vector3(dropPos.x, dropPos.y, 0);
+        if (roll == 0)
         {
             GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/glitter4"), Menuu.soundLevel / 10);
-            int ran2 = Random.Range(0, 4);
-            if (ran2 == 0)
+            int pick = Random.Range(0, 4);
+            if (pick == 0)
             {
-                give = 712;
+                rewardID = 712;
             }
-            else if (ran2 == 1)
+            else if (pick == 1)
             {
-                give = 713;
+                rewardID = 713;
             }
-            else if (ran2 == 2)
+            else if (pick == 2)
             {
-                give = 714;
+                rewardID = 714;
             }
-            else if (ran2 == 3)
+            else if (pick == 3)
             {
-                give = 812;
+                rewardID = 812;
             }
         }
-        else if (ran < 10)
+        else if (roll < 10)
         {
             // These values become chips 1-17 after the 1000 is subtracted below.
-            give = Random.Range(1001, 1018);
+            rewardID = Random.Range(1001, 1018);
         }
-        else if (ran < 25)
+        else if (roll < 25)
         {
-            // This tier leaves am at 1, so one item is given.
-            int ran2 = Random.Range(0, 4);
-            if (ran2 == 0)
+            // This tier leaves amount at 1, so one item is given.
+            int pick = Random.Range(0, 4);
+            if (pick == 0)
             {
-                give = Random.Range(101, 106);
+                rewardID = Random.Range(101, 106);
             }
-            else if (ran2 == 1)
+            else if (pick == 1)
             {
-                give = Random.Range(111, 116);
+                rewardID = Random.Range(111, 116);
             }
-            else if (ran2 == 2)
+            else if (pick == 2)
             {
-                give = Random.Range(121, 126);
+                rewardID = Random.Range(121, 126);
             }
-            else if (ran2 == 3)
+            else if (pick == 3)
             {
-                give = Random.Range(131, 136);
+                rewardID = Random.Range(131, 136);
             }
         }
 
-        else if (ran < 40)
+        else if (roll < 40)
         {
-            give = 52;
-            am = Random.Range(50, 701);
+            rewardID = 52;
+            amount = Random.Range(50, 701);
         }
 
         else
         {
-            int ran2 = Random.Range(0, 4);
-            if (ran2 == 0)
+            int pick = Random.Range(0, 4);
+            if (pick == 0)
             {
-                give = Random.Range(1, 6);
+                rewardID = Random.Range(1, 6);
             }
-            else if (ran2 == 1)
+            else if (pick == 1)
             {
-                give = Random.Range(11, 16);
+                rewardID = Random.Range(11, 16);
             }
-            else if (ran2 == 2)
+            else if (pick == 2)
             {
-                give = Random.Range(21, 26);
+                rewardID = Random.Range(21, 26);
             }
-            else if (ran2 == 3)
+            else if (pick == 3)
             {
-                give = Random.Range(31, 36);
+                rewardID = Random.Range(31, 36);
             }
-            am = Random.Range(3, 8);
+            amount = Random.Range(3, 8);
         }
         int tier = 0;
-        if (give > 1000)
+        if (rewardID > 1000)
         {
-            give -= 1000;
-            GameObject gg = (GameObject)Network.Instantiate(Resources.Load("i"), pp, Quaternion.identity, 0);
-            gg.GetComponent<NetworkView>().RPC("Chip", RPCMode.AllBuffered, new object[] { give });
+            rewardID -= 1000;
+            GameObject drop = (GameObject)Network.Instantiate(Resources.Load("i"), dropPos, Quaternion.identity, 0);
+            drop.GetComponent<NetworkView>().RPC("Chip", RPCMode.AllBuffered, new object[] { rewardID });
         }
         else
         {
             // Only the 1% rewards (712, 713, 714, 812) exceed 700, so only they get tier 3.
-            if (give > 700)
+            if (rewardID > 700)
             {
                 tier = 3;
             }
-            int[] g = { give, am, 0, tier, 0, 0, 0, 0, 0, 0, 0 };
-            GameObject gg = (GameObject)Network.Instantiate(Resources.Load("i"), pp, Quaternion.identity, 0);
-            gg.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, new object[] { g });
+            int[] itemData = { rewardID, amount, 0, tier, 0, 0, 0, 0, 0, 0, 0 };
+            GameObject drop = (GameObject)Network.Instantiate(Resources.Load("i"), dropPos, Quaternion.identity, 0);
+            drop.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, new object[] { itemData });
         }
     }
 
     void GlobAether()
     {
         // Grants 0-49 exp, because the upper bound is exclusive.
-        int a = Random.Range(0, 50);
-        AddExp(a);
+        AddExp(Random.Range(0, 50));
     }
 
     /// <summary>
@@ -245,20 +244,20 @@ public partial class GameScript : MonoBehaviour
         if (!activated[a])
         {
             activated[a] = true;
-            Vector3 pp;
+            Vector3 target;
             // With a controller the target is the virtual cursor; otherwise it is the mouse
             // position in world space.
             if (Menuu.usingController)
             {
-                pp = new Vector3(ControllerCursor.staticX, ControllerCursor.staticY, 0f);
+                target = new Vector3(ControllerCursor.staticX, ControllerCursor.staticY, 0f);
             }
             else
             {
-                pp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+                target = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             }
             // The target position is read once and used for both the droid and the marker.
-            droid[a].SendMessage("Activate", pp);
-            Instantiate(Resources.Load("target"), new Vector3(pp.x, pp.y, 0), Quaternion.identity);
+            droid[a].SendMessage("Activate", target);
+            Instantiate(Resources.Load("target"), new Vector3(target.x, target.y, 0), Quaternion.identity);
         }
     }
 
@@ -270,7 +269,7 @@ public partial class GameScript : MonoBehaviour
 
     void UseSkill(int slot)
     {
-        int num = combatChips[slot];
+        int chipID = combatChips[slot];
         if (!skilling && !skillUsin[slot])
         {
             skillUsin[slot] = true;
@@ -278,50 +277,50 @@ public partial class GameScript : MonoBehaviour
             // rapid repeat presses on one slot.
             StartCoroutine(SkillUsin(slot));
 
-            if (num > 0)
+            if (chipID > 0)
             {
                 // The sound and animation play before the mana check, so they also play when mana
                 // is too low or the cost is 0.
                 GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/error"), Menuu.soundLevel / 10);
-                int mCost = GetChipCost(num);
+                int manaCost = GetChipCost(chipID);
                 combatChipObj[slot].GetComponent<Animation>().Play();
 
-                if (mCost > 0)
+                if (manaCost > 0)
                 {
-                    if (mana >= mCost)
+                    if (mana >= manaCost)
                     {
                         // This check runs before mana is taken, so a second ward cast while one is
                         // active spends nothing and does nothing.
-                        if (num == 16 && warding)
+                        if (chipID == 16 && warding)
                         {
                             return;
                         }
-                        if (num == 16)
+                        if (chipID == 16)
                         {
                             warding = true;
                         }
 
                         // With augment 18 the cost is a flat 2, but the gate above still needs the
-                        // full mCost in mana.
+                        // full manaCost in mana.
                         if (Menuu.curAugment != 18)
                         {
-                            mana -= mCost;
+                            mana -= manaCost;
                         }
                         else
                         {
                             mana -= 2;
                         }
 
-                        GameObject sTxt = (GameObject)Instantiate(Resources.Load("txtSkill"), new Vector3(0, 0, 0), Quaternion.identity);
+                        GameObject skillText = (GameObject)Instantiate(Resources.Load("txtSkill"), new Vector3(0, 0, 0), Quaternion.identity);
 
-                        sTxt.transform.parent = Camera.main.transform;
-                        sTxt.transform.localPosition = new Vector3(-14, 7, 0.35f);
-                        sTxt.SendMessage("InitSkill", GetChipName(num));
+                        skillText.transform.parent = Camera.main.transform;
+                        skillText.transform.localPosition = new Vector3(-14, 7, 0.35f);
+                        skillText.SendMessage("InitSkill", GetChipName(chipID));
 
                         BARMANA.GetComponent<Animation>().Play();
                         UpdateMana();
 
-                        ActivateCombatChip(num);
+                        ActivateCombatChip(chipID);
                         StartCoroutine(WaitChip());
                     }
                 }
@@ -436,16 +435,14 @@ public partial class GameScript : MonoBehaviour
         warding = true;
         // The duration is the stat times 0.2 s, so a stat of 10 wards for 2 s. While this runs,
         // UseSkill refuses chip 16.
-        float w = a * 0.2f;
-        yield return new WaitForSeconds(w);
+        yield return new WaitForSeconds(a * 0.2f);
         warding = false;
     }
 
     private IEnumerator Auguring(int a)
     {
         auguring = true;
-        float w = a * 0.2f;
-        yield return new WaitForSeconds(w);
+        yield return new WaitForSeconds(a * 0.2f);
         auguring = false;
     }
 
@@ -457,8 +454,7 @@ public partial class GameScript : MonoBehaviour
     int[] GetDroidStats(int id)
     {
         // Returns five 1s for every call; id is not read.
-        int[] g = new int[] { 1, 1, 1, 1, 1 };
-        return g;
+        return new int[] { 1, 1, 1, 1, 1 };
     }
 
     void DropModItems()
@@ -467,11 +463,11 @@ public partial class GameScript : MonoBehaviour
         {
             // The slot is copied into a plain array before it is emptied. The dropped pickup
             // carries these values.
-            int[] image = new int[] { modSlot[0].id, modSlot[0].q, modSlot[0].exp, modSlot[0].tier, modSlot[0].corrupted, modSlot[0].aspect[0], modSlot[0].aspect[1], modSlot[0].aspect[2], modSlot[0].aspectLvl[0], modSlot[0].aspectLvl[1], modSlot[0].aspectLvl[2] };
+            int[] itemData = new int[] { modSlot[0].id, modSlot[0].q, modSlot[0].exp, modSlot[0].tier, modSlot[0].corrupted, modSlot[0].aspect[0], modSlot[0].aspect[1], modSlot[0].aspect[2], modSlot[0].aspectLvl[0], modSlot[0].aspectLvl[1], modSlot[0].aspectLvl[2] };
             modSlot[0] = EmptyItem();
 
-            GameObject gg = (GameObject)Network.Instantiate(Resources.Load("i"), MenuScript.player.transform.position, Quaternion.identity, 0);
-            gg.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, new object[] { image });
+            GameObject pickup = (GameObject)Network.Instantiate(Resources.Load("i"), MenuScript.player.transform.position, Quaternion.identity, 0);
+            pickup.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, new object[] { itemData });
             RefreshSlotMod(0);
         }
     }
@@ -484,11 +480,11 @@ public partial class GameScript : MonoBehaviour
             {
                 // Each filled craft slot becomes its own pickup at the player's position. Empty
                 // slots are skipped.
-                int[] image = new int[] { craft[i].id, craft[i].q, craft[i].exp, craft[i].tier, craft[i].corrupted, craft[i].aspect[0], craft[i].aspect[1], craft[i].aspect[2], craft[i].aspectLvl[0], craft[i].aspectLvl[1], craft[i].aspectLvl[2] };
+                int[] itemData = new int[] { craft[i].id, craft[i].q, craft[i].exp, craft[i].tier, craft[i].corrupted, craft[i].aspect[0], craft[i].aspect[1], craft[i].aspect[2], craft[i].aspectLvl[0], craft[i].aspectLvl[1], craft[i].aspectLvl[2] };
                 craft[i] = EmptyItem();
 
-                GameObject gg = (GameObject)Network.Instantiate(Resources.Load("i"), MenuScript.player.transform.position, Quaternion.identity, 0);
-                gg.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, new object[] { image });
+                GameObject pickup = (GameObject)Network.Instantiate(Resources.Load("i"), MenuScript.player.transform.position, Quaternion.identity, 0);
+                pickup.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, new object[] { itemData });
                 RefreshSlotCraft(i);
             }
         }
@@ -503,19 +499,19 @@ public partial class GameScript : MonoBehaviour
         // only for normal items.
         if (holdingCombatChip)
         {
-            Vector3 pp = new Vector3(Camera.main.ScreenToWorldPoint(Input.mousePosition).x, Camera.main.ScreenToWorldPoint(Input.mousePosition).y, 0);
-            GameObject gg = (GameObject)Network.Instantiate(Resources.Load("i2"), pp, Quaternion.identity, 0);
-            gg.GetComponent<NetworkView>().RPC("Chip", RPCMode.AllBuffered, new object[] { item.id });
+            Vector3 dropPos = new Vector3(Camera.main.ScreenToWorldPoint(Input.mousePosition).x, Camera.main.ScreenToWorldPoint(Input.mousePosition).y, 0);
+            GameObject pickup = (GameObject)Network.Instantiate(Resources.Load("i2"), dropPos, Quaternion.identity, 0);
+            pickup.GetComponent<NetworkView>().RPC("Chip", RPCMode.AllBuffered, new object[] { item.id });
 
             droppingItem = false;
             holdingCombatChip = false;
         }
         else
         {
-            int[] image = new int[] { item.id, item.q, item.exp, item.tier, item.corrupted, item.aspect[0], item.aspect[1], item.aspect[2], item.aspectLvl[0], item.aspectLvl[1], item.aspectLvl[2] };
-            Vector3 pp = new Vector3(Camera.main.ScreenToWorldPoint(Input.mousePosition).x, Camera.main.ScreenToWorldPoint(Input.mousePosition).y, 0);
-            GameObject gg = (GameObject)Network.Instantiate(Resources.Load("i2"), pp, Quaternion.identity, 0);
-            gg.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, new object[] { image });
+            int[] itemData = new int[] { item.id, item.q, item.exp, item.tier, item.corrupted, item.aspect[0], item.aspect[1], item.aspect[2], item.aspectLvl[0], item.aspectLvl[1], item.aspectLvl[2] };
+            Vector3 dropPos = new Vector3(Camera.main.ScreenToWorldPoint(Input.mousePosition).x, Camera.main.ScreenToWorldPoint(Input.mousePosition).y, 0);
+            GameObject pickup = (GameObject)Network.Instantiate(Resources.Load("i2"), dropPos, Quaternion.identity, 0);
+            pickup.GetComponent<NetworkView>().RPC("Init", RPCMode.AllBuffered, new object[] { itemData });
             droppingItem = false;
         }
         RefreshHoldingSlot();
@@ -561,8 +557,8 @@ public partial class GameScript : MonoBehaviour
     {
         GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/CLICK1"), Menuu.soundLevel / 10);
         // Storage is paged 30 slots at a time. Slot 5 on page 2 maps to storage[65].
-        int n = slot + curStoragePage * 30;
-        storage[n] = holdingItem;
+        int storageIndex = slot + curStoragePage * 30;
+        storage[storageIndex] = holdingItem;
         holdingItem = EmptyItem();
         RefreshSlotStorage(slot);
         RefreshHoldingSlot();
@@ -692,13 +688,13 @@ public partial class GameScript : MonoBehaviour
         // The old buffered call is cleared so late joiners get only the current three droid ids.
         Network.RemoveRPCs(droidManager.GetComponent<NetworkView>().viewID);
 
-        int[] n = new int[3];
+        int[] droidIDs = new int[3];
         for (int i = 0; i < 3; i++)
         {
             // Droid slots are inventory 42-44, in order.
-            n[i] = inventory[i + 42].id;
+            droidIDs[i] = inventory[i + 42].id;
         }
-        droidManager.GetComponent<NetworkView>().RPC("UA", RPCMode.AllBuffered, new object[] { n });
+        droidManager.GetComponent<NetworkView>().RPC("UA", RPCMode.AllBuffered, new object[] { droidIDs });
     }
 
     void PlaceOneItemCraft(int slot)
@@ -725,14 +721,14 @@ public partial class GameScript : MonoBehaviour
     {
         GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/CLICK2"), Menuu.soundLevel / 10);
         // Same paging as PlaceItemStorage: index = slot + 30 * page.
-        int i = slot + 30 * curStoragePage;
-        if (storage[i].id == holdingItem.id)
+        int storageIndex = slot + 30 * curStoragePage;
+        if (storage[storageIndex].id == holdingItem.id)
         {
-            storage[i].q++;
+            storage[storageIndex].q++;
         }
         else
         {
-            storage[i] = new Item(holdingItem.id, 1, holdingItem.exp, holdingItem.tier, holdingItem.corrupted, holdingItem.aspect, holdingItem.aspectLvl);
+            storage[storageIndex] = new Item(holdingItem.id, 1, holdingItem.exp, holdingItem.tier, holdingItem.corrupted, holdingItem.aspect, holdingItem.aspectLvl);
         }
         holdingItem.q--;
         RefreshSlotStorage(slot);
