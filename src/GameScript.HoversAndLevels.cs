@@ -66,7 +66,7 @@ public partial class GameScript : MonoBehaviour
 				}
 				hoverItem.GetComponent<Renderer>().material = hoverItemMat2;
 				itemDesc.text = string.Empty;
-				float[] levelcalc = GetItemLevel2(inventoryQuest[slot].exp);
+				float[] levelcalc = GetItemLevelAndBar(inventoryQuest[slot].exp);
 				int level = (int)levelcalc[0];
 
 				itemexpbar.transform.localScale = new Vector3(levelcalc[1], 0.015f, 1f);
@@ -178,7 +178,7 @@ public partial class GameScript : MonoBehaviour
 				itemName.color = Color.white;
 				hoverItem.GetComponent<Renderer>().material = hoverItemMat1;
 
-				float[] levelcalc = GetItemLevel2(storage[storageIndex].exp);
+				float[] levelcalc = GetItemLevelAndBar(storage[storageIndex].exp);
 				int level = (int)levelcalc[0];
 
 				itemexpbar.transform.localScale = new Vector3(levelcalc[1], 0.015f, 1f);
@@ -222,7 +222,7 @@ public partial class GameScript : MonoBehaviour
 				}
 				hoverItem.GetComponent<Renderer>().material = hoverItemMat2;
 				itemDesc.text = string.Empty;
-				float[] levelcalc = GetItemLevel2(storage[storageIndex].exp);
+				float[] levelcalc = GetItemLevelAndBar(storage[storageIndex].exp);
 				int level = (int)levelcalc[0];
 
 				itemexpbar.transform.localScale = new Vector3(levelcalc[1], 0.015f, 1f);
@@ -448,7 +448,7 @@ public partial class GameScript : MonoBehaviour
 		
 		txtHoverStat[0].text = string.Empty + GetStatInfo(slot);
 		txtHoverStat[1].text = txtHoverStat[0].text;
-		txtHoverStatInfo.text =  string.Empty + GetStatInfo2(slot);
+		txtHoverStatInfo.text =  string.Empty + GetStatEffect(slot);
 		hoverDroid.SetActive(false);
 		itemName.text = string.Empty;
 		itemLevel.text = string.Empty;
@@ -536,7 +536,7 @@ public partial class GameScript : MonoBehaviour
 				hoverItem.GetComponent<Renderer>().material = hoverItemMat2;
 				itemDesc.text = string.Empty;
 				
-				float[] levelcalc = GetItemLevel2(gatherStorage[slot].exp);
+				float[] levelcalc = GetItemLevelAndBar(gatherStorage[slot].exp);
 				int level = (int)levelcalc[0];
 
 				itemexpbar.transform.localScale = new Vector3(levelcalc[1], 0.015f, 1f);
@@ -689,7 +689,7 @@ public partial class GameScript : MonoBehaviour
 				itemName.color = Color.white;
 				hoverItem.GetComponent<Renderer>().material = hoverItemMat1;
 
-				float[] levelcalc = GetItemLevel2(inventory[slot].exp);
+				float[] levelcalc = GetItemLevelAndBar(inventory[slot].exp);
 				int level = (int)levelcalc[0];
 
 				itemexpbar.transform.localScale = new Vector3(levelcalc[1], 0.015f, 1f);
@@ -734,7 +734,7 @@ public partial class GameScript : MonoBehaviour
 				hoverItem.GetComponent<Renderer>().material = hoverItemMat2;
 				itemDesc.text = string.Empty;
 				
-				float[] levelcalc = GetItemLevel2(inventory[slot].exp);
+				float[] levelcalc = GetItemLevelAndBar(inventory[slot].exp);
 				int level = (int)levelcalc[0];
 
 				itemexpbar.transform.localScale = new Vector3(levelcalc[1], 0.015f, 1f);

@@ -250,7 +250,7 @@ public partial class GameScript : MonoBehaviour {
 			for(int b = 0; b < 10; b++){
 				CHESTLOOT[a, b] = 0;
 			}
-			skillUsin[a] = false;
+			skillInUse[a] = false;
 			activated[a] = false;
 		}
 		curChest = 0;

@@ -261,21 +261,21 @@ public partial class GameScript : MonoBehaviour
         }
     }
 
-    IEnumerator SkillUsin(int slot)
+    IEnumerator SkillInUse(int slot)
     {
         yield return new WaitForSeconds(0.2f);
-        skillUsin[slot] = false;
+        skillInUse[slot] = false;
     }
 
     void UseSkill(int slot)
     {
         int chipID = combatChips[slot];
-        if (!skilling && !skillUsin[slot])
+        if (!skilling && !skillInUse[slot])
         {
-            skillUsin[slot] = true;
+            skillInUse[slot] = true;
             // The per-slot lock clears after 0.2 s whether or not the skill fired, which blocks
             // rapid repeat presses on one slot.
-            StartCoroutine(SkillUsin(slot));
+            StartCoroutine(SkillInUse(slot));
 
             if (chipID > 0)
             {

@@ -1029,7 +1029,7 @@ public partial class GameScript : MonoBehaviour
         return level;
 
     }
-    private float[] GetItemLevel2(int exp)
+    private float[] GetItemLevelAndBar(int exp)
     {
 
         float level = 1;
@@ -1184,7 +1184,7 @@ public partial class GameScript : MonoBehaviour
         return r;
     }
 
-    private string GetStatInfo2(int id)
+    private string GetStatEffect(int id)
     {
         string r = string.Empty;
         switch (id)

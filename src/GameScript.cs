@@ -579,7 +579,7 @@ public partial class GameScript : MonoBehaviour {
 
 	private bool skilling;
 
-	private bool[] skillUsin = new bool[6];
+	private bool[] skillInUse = new bool[6];
 
 
 
