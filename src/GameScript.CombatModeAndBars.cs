@@ -216,10 +216,10 @@ public partial class GameScript : MonoBehaviour {
 	/// before Quit3 saves.
 	/// </summary>
 	IEnumerator Quit2(){ Camera.main.cullingMask = 0; yield return new WaitForEndOfFrame(); yield return new WaitForEndOfFrame(); yield return new WaitForEndOfFrame(); Quit3(); }
-	void Quit3(){ print("Quit3()"); int musicLevel = (int)Menuu.musicLevel;
-		int soundLevel = (int)Menuu.soundLevel; PreviewLabs.PlayerPrefs.SetInt("musicLevel", musicLevel);
+	void Quit3(){ print("Quit3()");
+		PreviewLabs.PlayerPrefs.SetInt("musicLevel", (int)Menuu.musicLevel);
 		// Restores time in case the pause menu had stopped it.
-		PreviewLabs.PlayerPrefs.SetInt("soundLevel", soundLevel); Time.timeScale = 1;
+		PreviewLabs.PlayerPrefs.SetInt("soundLevel", (int)Menuu.soundLevel); Time.timeScale = 1;
 		// A dead character is saved and then erased. A living one has its gear stats zeroed before
 		// saving.
 		if(dead){ SaveGame(1); EraseCharacter(Menuu.curChar); } else { //so the gear doesn't carry beyond the current game

@@ -173,7 +173,7 @@ public partial class GameScript : MonoBehaviour
                     GameObject go = (GameObject)Instantiate(Resources.Load("txtScore"),
                         new Vector3(8.2f, 2.3f, -3.8f), Quaternion.identity);
                     var diceRoll = Random.Range(100, 1000);
-                    go.SendMessage("Init", (object)diceRoll);
+                    go.SendMessage("Init", diceRoll);
                     score += diceRoll;
                     txtScore[0].text = "Score: " + score;
                     txtScore[1].text = txtScore[0].text;
@@ -722,7 +722,7 @@ public partial class GameScript : MonoBehaviour
         }
         var go = (GameObject)Instantiate(Resources.Load("txtError"), offsetUI,
             Quaternion.identity);
-        go.SendMessage("InitError", (object)txt);
+        go.SendMessage("InitError", txt);
     }
 
     private void CraftCheck()
