@@ -50,14 +50,14 @@ public class Bully : EnemyScript
 
     void MakeFace2 ()
     {
-        StartCoroutine(M2());
+        StartCoroutine(SpeedUp());
     }
 
     /// <summary>
     /// Speed-up: breath and face s2, then after 0.5 s speed 10 with face s3 for 2 s, then back to 7
     /// and s1. Update reads spd only while charging.
     /// </summary>
-    IEnumerator M2 ()
+    IEnumerator SpeedUp ()
     {
 
         GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/bullyBreath"), Menuu.soundLevel / 10);
@@ -76,13 +76,13 @@ public class Bully : EnemyScript
 
     void MakeFace ()
     {
-        StartCoroutine(M());
+        StartCoroutine(Knock());
     }
     
     /// <summary>
     /// knocking stays set for 1.5 s on every peer; on the server it stops Update from steering.
     /// </summary>
-    IEnumerator M ()
+    IEnumerator Knock ()
     {
         knocking = true;
         GetComponent<AudioSource>().PlayOneShot((AudioClip)Resources.Load("Au/bullyBreath"), Menuu.soundLevel / 10);

@@ -100,10 +100,10 @@ public partial class GameScript : MonoBehaviour
 
     public void EscapeDestroyer()
     {
-        StartCoroutine(ED());
+        StartCoroutine(EscapeDestroyer2());
     }
 
-    private IEnumerator ED()
+    private IEnumerator EscapeDestroyer2()
     {
         // This step only applies to allegiance 0 at quest stage 4. It advances the quest after a
         // 2.5 second delay.
