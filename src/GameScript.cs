@@ -762,9 +762,6 @@ public partial class GameScript : MonoBehaviour {
 
 
 	
-	static Dictionary<string, int> ps;
-	static Dictionary<string, int> pt;
-	static Dictionary<string, int> pu;
 
 
 

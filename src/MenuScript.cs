@@ -38,7 +38,6 @@ public class MenuScript : MonoBehaviour
 	private int curHostPort;
 	public static int playersReady;
 	private bool pasted;
-	private static Dictionary<string, int> pv;
 	private void Awake()
 	{
 		// Must be set before any server or connection starts, so that enough view IDs are

@@ -5,7 +5,7 @@ public class MenuTalking : MonoBehaviour
 	public static bool isWriting;
 	public AudioClip talk;
 	private string sentence;
-	private Coroutine c;
+	private Coroutine writer;
 	public TextMesh[] txtTalkingText = new TextMesh[2];
 	public GameObject bit;
 	/// <summary>
@@ -14,13 +14,13 @@ public class MenuTalking : MonoBehaviour
 	/// </summary>
 	private void Set(string s)
 	{
-		if (this.c != null)
+		if (this.writer != null)
 		{
-			base.StopCoroutine(this.c);
+			base.StopCoroutine(this.writer);
 			MenuTalking.isWriting = false;
 		}
 		this.sentence = s;
-		this.c = base.StartCoroutine(this.WriteText(this.sentence));
+		this.writer = base.StartCoroutine(this.WriteText(this.sentence));
 		this.bit.SetActive(false);
 	}
 	private void OnDisable()
@@ -34,7 +34,7 @@ public class MenuTalking : MonoBehaviour
 		{
 			// Skipping shows the full sentence at once and shows the marker. isWriting is static,
 			// so it is shared by every MenuTalking instance.
-			base.StopCoroutine(this.c);
+			base.StopCoroutine(this.writer);
 			this.txtTalkingText[0].text = this.sentence;
 			this.txtTalkingText[1].text = this.txtTalkingText[0].text;
 			MenuTalking.isWriting = false;

@@ -84,8 +84,6 @@ public class Menuu : MonoBehaviour {
 	public TextMesh[] txtVariant = new TextMesh[2];
 	int curRes;
 	bool colliderTriggered = false;
-	static Dictionary<string, int> pw;
-	static Dictionary<string, int> px;
 	public TextMesh[] txtRaceStats = new TextMesh[12];
 	public TextMesh[] txtProfession = new TextMesh[2];
 	public TextMesh[] txtAllegiance = new TextMesh[2];
