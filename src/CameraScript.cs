@@ -67,7 +67,7 @@ public class CameraScript : MonoBehaviour
     /// <summary>
     /// Same as the x version, but centred 2 units above the player.
     /// </summary>
-    float GetAvgy ()
+    float GetAvgY ()
     {
         float avg = (player.position.y + 2 + Camera.main.ScreenToWorldPoint (Input.mousePosition).y) * .5f;
 
@@ -106,7 +106,7 @@ public class CameraScript : MonoBehaviour
         
         else if (GameScript.dead)
         {
-            Vector3 pnt = new Vector3(GetAvgX(), GetAvgy(), -5);
+            Vector3 pnt = new Vector3(GetAvgX(), GetAvgY(), -5);
             // dLimit changes after this frame's point is computed, so the 4 takes effect from the
             // next frame.
             dLimit = 4;
@@ -141,7 +141,7 @@ public class CameraScript : MonoBehaviour
             
             
             
-            Vector3 pnt = new Vector3(GetAvgX(), GetAvgy(), -5);
+            Vector3 pnt = new Vector3(GetAvgX(), GetAvgY(), -5);
             t.position = Vector3.Lerp (t.position, pnt, 5f * Time.smoothDeltaTime);
         }
         
